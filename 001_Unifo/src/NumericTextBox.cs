@@ -1,0 +1,131 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+
+internal sealed class NumericTextBox : SingleBorderTextBox
+{
+    /// <summary>
+    /// The default limits span the whole double range, so nothing is clamped until they are set.
+    /// </summary>
+    private double maximum = double.MaxValue;
+
+    private double minimum = double.MinValue;
+
+    public NumericTextBox()
+    {
+        base.CausesValidation = true;
+    }
+
+    protected override void OnPreviewKeyDown(PreviewKeyDownEventArgs e)
+    {
+        base.OnPreviewKeyDown(e);
+    }
+
+    /// <summary>
+    /// The base is not called, so KeyDown handlers attached to this box are never raised.
+    /// </summary>
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
+    }
+
+    protected override void OnTextChanged(EventArgs e)
+    {
+        // Invalid text is cleared entirely rather than reverted. Setting Text re-enters here with
+        // an empty string, which passes. The base runs last, so TextChanged handlers see the
+        // cleared text.
+        if (!this.IsNumericText(this.Text) && this.Text != string.Empty)
+        {
+            this.Text = string.Empty;
+        }
+        base.OnTextChanged(e);
+    }
+
+    private bool IsNumericText(string csn)
+    {
+        bool result = true;
+        // A lone sign, separator or symbol is accepted so that typing "-" or "." as the first
+        // character is not wiped.
+        if (csn == NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator || csn == NumberFormatInfo.CurrentInfo.CurrencyGroupSeparator || csn == NumberFormatInfo.CurrentInfo.CurrencySymbol || csn == NumberFormatInfo.CurrentInfo.NegativeSign || csn == NumberFormatInfo.CurrentInfo.NegativeInfinitySymbol || csn == NumberFormatInfo.CurrentInfo.NumberDecimalSeparator || csn == NumberFormatInfo.CurrentInfo.NumberGroupSeparator || csn == NumberFormatInfo.CurrentInfo.PercentDecimalSeparator || csn == NumberFormatInfo.CurrentInfo.PercentGroupSeparator || csn == NumberFormatInfo.CurrentInfo.PercentSymbol || csn == NumberFormatInfo.CurrentInfo.PerMilleSymbol || csn == NumberFormatInfo.CurrentInfo.PositiveInfinitySymbol || csn == NumberFormatInfo.CurrentInfo.PositiveSign)
+        {
+            return result;
+        }
+        double parsed;
+        if (double.TryParse(csn, out parsed))
+        {
+            return true;
+        }
+        // The fallback accepts strings made only of digits. For the empty string it returns true.
+        int length = csn.Length;
+        for (int i = 0; i < length; i++)
+        {
+            char c = csn[i];
+            result &= char.IsDigit(c);
+        }
+        return result;
+    }
+
+    public double GetDoubleValue()
+    {
+        double num;
+        // Unparsable text becomes 0 before clamping. The text is rewritten to the clamped value;
+        // with a range of 1 to 10, "25" becomes "10".
+        double.TryParse(this.Text, out num);
+        num = this.ClampToRange(num);
+        this.Text = num.ToString();
+        return num;
+    }
+
+    public void SetDoubleValue(double csv)
+    {
+        this.Text = csv.ToString();
+    }
+
+    public int GetIntValue()
+    {
+        int num;
+        // int.TryParse rejects decimals, so "2.5" reads as 0 before clamping.
+        int.TryParse(this.Text, out num);
+        num = (int)this.ClampToRange(num);
+        this.Text = num.ToString();
+        return num;
+    }
+
+    public void SetIntValue(int csv)
+    {
+        this.Text = csv.ToString();
+    }
+
+    public double ClampToRange(double csv)
+    {
+        double result = csv;
+        if (csv < this.GetMinimum())
+        {
+            result = this.GetMinimum();
+        }
+        else if (result > this.GetMaximum())
+        {
+            result = this.GetMaximum();
+        }
+        return result;
+    }
+
+    public double GetMaximum()
+    {
+        return this.maximum;
+    }
+
+    public void SetMaximum(double vzv)
+    {
+        this.maximum = vzv;
+    }
+
+    public double GetMinimum()
+    {
+        return this.minimum;
+    }
+
+    public void SetMinimum(double wav)
+    {
+        this.minimum = wav;
+    }
+}
