@@ -64,7 +64,7 @@ internal sealed class BackgroundDialog : HelpableForm
     {
         ChosenBackground = p_type;
         SourceBrush = BitmapTools.CloneHierarchyBrush(p_brush);
-        WorkingBrush = (p_brush == null) ? new HierarchyBrush() { BrushType = BrushType.Gradient, Color1 = Color.FromArgb(77, 142, 177), Color1Transparency = 128 } : p_brush;
+        WorkingBrush = (p_brush == null) ? new HierarchyBrush() { BrushType = BrushType.LinearGradientBrush, Color1 = Color.FromArgb(77, 142, 177), Color1Transparency = 128 } : p_brush;
         OriginalImage = ChartImage = p_image;
         PreviewImage = BitmapTools.ControlImageBitmap(btnLoadImage, p_image);
         StockTemplate = p_stock;
@@ -104,16 +104,16 @@ internal sealed class BackgroundDialog : HelpableForm
 
         switch (ChosenBackground)
         {
-            case BackgroundType.Solid:
+            case BackgroundType.Brush:
                 rdoSolid.Checked = true;
                 break;
-            case BackgroundType.AddPic:
+            case BackgroundType.Image:
                 rdoImage.Checked = true;
                 break;
-            case BackgroundType.AddStock:
+            case BackgroundType.Stock:
                 rdoStock.Checked = true;
                 break;
-            case BackgroundType.Auto:
+            case BackgroundType.None:
                 rdoAuto.Checked = true;
                 break;
         }
@@ -129,7 +129,7 @@ internal sealed class BackgroundDialog : HelpableForm
     {
         if (rdoSolid.Checked)
         {
-            ChosenBackground = BackgroundType.Solid;
+            ChosenBackground = BackgroundType.Brush;
             ResultImage = btnBrushPreview.BackgroundImage;
         }
         else if (rdoImage.Checked)
@@ -139,7 +139,7 @@ internal sealed class BackgroundDialog : HelpableForm
                 MessageHelper.Show("Please load an image first.");
                 return;
             }
-            ChosenBackground = BackgroundType.AddPic;
+            ChosenBackground = BackgroundType.Image;
             ResultImage = PreviewImage;
         }
         else if (rdoStock.Checked)
@@ -149,13 +149,13 @@ internal sealed class BackgroundDialog : HelpableForm
                 MessageHelper.Show("Please choose a stock background.");
                 return;
             }
-            ChosenBackground = BackgroundType.AddStock;
+            ChosenBackground = BackgroundType.Stock;
             StockTemplate = MessageHelper.TryToEnum<BackgroundTemplate>(cboStockTemplate.Text);
             ResultImage = btnStockPreview.BackgroundImage;
         }
         else
         {
-            ChosenBackground = BackgroundType.Auto;
+            ChosenBackground = BackgroundType.None;
             ResultImage = null;
         }
         this.DialogResult = DialogResult.OK;
@@ -199,19 +199,19 @@ internal sealed class BackgroundDialog : HelpableForm
         pnlStock.Enabled = rdoStock.Checked;
         pnlAuto.Enabled = rdoAuto.Checked;
 
-        BackgroundType bgType = (rdoSolid.Checked) ? BackgroundType.Solid :
-            ((rdoImage.Checked) ? BackgroundType.AddPic :
-                ((rdoStock.Checked) ? BackgroundType.AddStock : BackgroundType.Auto));
+        BackgroundType bgType = (rdoSolid.Checked) ? BackgroundType.Brush :
+            ((rdoImage.Checked) ? BackgroundType.Image :
+                ((rdoStock.Checked) ? BackgroundType.Stock : BackgroundType.None));
 
         if (target == BackgroundTarget.Chart)
         {
             Settings.Chart_BackgroundType = bgType;
-            if (bgType == BackgroundType.AddPic) Settings.Chart_BackgroundImage = OriginalImage;
+            if (bgType == BackgroundType.Image) Settings.Chart_BackgroundImage = OriginalImage;
         }
         else if (target == BackgroundTarget.Tag4Col)
         {
             Node.BackgroundType = bgType;
-            if (bgType == BackgroundType.AddPic) Node.BackgroundImage = OriginalImage;
+            if (bgType == BackgroundType.Image) Node.BackgroundImage = OriginalImage;
         }
 
         this.RefreshPanel();
@@ -223,7 +223,7 @@ internal sealed class BackgroundDialog : HelpableForm
         switch (index)
         {
             case 0:
-                WorkingBrush.BrushType = BrushType.Solid;
+                WorkingBrush.BrushType = BrushType.SolidBrush;
                 lblColor1.Enabled = btnColor1.Enabled = true;
                 lblColor2.Enabled = btnColor2.Enabled = false;
                 lblGradientOrientation.Enabled = cboGradientOrientation.Enabled = false;
@@ -231,14 +231,14 @@ internal sealed class BackgroundDialog : HelpableForm
                 break;
             case 1: //Gradient
             case 2: //Whole
-                WorkingBrush.BrushType = (cboBrushType.SelectedIndex == 1) ? BrushType.Gradient : BrushType.Whole;
+                WorkingBrush.BrushType = (cboBrushType.SelectedIndex == 1) ? BrushType.LinearGradientBrush : BrushType.CircularGradientBrush;
                 lblColor1.Enabled = btnColor1.Enabled = true;
                 lblColor2.Enabled = btnColor2.Enabled = true;
                 lblGradientOrientation.Enabled = cboGradientOrientation.Enabled = true;
                 lblHatchStyle.Enabled = cboHatchStyle.Enabled = false;
                 break;
             case 3: //Hatch
-                WorkingBrush.BrushType = BrushType.Hatch;
+                WorkingBrush.BrushType = BrushType.HatchStyleBrush;
                 lblColor1.Enabled = btnColor1.Enabled = true;
                 lblColor2.Enabled = btnColor2.Enabled = true;
                 lblGradientOrientation.Enabled = cboGradientOrientation.Enabled = false;

@@ -712,7 +712,7 @@ internal sealed class BitmapTools {
             }
 
             if (!flag) {
-                MessageHelper.wu("ParentId:{0} is not found!", parentId);
+                MessageHelper.wu("ParentId:{0} is not found!", new object[] { parentId });
                 return false;
             }
         }

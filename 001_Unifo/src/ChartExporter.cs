@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using Unifo;
+using ZenviZo.Hierarchy;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 
@@ -25,11 +26,11 @@ internal sealed class ChartExporter
     /// <returns></returns>
     public static Bitmap ExportBitmapToFile(string filePath, ImageFormat imageFormat, int width, int height)
     {
-        Unifo.ChartExportOptions _options = new Unifo.ChartExportOptions();
+        ChartExportOptions _options = new ChartExportOptions();
 
         _options.FilePath = filePath;
         // The ChartExportType is parsed from the name ImageFormat.ToString returns.
-        _options.ExportFormat = MessageHelper.ParseEnum<Unifo.ChartExportType>(imageFormat.ToString());
+        _options.ExportFormat = MessageHelper.ParseEnum<ChartExportType>(imageFormat.ToString());
         _options.Width = width;
         _options.Height = height;
         return RenderChart(_options, null);
@@ -99,10 +100,10 @@ internal sealed class ChartExporter
 
     public static MemoryStream ExportPdfToFile(string filePath, int width, int height)
     {
-        Unifo.ChartExportOptions _options = new Unifo.ChartExportOptions();
+        ChartExportOptions _options = new ChartExportOptions();
 
         _options.FilePath = filePath;
-        _options.ExportFormat = Unifo.ChartExportType.pdf;
+        _options.ExportFormat = ChartExportType.pdf;
         _options.Width = width;
         _options.Height = height;
         return RenderPdf(_options, null);

@@ -1,7 +1,8 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using UnifoFilter;
+using VDZFile = Ionic.Zip.ZipFile;
+using ExtractExistingFileAction = Ionic.Zip.ExtractExistingFileAction;
 
 
 /// <summary>
@@ -19,10 +20,10 @@ internal sealed class ArchiveHelper
 public static void CompressFile(string infile, string outfile)
 {
     // 新しいzipファイルに書き込むコードの例:
-    using (VDAQ.VDFZ.VDZFile zip = new VDAQ.VDFZ.VDZFile())
+    using (VDZFile zip = new VDZFile())
     {
       zip.AddFile(infile, string.Empty);
-      zip.AddDirectory(Path.GetDirectoryName(infile) + @"\Help",
+      zip.AddDirectory(Path.Combine(Path.GetDirectoryName(infile), "Help"),
                        "Help");
       zip.Save(outfile);
     }
@@ -35,11 +36,11 @@ public static void CompressFile(string infile, string outfile)
 public static void DecompressFile(string infile, string outfile)
 {
     // 既存のzipファイルを読み込むコードの例:
-    using (VDAQ.VDFZ.VDZFile zip = VDAQ.VDFZ.VDZFile.Read(infile))
+    using (VDZFile zip = VDZFile.Read(infile))
     {
         // 新たなサブディレクトリにすべてを抽出
     zip.ExtractAll(outfile,
-                   VDAQ.VDFZ.ExtractExistingFileAction.OverwriteSilently);
+                   ExtractExistingFileAction.OverwriteSilently);
     }
 }
 
@@ -51,7 +52,7 @@ public static void CompressDirectory(string directorypath, string outfile)
     try
     {
         // 新しいzipファイルに書き込むコードの例:
-        using (VDAQ.VDFZ.VDZFile zip = new VDAQ.VDFZ.VDZFile())
+        using (VDZFile zip = new VDZFile())
         {
             // 進行状況を示す設定をします
             zip.StatusMessageTextWriter = System.Console.Out;
@@ -78,11 +79,11 @@ public static void TryDecompressFile(string infile, string outfile)
     try
     {
         // 既存のzipファイルを読み込むコードの例:
-        using (VDAQ.VDFZ.VDZFile zip = VDAQ.VDFZ.VDZFile.Read(infile))
+        using (VDZFile zip = VDZFile.Read(infile))
         {
             // すべてを抽出します
             zip.ExtractAll(outfile,
-                    VDAQ.VDFZ.ExtractExistingFileAction.OverwriteSilently);
+                    ExtractExistingFileAction.OverwriteSilently);
 
         }
 

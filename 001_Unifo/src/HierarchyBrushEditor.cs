@@ -122,11 +122,11 @@ public sealed class HierarchyBrushEditor : UserControl
                     tempObject = bgImageList[bgIndex];
                     tempImage = bgImageList[bgIndex];
                     break;
-                case BackgroundType.Template:
+                case BackgroundType.Stock:
                     tempObject = bgTemplateList[bgIndex];
                     tempImage = settings.GetBackgroundTemplateImage(bgTemplateList[bgIndex]);
                     break;
-                case BackgroundType.Transparent:
+                case BackgroundType.None:
                     tempObject = null;
                     tempImage = ImageResources.SubTab4RightTypeTransparent();
                     break;
@@ -173,7 +173,7 @@ public sealed class HierarchyBrushEditor : UserControl
                     bgBrushList.Add(null);
                     bgTemplateList.Add(default(BackgroundTemplate));
                     break;
-                case BackgroundType.Template:
+                case BackgroundType.Stock:
                     bgTemplateList.Add((BackgroundTemplate)obj);
                     bgBrushList.Add(null);
                     bgImageList.Add(ImageResources.SubTab4RightTypeTransparent());
@@ -238,7 +238,7 @@ public sealed class HierarchyBrushEditor : UserControl
             tag = bgt.WorkingBrush;
         } else if (bgt.ChosenBackground == BackgroundType.Image) {
             tag = bgt.OriginalImage;
-        } else if (bgt.ChosenBackground == BackgroundType.Template) {
+        } else if (bgt.ChosenBackground == BackgroundType.Stock) {
             tag = bgt.StockTemplate;
         }
         lvi.Tag = tag;
@@ -292,7 +292,7 @@ public sealed class HierarchyBrushEditor : UserControl
         BackgroundDialog bgt = new BackgroundDialog(bgType,
                                                                                                                             (bgType == BackgroundType.Brush) ? (HierarchyBrush)lvi.Tag : null,
                                                                                                                             (bgType == BackgroundType.Image) ? (Image)lvi.Tag : null,
-                                                                                                                            (bgType == BackgroundType.Template) ? (BackgroundTemplate)lvi.Tag : default(BackgroundTemplate),
+                                                                                                                            (bgType == BackgroundType.Stock) ? (BackgroundTemplate)lvi.Tag : default(BackgroundTemplate),
                                                                                                                             mainForm.HierarchyView, BackgroundTarget.SelectType, bUnsupportedBrushes);
 
         if (bgt.ShowDialog() == DialogResult.OK) {
@@ -302,7 +302,7 @@ public sealed class HierarchyBrushEditor : UserControl
                 tag = bgt.WorkingBrush;
             } else if (bgt.ChosenBackground == BackgroundType.Image) {
                 tag = bgt.OriginalImage;
-            } else if (bgt.ChosenBackground == BackgroundType.Template) {
+            } else if (bgt.ChosenBackground == BackgroundType.Stock) {
                 tag = bgt.StockTemplate;
             }
             lvi.Tag = tag;

@@ -74,7 +74,7 @@ public sealed partial class HierarchyChartHost : UserControl
         HierarchyChart.hpcToolTip.NodeToolTip.Show = false;
         HierarchyChart.hpcSettings.ShowFocus = false;
         HierarchyChart.hpcSettings.ShowFocusFill = false;
-        HierarchyChart.hpcData.PhotoSpecification = PhotoSpecificationType.HierarchyPhoto_Node;
+        HierarchyChart.hpcData.PhotoSpecification = PhotoSpecificationType.ByKeyName;
 
         var ts_addChild = new ToolStripMenuItem(ResourceStrings.GetString(152850424), (Image)ImageResources.GetAddImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(AddChildCommand));
         HierarchyChart.hpMenu4Node.Items.Add(ts_addChild);
@@ -148,7 +148,7 @@ public sealed partial class HierarchyChartHost : UserControl
     public void SyncLargeOrganizationCheck()
     {
         // Keeps the toggle in step when the sizing mode is changed from outside this control.
-        layoutButton.Checked = HierarchyChart.hpcLargeOrganization.Chart_SizingMode == ChartSizingType.ChartSizing_Full;
+        layoutButton.Checked = HierarchyChart.hpcLargeOrganization.Chart_SizingMode == ChartSizingType.ZoomToScreen;
     }
 
     private void CommandItem_Changed(object sender, EventArgs e)
@@ -427,15 +427,15 @@ public sealed partial class HierarchyChartHost : UserControl
     {
         // The layout is forced to tree portrait in both states; only the sizing mode follows the
         // button.
-        HierarchyChart.hpcSettings.Chart_Layout = ChartLayoutType.ChartLayoutType_TreePortrait;
-        HierarchyChart.hpcLargeOrganization.Chart_SizingMode = layoutButton.Checked ? ChartSizingType.ChartSizing_Full : ChartSizingType.ChartSizing_Normal;
+        HierarchyChart.hpcSettings.Chart_Layout = ChartLayoutType.LargeOrganization;
+        HierarchyChart.hpcLargeOrganization.Chart_SizingMode = layoutButton.Checked ? ChartSizingType.ZoomToScreen : ChartSizingType.ActualSize;
 
         HierarchyChart.Refresh();
 
         // Node properties may not be open.
         if (mainForm.NodeProperties != null)
         {
-            mainForm.NodeProperties.RefreshProperties();
+            mainForm.NodeProperties.RefreshChartCombos();
         }
     }
 

@@ -224,7 +224,7 @@ public sealed class HierarchyPanel : UserControl {
         case BackgroundType.Image:
             chartBackgroundButton.BackgroundImage = BitmapTools.ControlImageBitmap(chartBackgroundButton, settings.Chart_BackgroundImage);
             break;
-        case BackgroundType.Template:
+        case BackgroundType.Stock:
             chartBackgroundButton.BackgroundImage = settings.GetBackgroundTemplateImage(settings.Chart_BackgroundStock);
             break;
         }
@@ -232,7 +232,7 @@ public sealed class HierarchyPanel : UserControl {
         nodeTileCheckBox.Checked = settings.Node_BackgroundTile;
         photoMarginSlider.SetValue(settings.Photo_Margin);
         // The photo margin is enabled unless the photo is centred both ways (Middle and Center).
-        photoMarginSlider.Enabled = settings.Photo_VerticalAlign != AlignVerticalType.Middle || settings.Photo_HorizontalAlign != AlignHorizontalType.Center;
+        photoMarginSlider.Enabled = settings.Photo_VerticalAlign != AlignVerticalType.Middle || settings.Photo_HorizontalAlign != AlignHorizontalType.Middle;
         photoSizeSlider.SetValue(settings.Photo_Size);
         photoTransparencySlider.SetValue(settings.Photo_Transparency);
         photoVerticalAlignComboBox.Text = settings.Photo_VerticalAlign.ToString();
@@ -476,7 +476,7 @@ public sealed class HierarchyPanel : UserControl {
                 case BackgroundType.Image:
                     customStyle.BackgroundImage = settings.Node_BackgroundImageList[currentNode.Level];
                     break;
-                case BackgroundType.Template:
+                case BackgroundType.Stock:
                     customStyle.BackgroundStock = settings.Node_BackgroundStockList[currentNode.Level];
                     break;
                 }
@@ -490,7 +490,7 @@ public sealed class HierarchyPanel : UserControl {
             nodeBackgroundButton.BackgroundImage = BitmapTools.HierarchyBrushBitmap(nodeBackgroundButton, customStyle.BackgroundBrush);
         } else if (backgroundType == BackgroundType.Image) {
             nodeBackgroundButton.BackgroundImage = BitmapTools.ControlImageBitmap(nodeBackgroundButton, customStyle.BackgroundImage);
-        } else if (backgroundType == BackgroundType.Template) {
+        } else if (backgroundType == BackgroundType.Stock) {
             nodeBackgroundButton.BackgroundImage = settings.GetBackgroundTemplateImage(customStyle.BackgroundStock);
         } else {
             nodeBackgroundButton.BackgroundImage = null;
@@ -512,7 +512,7 @@ public sealed class HierarchyPanel : UserControl {
         case BackgroundType.Image:
             nodeBackgroundButton.BackgroundImage = BitmapTools.ControlImageBitmap(nodeBackgroundButton, settings.Node_BackgroundImageList[level]);
             break;
-        case BackgroundType.Template:
+        case BackgroundType.Stock:
             nodeBackgroundButton.BackgroundImage = settings.GetBackgroundTemplateImage(settings.Node_BackgroundStockList[level]);
             break;
         }
@@ -568,8 +568,8 @@ public sealed class HierarchyPanel : UserControl {
         hierarchy.hpcLargeOrganization.Chart_SizingMode = MessageHelper.ParseEnum<ChartSizingType>(sizingModeComboBox.Text);
         RefreshChart();
         // Explicit node size is editable only in fixed-size mode.
-        nodeSizePanel.Enabled = hierarchy.hpcLargeOrganization.Chart_SizingMode == ChartSizingType.FixedSize;
-        mainForm.ChartHost.UpdateSizingMode();
+        nodeSizePanel.Enabled = hierarchy.hpcLargeOrganization.Chart_SizingMode == ChartSizingType.ActualSize;
+        mainForm.ChartHost.SyncLargeOrganizationCheck();
     }
     private void NodeWidthUpDown_ValueChanged(object sender, EventArgs e) {
         // The value is pushed through the slider and read back from it before storing, so the
@@ -818,11 +818,11 @@ public sealed class HierarchyPanel : UserControl {
         SetSetting(ResourceStrings.GetString(152847954), (AlignVerticalType)photoVerticalAlignComboBox.SelectedIndex);
         // Re-evaluated after the alignment is stored, using the same Middle-and-Center rule as
         // Load.
-        photoMarginLabel.Enabled = photoMarginSlider.Enabled = settings.Photo_VerticalAlign != AlignVerticalType.Middle || settings.Photo_HorizontalAlign != AlignHorizontalType.Center;
+        photoMarginLabel.Enabled = photoMarginSlider.Enabled = settings.Photo_VerticalAlign != AlignVerticalType.Middle || settings.Photo_HorizontalAlign != AlignHorizontalType.Middle;
     }
     private void PhotoHorizontalAlignComboBox_SelectedIndexChanged(object sender, EventArgs e) {
         SetSetting(ResourceStrings.GetString(152847948), (AlignHorizontalType)photoHorizontalAlignComboBox.SelectedIndex);
-        photoMarginLabel.Enabled = photoMarginSlider.Enabled = settings.Photo_VerticalAlign != AlignVerticalType.Middle || settings.Photo_HorizontalAlign != AlignHorizontalType.Center;
+        photoMarginLabel.Enabled = photoMarginSlider.Enabled = settings.Photo_VerticalAlign != AlignVerticalType.Middle || settings.Photo_HorizontalAlign != AlignHorizontalType.Middle;
     }
     private void NodeMarginSlider_ValueChanged(object sender, decimal value) {
         SetSliderSetting(ResourceStrings.GetString(152847976), sender);

@@ -1376,7 +1376,7 @@ public sealed class HtmlEditor : UserControl
         {
             using (CellPropertiesDialog dialog = new CellPropertiesDialog())
             {
-                dialog.TableContext = GetEditorSettings() == null ? null : GetEditorSettings().GetTableSettings();
+                dialog.TableContext(GetEditorSettings() == null ? null : GetEditorSettings().GetTableSettings());
                 dialog.LoadRow(row);
                 dialog.ShowDialog(this.FindForm());
             }
@@ -1392,7 +1392,7 @@ public sealed class HtmlEditor : UserControl
         {
             using (CellPropertiesDialog dialog = new CellPropertiesDialog())
             {
-                dialog.TableContext = GetEditorSettings() == null ? null : GetEditorSettings().GetTableSettings();
+                dialog.TableContext(GetEditorSettings() == null ? null : GetEditorSettings().GetTableSettings());
                 dialog.LoadColumn(table, cellIndex);
                 dialog.ShowDialog(this.FindForm());
             }
@@ -1406,7 +1406,7 @@ public sealed class HtmlEditor : UserControl
         {
             using (CellPropertiesDialog dialog = new CellPropertiesDialog())
             {
-                dialog.TableContext = GetEditorSettings() == null ? null : GetEditorSettings().GetTableSettings();
+                dialog.TableContext(GetEditorSettings() == null ? null : GetEditorSettings().GetTableSettings());
                 dialog.LoadCells(cells);
                 dialog.ShowDialog(this.FindForm());
             }
@@ -3133,7 +3133,7 @@ public sealed class HtmlEditor : UserControl
         return (bool)GetHtmlDocument().queryCommandValue(ResourceStrings.GetString(152871281));
     }
 
-    private System.Windows.Forms.HtmlDocument GetBrowserDocument()
+    private HtmlDocument GetBrowserDocument()
     {
         return browser.Document;
     }

@@ -86,7 +86,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
             // The count from Project.cet is raised by one when formulaBar.cch() contains the name.
             // A zero count shows the bare file name.
             int count = mainForm.Project.cet(name, mainForm.GetSelectedNodeName());
-            if (mainForm.formulaBar.cch().Contains(name))
+            if (mainForm.formulaBar.GetHtmlContent().Contains(name))
                 count++;
             if (count != 0)
                 name = string.Format("{0} : {1}回", name, count);

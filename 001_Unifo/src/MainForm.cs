@@ -318,10 +318,10 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         ChartHost.SyncLargeOrganizationCheck();
 
-        if (MessageHelper.wf.bdx != null)
+        if (MessageHelper.wf.Splash != null)
         {
-            MessageHelper.wf.bdx.Close();
-            MessageHelper.wf.bdx = null;
+            MessageHelper.wf.Splash.Close();
+            MessageHelper.wf.Splash = null;
         }
     }
 
@@ -698,7 +698,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             ColumnNames = columns.Split('^');
         }
 
-        HierarchyView.hpcData.PhotoSpecification = PhotoSpecificationType.PhotoLocal;
+        HierarchyView.hpcData.PhotoSpecification = PhotoSpecificationType.ByKeyName;
         Unifo.UCConfigNodes.GetConfig(Project, this);
         Unifo.UCConfigTags.GetConfig(Project, this);
         HierarchyView.Refresh();
@@ -828,7 +828,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             {
                 if (NodeProperties.hierarchyView != null)
                 {
-                    NodeProperties.hierarchyView.boi();
+                    NodeProperties.hierarchyView.SaveConfig();
                 }
             }
 

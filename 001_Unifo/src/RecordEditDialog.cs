@@ -55,9 +55,9 @@ public sealed class RecordEditDialog : HelpableForm { // 凡例編集フォー�
         names[3] = this.FieldBox4.Text.Trim();
         names[4] = this.FieldBox5.Text.Trim();
         
-        // The trimmed names are joined with '|' and stored under "hmbleg". For example, A, B, C,
-        // D, E gives "A|B|C|D|E".
-        mainForm.Project.ani("hmbleg", string.Join("|", names));
+        // The trimmed names are joined with '^' and stored under the key LoadDocument reads. For
+        // example, A, B, C, D, E gives "A^B^C^D^E".
+        mainForm.Project.ani(ResourceStrings.aix(152862757), string.Join("^", names));
 
         DialogResult = DialogResult.OK;
         Close();

@@ -150,6 +150,7 @@ internal sealed class HierarchyChart
     public int NodeMarginPercent = 5;
     public int TextPaddingPercent = 10;
     public int LevelGap = 4;
+    public int HighlightLevel;
     public int CollapseLevel = -1;
     public int PhotoWidthPercent = 20;
     public SortedList<string, HierarchyNode> NodeByKey = new SortedList<string, HierarchyNode>();

@@ -12,6 +12,15 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using ZenviZo.Hierarchy;
 
+// The scripts and images the control names through StringResolver.xx, served from blank
+// placeholders embedded under the same names (002_Hierarchy/web).
+[assembly: WebResource("584155370|584155370", "text/javascript")]
+[assembly: WebResource("584159228|584159228", "text/javascript")]
+[assembly: WebResource("584168873|584168873", "text/javascript")]
+[assembly: WebResource("584159101|584159101", "image/gif")]
+[assembly: WebResource("584167583|584167583", "image/gif")]
+[assembly: WebResource("584169118|584169118", "image/gif")]
+
 #region internal type HierarchyWeb
 /// <summary>
 /// Web control that renders the hierarchy chart as an image with a clickable image map.
@@ -22,7 +31,7 @@ using ZenviZo.Hierarchy;
 [PropertyTab(typeof(ExtensionPropertiesTab), PropertyTabScope.Component)]
 [ToolboxData("<{0}:HierarchyWeb runat=server></{0}:HierarchyWeb>")]
 [Guid("DF2C1388-AD52-4407-A0FA-BAAF65D65A30"), ToolboxBitmap(typeof(HierarchyWeb), "pic.hchart.bmp")]
-internal sealed class HierarchyWeb : WebControl, IPostBackEventHandler
+public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
 {
     private HierarchyChart m_helper;
     private HierarchyData m_data;
@@ -75,7 +84,22 @@ internal sealed class HierarchyWeb : WebControl, IPostBackEventHandler
     /// </summary>
     public HierarchyWeb()
     {
-
+        // The chart runs in its web mode and reports its node map back to this control. The
+        // licence comes from the provider named on the class; when it refuses or fails, m_License
+        // stays null and the control shows its refusal.
+        m_helper = new HierarchyChart(ChartMode.SubChart);
+        m_helper.SubChartHost = this;
+        m_helper.ApplySettings(new HierarchySettings(ref m_helper));
+        m_data = new HierarchyData(ref m_helper);
+        m_tool = new HierarchyTools(ref m_helper);
+        m_cview = new ChartQueryState();
+        try
+        {
+            m_License = LicenseManager.Validate(typeof(HierarchyWeb), this);
+        }
+        catch (Exception)
+        {
+        }
     }
 
     #region access functions
@@ -214,7 +238,7 @@ internal sealed class HierarchyWeb : WebControl, IPostBackEventHandler
                         {
                             cNode = hData.Node;
                             // Each call replaces m_bmp with the tile of one node.
-                            m_helper.rk(out m_bmp, 200, 200, ref cNode);
+                            m_helper.RenderNodeImage(out m_bmp, 200, 200, ref cNode);
                             g.DrawImage(m_bmp, new Rectangle(iLeftCoordinate, 0, 200, 200));
                             iLeftCoordinate += 200;
                         }
@@ -403,7 +427,7 @@ internal sealed class HierarchyWeb : WebControl, IPostBackEventHandler
     /// large organization settings
     public LargeOrganizationSettings GetLargeOrganizationSettings()
     {
-        return m_helper.GetLargeOrgLayout().sr;
+        return m_helper.GetLargeOrgLayout().Settings;
     }
 
     /// hierarchy data
@@ -998,7 +1022,7 @@ internal sealed class HierarchyWeb : WebControl, IPostBackEventHandler
         HierarchyExportEventArgs arg = new HierarchyExportEventArgs();
         ChartExportOptions opt = new ChartExportOptions() { ExportFormat = ChartExportType.page };
         if (exp_fmt_value != null)
-            opt.ExportFormat = m_helper.rt<ChartExportType>(exp_fmt_value);
+            opt.ExportFormat = m_helper.ParseEnum<ChartExportType>(exp_fmt_value);
 
         opt.FilePath = exp_path_value;
 
@@ -1377,12 +1401,12 @@ internal sealed class HierarchyWeb : WebControl, IPostBackEventHandler
                 if (m_helper.DrawRoots || m_helper.DrawLeaves)
                 {
                     writer.Write(string.Concat(new string[] {
-                        StringResolver.xx(584169889), m_helper.RangeSettings.abs.ToString(),
-                        StringResolver.xx(584169954), m_helper.RangeSettings.abt.ToString(),
-                        StringResolver.xx(584169923), m_helper.RangeSettings.abw.ToString(),
-                        StringResolver.xx(584169762), m_helper.RangeSettings.abx.ToString(),
-                        StringResolver.xx(584169728), m_helper.RangeSettings.aby.ToString(),
-                        StringResolver.xx(584169831), m_helper.RangeSettings.abz.ToString(),
+                        StringResolver.xx(584169889), m_helper.RangeSettings.MinimumWidthValue.ToString(),
+                        StringResolver.xx(584169954), m_helper.RangeSettings.MinimumHeightValue.ToString(),
+                        StringResolver.xx(584169923), m_helper.RangeSettings.MinimumLeftValue.ToString(),
+                        StringResolver.xx(584169762), m_helper.RangeSettings.MinimumTopValue.ToString(),
+                        StringResolver.xx(584169728), m_helper.RangeSettings.MaximumLeftValue.ToString(),
+                        StringResolver.xx(584169831), m_helper.RangeSettings.MaximumTopValue.ToString(),
                         StringResolver.xx(584169797) }));
                 }
             }
@@ -1436,7 +1460,7 @@ internal sealed class HierarchyWeb : WebControl, IPostBackEventHandler
                 this.allExpanded = false;
             }
 
-            rootTree = HierarchyChart.rk<UCTree<UCNodeWeb>>(LoadViewState(StringResolver.xx(584156387)));
+            rootTree = HierarchyChart.DeserializeFromBytes<UCTree<UCNodeWeb>>(LoadViewState(StringResolver.xx(584156387)));
             if (rootTree != null)
             {
                 m_helper.LayoutDepth = int.Parse(LoadViewState(StringResolver.xx(584163192)).ToString());
@@ -1656,7 +1680,7 @@ internal sealed class HierarchyWeb : WebControl, IPostBackEventHandler
         {
             // Node images come back from the session only when the chart holds none yet.
             if (LoadViewState(StringResolver.xx(584156071)) != null && m_helper.NodeImageByKey == null)
-                m_helper.NodeImageByKey = HierarchyChart.rk<Dictionary<string, System.Drawing.Image>>(LoadViewState(StringResolver.xx(584156071)));
+                m_helper.NodeImageByKey = HierarchyChart.DeserializeFromBytes<Dictionary<string, System.Drawing.Image>>(LoadViewState(StringResolver.xx(584156071)));
             // The render handler is invoked without a null check. It must be attached whenever
             // m_isReload_Required is set. RenderContents guards its own call; the postback path
             // does not.

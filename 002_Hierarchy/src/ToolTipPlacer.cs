@@ -46,9 +46,9 @@ internal sealed class ToolTipPlacer
             {
                 Control.Height = Range.MaximumHeightValue;
             }
-            if (Control.Width < Range.abs)
+            if (Control.Width < Range.MinimumWidthValue)
             {
-                Control.Width = Range.abs;
+                Control.Width = Range.MinimumWidthValue;
             }
             if (Control.Width > Range.MaximumWidthValue)
             {

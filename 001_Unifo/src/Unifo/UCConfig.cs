@@ -103,18 +103,18 @@ namespace Unifo
         {
             if (!bIntiatize) return;
 
-            this.Chart_Style = ChartStyleType.Standard;
-            this.Chart_Orientation = OrientationType.Vertical;
-            this.Chart_Layout = ChartLayoutType.Tree_Bothside_RightOnly;
-            this.Connector_Type = ConnectorLineType.Standard;
+            this.Chart_Style = ChartStyleType.None;
+            this.Chart_Orientation = OrientationType.TopToBottom;
+            this.Chart_Layout = ChartLayoutType.FlexiExtended;
+            this.Connector_Type = ConnectorLineType.Branch;
 
-            this.LO_Chart_Sizing = ChartSizingType.Automatic;
+            this.LO_Chart_Sizing = ChartSizingType.ActualSize;
             // Nodes are 120 by 150, with a padding width and height of 10.
             this.LO_NodeWidth = 120;
             this.LO_NodeHeight = 150;
             this.LO_PaddingWidth = 10;
             this.LO_PaddingHeight = 10;
-            this.LO_Chart_ReSizing = ChartResizeType.NoResizing;
+            this.LO_Chart_ReSizing = ChartResizeType.None;
 
             this.BGImageTile  =false;
             this.BGImageNodeTile = false;
@@ -124,20 +124,20 @@ namespace Unifo
             this.Photo_Size = 40;
             this.Photo_Transparency = 0;
             this.Photo_VerticalAlign = AlignVerticalType.Top;
-            this.Photo_HorizontalAlign = AlignHorizontalType.Center;
+            this.Photo_HorizontalAlign = AlignHorizontalType.Middle;
 
             this.Node_Margin = 5;
             this.Node_ImageTransparency = 0;
 
 
             this.Text_VerticalAlign = AlignVerticalType.Bottom;
-            this.Text_HorizontalAlign = AlignHorizontalType.Center;
+            this.Text_HorizontalAlign = AlignHorizontalType.Middle;
 
-            this.Title_VerticalAlign = AlignVerticalType.Center;
-            this.Title_HorizontalAlign = AlignHorizontalType.Center;
+            this.Title_VerticalAlign = AlignVerticalType.Middle;
+            this.Title_HorizontalAlign = AlignHorizontalType.Middle;
 
             this.Tag_VerticalAlign = AlignVerticalType.Top;
-            this.Tag_HorizontalAlign = AlignHorizontalType.Center;
+            this.Tag_HorizontalAlign = AlignHorizontalType.Middle;
             this.Tag_Width = 20;
             this.Tag_Visible = true;
             this.ShowExpandRightCollapseLeft = false;
@@ -187,27 +187,27 @@ namespace Unifo
 
 
             hierarchySettings.Node_BackgroundTypeList = O.Node_BackgroundTypeList;
-            hierarchySettings.Node_BackgroundBrushList = BitmapTools.BytesToImageList(O.Node_BackgroundBrushList);
+            hierarchySettings.Node_BackgroundBrushList = BitmapTools.HBrushListToBrushList(O.Node_BackgroundBrushList);
             hierarchySettings.Node_BackgroundImageList = BitmapTools.BytesToImageList(O.Node_BackgroundImageList);
             hierarchySettings.Node_BackgroundStockList = O.Node_BackgroundStockList;
 
-            hierarchySettings.Chart3D_Brush4LeftList = BitmapTools.BytesToImageList(O.Chart3D_Brush4LeftList);
-            hierarchySettings.Chart3D_Brush4TopList = BitmapTools.BytesToImageList(O.Chart3D_Brush4TopList);
-            hierarchySettings.Node_Brush4ShadeList = BitmapTools.BytesToImageList(O.Node_Brush4ShadeList);
+            hierarchySettings.Chart3D_Brush4LeftList = BitmapTools.HBrushListToBrushList(O.Chart3D_Brush4LeftList);
+            hierarchySettings.Chart3D_Brush4TopList = BitmapTools.HBrushListToBrushList(O.Chart3D_Brush4TopList);
+            hierarchySettings.Node_Brush4ShadeList = BitmapTools.HBrushListToBrushList(O.Node_Brush4ShadeList);
 
-            hierarchySettings.Tag_BackgroundBrushList = BitmapTools.BytesToImageList(O.Tag_BackgroundBrushList);
-            hierarchySettings.Tag_BrushList = BitmapTools.BytesToImageList(O.Tag_BrushList);
+            hierarchySettings.Tag_BackgroundBrushList = BitmapTools.HBrushListToBrushList(O.Tag_BackgroundBrushList);
+            hierarchySettings.Tag_BrushList = BitmapTools.HBrushListToBrushList(O.Tag_BrushList);
 
             hierarchySettings.Title_FontList = O.Title_FontList;
             hierarchySettings.Text_FontList = O.Text_FontList;
             hierarchySettings.Tag_FontList = O.Tag_FontList;
 
             hierarchySettings.Node_BorderShapeList = O.Node_BorderShapeList;
-            hierarchySettings.Node_BorderBrushList = BitmapTools.BytesToImageList(O.Node_BorderBrushList);
+            hierarchySettings.Node_BorderBrushList = BitmapTools.HBrushListToBrushList(O.Node_BorderBrushList);
 
 
-            hierarchySettings.Title_BrushList = BitmapTools.BytesToImageList(O.Title_BrushList);
-            hierarchySettings.Text_BrushList = BitmapTools.BytesToImageList(O.Text_BrushList);
+            hierarchySettings.Title_BrushList = BitmapTools.HBrushListToBrushList(O.Title_BrushList);
+            hierarchySettings.Text_BrushList = BitmapTools.HBrushListToBrushList(O.Text_BrushList);
 
 
             hierarchySettings.Chart_BackgroundTile = O.BGImageTile;
@@ -275,12 +275,12 @@ namespace Unifo
             this.BGImage = BitmapTools.ImageToBytes(hierarchySettings.Chart_BackgroundImage);
             this.BGStock = hierarchySettings.Chart_BackgroundStock;
 
-            this.Photo_ImageList4Levels = BitmapTools.BytesToImageList(hierarchySettings.Photo_ImageList4Levels);
+            this.Photo_ImageList4Levels = BitmapTools.ImageToBytesList(hierarchySettings.Photo_ImageList4Levels);
 
             // These lists are the same objects the live settings hold, not copies.
             this.Node_BackgroundTypeList = hierarchySettings.Node_BackgroundTypeList;
             this.Node_BackgroundBrushList = BitmapTools.BrushListToHBrushList(hierarchySettings.Node_BackgroundBrushList);
-            this.Node_BackgroundImageList = BitmapTools.BytesToImageList(hierarchySettings.Node_BackgroundImageList);
+            this.Node_BackgroundImageList = BitmapTools.ImageToBytesList(hierarchySettings.Node_BackgroundImageList);
             this.Node_BackgroundStockList = hierarchySettings.Node_BackgroundStockList;
 
 
@@ -367,7 +367,7 @@ namespace Unifo
                 this.Photo_ImageList4Nodes = null;
             }
             else
-                this.Photo_ImageList4Nodes = BitmapTools.BytesToImageDictionary(hierarchySettings.Photo_ImageList4Nodes);
+                this.Photo_ImageList4Nodes = BitmapTools.ImageToBytesDictionary(hierarchySettings.Photo_ImageList4Nodes);
 
             
             this.Chart_Layout = hierarchySettings.Chart_Layout;

@@ -133,7 +133,7 @@ namespace ZenviZo.Hierarchy
     /// Defines how the photos for chart nodes will be specified.
     /// </summary>
     [Category("Hierarchy_Photo")]
-    [DefaultValue(typeof(PhotoSpecificationType), "UsePhoto_ImageList4Levels")]
+    [DefaultValue(typeof(PhotoSpecificationType), "UseCommon")]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     [Description("How the photos for chart nodes are specified.")]
     public PhotoSpecificationType PhotoSpecification { get { return m_PhotoSpec; } set { m_PhotoSpec = value; } }
@@ -574,17 +574,17 @@ namespace ZenviZo.Hierarchy
           if (DTable.Rows.Count == 0) { ErrorString = "Empty input DataTable!"; return ErrorString; }
           treeView.Nodes.Clear();
         }
-        string Selector = "[{0}]=0";
+        string Selector = "[{1}]={0}";
         string NodeID = "0";
         // The root marker depends on the parent column's type: "0" for non-text columns, an empty
         // string for char or string columns.
         TypeCode columnTypeCode = Type.GetTypeCode(DTable.Columns[1].DataType);
         if (columnTypeCode == TypeCode.Char || columnTypeCode == TypeCode.String)
         {
-          Selector = "TRIM([{0}])=''";
+          Selector = "TRIM([{1}])='{0}'";
           NodeID = string.Empty;
         }
-        Selector = DTable.Columns[1].Caption + ".ToString().Length()!=0||" + Selector;
+        Selector = Selector.Replace("{1}", DTable.Columns[1].ColumnName);
         // Blank parent cells are rewritten to the root marker so those rows are picked up as
         // roots.
         for (int i = DTable.Rows.Count - 1; i >= 0; i--)
@@ -744,15 +744,15 @@ namespace ZenviZo.Hierarchy
             // Selector stays empty and every row is selected.
             string PIDField = o_Table.m_ParentIdField; if (PIDField != string.Empty)
             {
-              Selector = "[{0}]=0";
+              Selector = "[{1}]={0}";
               NodeID = "0";
               TypeCode columnTypeCode = Type.GetTypeCode(DTable.Columns[PIDField].DataType);
               if (columnTypeCode == TypeCode.Char || columnTypeCode == TypeCode.String)
               {
-                Selector = "TRIM([{0}])=''";
+                Selector = "TRIM([{1}])='{0}'";
                 NodeID = string.Empty;
               }
-              Selector = DTable.Columns[PIDField].Caption + ".ToString().Length()!=0||" + Selector;
+              Selector = Selector.Replace("{1}", DTable.Columns[PIDField].ColumnName);
               for (int i = DTable.Rows.Count - 1; i >= 0; i--)
                 if (DTable.Rows[i][PIDField].ToString().Length == 0)
                   DTable.Rows[i][PIDField] = NodeID;

@@ -306,13 +306,13 @@ namespace ZenviZo.Hierarchy
         [Editor(typeof(RangeValueEditor), typeof(UITypeEditor))]
         public int Chart_FixedLevels
         {
-            get { return objProperty.FixedLevels; }
+            get { return objProperty.LevelGap; }
             set
             {
                 if (!HierarchyChart.ValidateRange(StringResolver.GetString(584162416), value, 1, 10)) return;
                 // Only the range is checked here. Unlike Chart_ExpandableLevels, no rebuild is
                 // triggered.
-                objProperty.FixedLevels = value;
+                objProperty.LevelGap = value;
             }
         }
 
@@ -402,7 +402,7 @@ namespace ZenviZo.Hierarchy
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Category("Hierarchy_Photo")]
         [Description("Chart display style")]
-        [DefaultValue(ChartStyleType.Normal)]
+        [DefaultValue(ChartStyleType.None)]
         public ChartStyleType Chart_Style
         {
             get { return objProperty.ChartStyle; }
@@ -1242,11 +1242,11 @@ namespace ZenviZo.Hierarchy
         public int Node_ImageTransparency
         {
 
-            get { return objProperty.ImageTransparency; }
+            get { return objProperty.BackgroundTransparency; }
             set
             {
                 if (!HierarchyChart.ValidateRange(StringResolver.GetString(584162800), value, 0, 10)) return;
-                objProperty.ImageTransparency = value;
+                objProperty.BackgroundTransparency = value;
                 // The color attributes are rebuilt right after the value is stored, so the next
                 // draw uses the new transparency. The photo setter passes 2 as the first argument.
                 objProperty.CreateColorAttributes(1, value);
@@ -1265,11 +1265,11 @@ namespace ZenviZo.Hierarchy
         [Editor(typeof(RangeValueEditor), typeof(UITypeEditor))]
         public int Photo_Transparency
         {
-            get { return objProperty.PhotoTransparency; }
+            get { return objProperty.NodeImageTransparency; }
             set
             {
                 if (!HierarchyChart.ValidateRange(StringResolver.GetString(584162773), value, 0, 10)) return;
-                objProperty.PhotoTransparency = value;
+                objProperty.NodeImageTransparency = value;
                 // This is the same rebuild as Node_ImageTransparency, with a different first
                 // argument.
                 objProperty.CreateColorAttributes(2, value);

@@ -86,9 +86,9 @@ namespace ZenviZo.Hierarchy
         {
             // The flag is on only while the render call runs and is cleared again before
             // returning.
-            chart.RenderState.gc = true;
+            chart.RenderState.isLayoutPending = true;
             string result = chart.RenderChart(Width, Height, out BitmapImage);
-            chart.RenderState.gc = false;
+            chart.RenderState.isLayoutPending = false;
             return result;
         }
         /// <summary>
@@ -103,7 +103,7 @@ namespace ZenviZo.Hierarchy
             ChartExportOptions options = new ChartExportOptions()
             {
                 FilePath = FilePath,
-                ExportFormat = chart.rt<ChartExportType>(ExportFormat.ToString()),
+                ExportFormat = chart.ParseEnum<ChartExportType>(ExportFormat.ToString().ToLower()),
                 Width = Width,
                 Height = Height,
             };
@@ -340,7 +340,7 @@ namespace ZenviZo.Hierarchy
         /// <param name="Text">Search string to find in nodes.</param>
         public List<TreeNode> SearchNode(string Text)
         {
-            return SearchNode(Text, false, SearchType.TitleAndText);
+            return SearchNode(Text, false, SearchType.TitleAndContent);
         }
         /// <summary>
         /// Finds nodes containing selected text and returns a TreeNode list as result.
@@ -359,7 +359,7 @@ namespace ZenviZo.Hierarchy
         /// <param name="Text">Search string to find in nodes.</param>
         public List<TreeNode> SearchLocate(string Text)
         {
-            return SearchLocate(Text, false, SearchType.TitleAndText);
+            return SearchLocate(Text, false, SearchType.TitleAndContent);
         }
 
         /// <summary>

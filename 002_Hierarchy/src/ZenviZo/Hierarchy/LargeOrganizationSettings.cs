@@ -122,7 +122,7 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Category("LargeOrganization")]
-        [DefaultValue(typeof(ChartSizingType), "ByNodeSize")]
+        [DefaultValue(typeof(ChartSizingType), "ActualSize")]
         [Description("Criteria to determine the chart's size. Default is ByNodeSize (the chart will be large enough to accommodate all nodes)")]
         public ChartSizingType Chart_SizingMode
         {

@@ -21,6 +21,13 @@ namespace ZenviZo.Hierarchy
         public string m_sStateImageKey;
         public bool m_bIsexpanded;
 
+        /// <summary>
+        /// Creates an empty node snapshot, used as the data of a tree's root.
+        /// </summary>
+        public UCNodeWeb()
+        {
+        }
+
         public UCNodeWeb(string a_sName,
                             string a_sText,
                             string a_sToolTipText,

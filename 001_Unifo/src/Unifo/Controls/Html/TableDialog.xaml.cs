@@ -64,8 +64,8 @@ namespace Unifo.Controls.Html
 			List<HeaderOption> list = new List<HeaderOption>()
 				{
 					HeaderOption.None,
-					HeaderOption.Left,
-					HeaderOption.Right,
+					HeaderOption.FirstRow,
+					HeaderOption.FirstColumn,
 					HeaderOption.Both
 				};
 			this._tableOptions = new ReadOnlyCollection<HeaderOption>(list);

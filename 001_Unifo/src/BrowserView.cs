@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// A pane holding a web browser control (ahu) that shows pages by address or from a file.
+/// </summary>
+public class BrowserView : UserControl
+{
+    private readonly WebBrowser browser;
+
+    /// <summary>
+    /// Creates the pane with its browser filling it.
+    /// </summary>
+    public BrowserView()
+    {
+        browser = new WebBrowser();
+        browser.Dock = DockStyle.Fill;
+        Controls.Add(browser);
+    }
+
+    /// <summary>
+    /// The browser control inside the pane.
+    /// </summary>
+    public WebBrowser ahu
+    {
+        get { return browser; }
+    }
+
+    /// <summary>
+    /// Sets whether the browser keeps script errors to itself.
+    /// </summary>
+    public void ahy(bool value)
+    {
+        browser.ScriptErrorsSuppressed = value;
+    }
+
+    /// <summary>
+    /// Shows the page at url.
+    /// </summary>
+    public void ahz(string url)
+    {
+        browser.Navigate(url);
+    }
+
+    /// <summary>
+    /// Shows the page in the file at path.
+    /// </summary>
+    public void LoadFile(string path)
+    {
+        ahz(path);
+    }
+}

@@ -1,0 +1,38 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// The brushes, text format, popup size and popup control of the owner-drawn tooltip.
+/// </summary>
+internal sealed partial class OverlayToolTip
+{
+    private Brush backBrush;
+
+    private Brush foreBrush;
+
+    private Brush accentBrush;
+
+    private bool wrapText;
+
+    private StringFormat gp;
+
+    private Size popupSize;
+
+    private Control tipControl;
+
+    /// <summary>
+    /// Creates the brushes from the current colors, an ellipsis text format and a popup control
+    /// of the default popup size.
+    /// </summary>
+    public OverlayToolTip()
+    {
+        this.backBrush = new SolidBrush(base.BackColor);
+        this.foreBrush = new SolidBrush(base.ForeColor);
+        this.accentBrush = new SolidBrush(accentColor);
+        this.gp = new StringFormat();
+        this.gp.Trimming = StringTrimming.EllipsisCharacter;
+        this.popupSize = new Size(100, 100);
+        this.tipControl = new Control();
+        this.tipControl.Size = this.popupSize;
+    }
+}

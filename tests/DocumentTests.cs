@@ -1,0 +1,310 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Unifo;
+using Xunit;
+
+/// <summary>
+/// The document jobs (new, save, open, recent, close) through MainForm's own code, and the rules of
+/// the document store they rest on.
+/// </summary>
+public class DocumentTests
+{
+    private static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "OrgDocTests_" + Guid.NewGuid().ToString("N"));
+
+    static DocumentTests()
+    {
+        // The recent list goes to a settings file under the configuration folder; keep it here.
+        Directory.CreateDirectory(TempRoot);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempRoot);
+    }
+
+    /// <summary>
+    /// Runs the job on its own STA thread, closing every window it left open.
+    /// </summary>
+    private static void OnUiThread(Action job)
+    {
+        Exception error = null;
+        Thread thread = new Thread(() =>
+        {
+            // Errors raised inside the window's own events go to this handler instead of a dialog.
+            ThreadExceptionEventHandler handler = (sender, e) => { };
+            Application.ThreadException += handler;
+            try
+            {
+                job();
+            }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
+            finally
+            {
+                foreach (MainForm form in MessageHelper.wh.ToArray())
+                {
+                    form.SetSaveState(false, string.Empty);
+                    form.Close();
+                }
+                Application.ThreadException -= handler;
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (error != null)
+        {
+            throw new Exception("UI job failed", error);
+        }
+    }
+
+    private static void Pump(Func<bool> done)
+    {
+        DateTime end = DateTime.Now.AddSeconds(20);
+        while (!done() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        for (int i = 0; i < 20; i++)
+        {
+            Application.DoEvents();
+        }
+    }
+
+    /// <summary>
+    /// Opens a window through MessageHelper.wu and lets it load its document.
+    /// </summary>
+    private static MainForm Open(string path)
+    {
+        MainForm form = MessageHelper.wu(path);
+        Assert.NotNull(form);
+        Pump(() => form.Project != null && form.HierarchyView != null);
+        return form;
+    }
+
+    private static object Call(MainForm form, string method, params object[] args)
+    {
+        return typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+    }
+
+    /// <summary>
+    /// A new blank document with one node, saved through Save to path.
+    /// </summary>
+    private static MainForm SavedDocument(string path, string nodeText)
+    {
+        MainForm form = Open(string.Empty);
+        TreeNode node = new TreeNode(nodeText);
+        node.Name = KeyFactory.NewKey();
+        form.HierarchyView.hpDataNodeCollection.Add(node);
+        form.HierarchyView.Refresh();
+        form.SavedPath = path;
+        Call(form, "saveMenuItem_Click", null, EventArgs.Empty);
+        return form;
+    }
+
+    private static bool HasNode(MainForm form, string text)
+    {
+        foreach (TreeNode node in form.HierarchyView.hpcData.NodeList)
+        {
+            if (node.Text == text)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    [Fact]
+    public void NewDocumentOpensBlankWindowWithItsOwnStore()
+    {
+        OnUiThread(() =>
+        {
+            MainForm form = Open(string.Empty);
+            Assert.Contains(form, MessageHelper.wh);
+            Assert.True(Directory.Exists(form.WorkingDirectory));
+            Assert.NotNull(form.Project);
+            Assert.Null(form.SavedPath);
+        });
+    }
+
+    [Fact]
+    public void SaveWritesTheDocumentArchive()
+    {
+        string path = Path.Combine(TempRoot, "save.odc");
+        OnUiThread(() =>
+        {
+            SavedDocument(path, "Boss");
+            Assert.True(File.Exists(path));
+            string directory = MessageHelper.cbk(path);
+            Assert.True(File.Exists(directory + ResourceStrings.aix(152863113)));
+            MessageHelper.cbj(directory);
+        });
+    }
+
+    [Fact]
+    public void OpenLoadsTheSavedNodesOnceAndActivatesAnOpenWindow()
+    {
+        string path = Path.Combine(TempRoot, "open.odc");
+        OnUiThread(() =>
+        {
+            MainForm saved = SavedDocument(path, "Chief");
+            saved.Close();
+            Assert.Empty(MessageHelper.wh);
+
+            MainForm form = Open(path);
+            Assert.Equal(path, form.SavedPath);
+            Assert.True(HasNode(form, "Chief"));
+            Assert.Same(form, MessageHelper.wu(path));
+            Assert.Single(MessageHelper.wh);
+        });
+    }
+
+    [Fact]
+    public void RecentListOffersAnOpenedFileAndOpensIt()
+    {
+        string path = Path.Combine(TempRoot, "recent.odc");
+        OnUiThread(() =>
+        {
+            SavedDocument(path, "Lead").Close();
+            Open(path).Close();
+            Assert.Equal(path, MessageHelper.wu().Recents[MessageHelper.wu().Recents.Count - 1]);
+
+            MainForm host = Open(string.Empty);
+            ToolStripMenuItem recent = (ToolStripMenuItem)typeof(MainForm).GetField("recentMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host);
+            Call(host, "recentMenuItem_DropDownOpening", recent, EventArgs.Empty);
+            ToolStripItem item = recent.DropDownItems[0];
+            Assert.Equal(path, item.ToolTipText);
+
+            Call(host, "recentMenuItem_DropDownItemClicked", recent, new ToolStripItemClickedEventArgs(item));
+            MainForm opened = MessageHelper.wv(path);
+            Assert.NotNull(opened);
+            Pump(() => opened.Project != null);
+            Assert.True(HasNode(opened, "Lead"));
+        });
+    }
+
+    [Fact]
+    public void ClosingFromTheDocumentsListClosesThatWindowAndRemovesItsFolder()
+    {
+        OnUiThread(() =>
+        {
+            MainForm first = Open(string.Empty);
+            MainForm second = Open(string.Empty);
+            first.SetSaveState(false, string.Empty);
+            string directory = first.WorkingDirectory;
+
+            ToolStripMenuItem row = new ToolStripMenuItem(string.Empty) { Tag = first.DisplayName };
+            Call(second, "documentMenuItem_Click", row, EventArgs.Empty);
+            Pump(() => !MessageHelper.wh.Contains(first));
+
+            Assert.DoesNotContain(first, MessageHelper.wh);
+            Assert.Contains(second, MessageHelper.wh);
+            Assert.False(Directory.Exists(directory));
+        });
+    }
+
+    private static SharedDataAccess NewStore(out string directory)
+    {
+        directory = MessageHelper.cbk(string.Empty);
+        return new SharedDataAccess(directory + ResourceStrings.aix(152863113));
+    }
+
+    [Fact]
+    public void StoreKeepsOneValuePerKeyAndSurvivesTheArchive()
+    {
+        string directory;
+        SharedDataAccess store = NewStore(out directory);
+        store.RenameRecord("k", "one");
+        store.ani("k", "two");
+        Assert.Equal(string.Empty, store.GetFirstValue("missing"));
+        store.CloseDatabase();
+
+        string path = Path.Combine(TempRoot, "store.odc");
+        ArchiveHelper.CompressFile(directory + ResourceStrings.aix(152863113), path);
+        string unpacked = MessageHelper.cbk(path);
+        SharedDataAccess reopened = new SharedDataAccess(unpacked + ResourceStrings.aix(152863113));
+        Assert.Equal("two", reopened.GetFirstValue("k"));
+        reopened.CloseDatabase();
+        Assert.Equal(string.Empty, MessageHelper.cbk(Path.Combine(TempRoot, "no such file")));
+    }
+
+    [Fact]
+    public void StoreGivesBackANodesSheetAndNotesAndCountsImageUses()
+    {
+        string directory;
+        SharedDataAccess store = NewStore(out directory);
+        File.WriteAllBytes(directory + "book", new byte[] { 1, 2, 3 });
+        store.SaveFileBytes("a", directory + "book", "<img src=\"p.png\">");
+        store.SaveFileBytes("b", directory + "book", "<p>x</p>");
+
+        Assert.True(store.ExportFileToPath("a", directory + "out.book", directory + "out.html", directory));
+        Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(directory + "out.book"));
+        Assert.Equal("<img src=\"p.png\">", File.ReadAllText(directory + "out.html"));
+        Assert.False(store.ExportFileToPath("none", directory + "x", directory + "y", directory));
+        Assert.Equal(1, store.cet("p.png", "b"));
+        Assert.Equal(0, store.cet("p.png", "a"));
+        store.CloseDatabase();
+    }
+
+    [Fact]
+    public void StoreKeepsAttachmentsInOrderThroughMovesAndDeletes()
+    {
+        string directory;
+        SharedDataAccess store = NewStore(out directory);
+        FileRecord record;
+        foreach (string name in new[] { "a.txt", "b.txt", "c.txt" })
+        {
+            File.WriteAllText(directory + name, name);
+            store.ImportFile("n", directory + name, out record, store.GetFileRecords("n").Count);
+        }
+        store.RotateRecordOrder("n", 0, 1, 3);
+        store.SetRecordIndex("n", "c.txt", 3);
+
+        List<FileRecord> records = store.GetFileRecords("n");
+        Assert.Equal(new[] { "b.txt", "a.txt" }, records.ConvertAll(r => r.FileName).ToArray());
+        Assert.Equal("2", records[1].Header);
+        Assert.Empty(store.GetFileRecords("other"));
+        store.ExportFile("n", "a.txt", directory + "copy");
+        Assert.Equal("a.txt", File.ReadAllText(directory + "copy"));
+        store.CloseDatabase();
+    }
+
+    [Fact]
+    public void StorePrunesTheContentOfNodesNotListed()
+    {
+        string directory;
+        SharedDataAccess store = NewStore(out directory);
+        File.WriteAllText(directory + "book", "x");
+        FileRecord record;
+        foreach (string name in new[] { "kept", "gone" })
+        {
+            store.SaveFileBytes(name, directory + "book", name);
+            store.ImportFile(name, directory + "book", out record, 0);
+        }
+        store.DeleteRecordsByKey("'kept'");
+        store.ClearAll();
+
+        Assert.True(store.ExportFileToPath("kept", directory + "o1", directory + "o2", directory));
+        Assert.Single(store.GetFileRecords("kept"));
+        Assert.False(store.ExportFileToPath("gone", directory + "o1", directory + "o2", directory));
+        Assert.Empty(store.GetFileRecords("gone"));
+        store.CloseDatabase();
+    }
+
+    [Fact]
+    public void ConfigsRoundTripThroughTheStoreAndStartNewWhenMissing()
+    {
+        string directory;
+        SharedDataAccess store = NewStore(out directory);
+        DataClassData data = new DataClassData();
+        data.dictValues = new Dictionary<string, object> { { "f", "v" } };
+        data.SetConfig(store, "node");
+
+        Assert.Equal("v", DataClassData.GetConfig(store, "node").dictValues["f"]);
+        Assert.Null(DataClassData.GetConfig(store, "other").dictValues);
+        store.CloseDatabase();
+    }
+}
