@@ -544,7 +544,7 @@ namespace AxVCF150
             if (found != long.MaxValue)
             {
                 SetActiveCell((int)(found >> 16), (int)(found & 0xFFFF));
-                TopRow = row;
+                MoveActive(0, 0, false);
             }
         }
 
@@ -1115,6 +1115,14 @@ namespace AxVCF150
                 (keyData & ~Keys.Shift) == Keys.Left || (keyData & ~Keys.Shift) == Keys.Right || base.IsInputKey(keyData);
         }
 
+        /// <summary>
+        /// Typed characters belong to the sheet (they start an edit), not to the form's mnemonics.
+        /// </summary>
+        protected override bool IsInputChar(char charCode)
+        {
+            return true;
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
@@ -1199,7 +1207,14 @@ namespace AxVCF150
             editor.Leave += (sender, e) => CommitEdit();
             Controls.Add(editor);
             editor.Focus();
-            editor.SelectionStart = editor.Text.Length;
+            editor.Select(editor.TextLength, 0);
+            BeginInvoke(new Action(() =>
+            {
+                if (editor != null)
+                {
+                    editor.Select(editor.TextLength, 0);
+                }
+            }));
         }
 
         /// <summary>
@@ -1226,6 +1241,10 @@ namespace AxVCF150
         {
             TextBox box = editor;
             editor = null;
+            if (box.Focused)
+            {
+                Focus();
+            }
             Controls.Remove(box);
             box.Dispose();
         }

@@ -234,6 +234,7 @@ namespace mshtml
             child.Detach();
             child.Parent = this;
             Children.Insert(index, child);
+            Owner.OnChanged();
         }
 
         internal void Detach()
@@ -242,6 +243,7 @@ namespace mshtml
             {
                 Parent.Children.Remove(this);
                 Parent = null;
+                Owner.OnChanged();
             }
         }
 
@@ -374,6 +376,7 @@ namespace mshtml
                 child.Parent = null;
             }
             Children.Clear();
+            Owner.OnChanged();
             foreach (HTMLNode node in new List<HTMLNode>(nodes))
             {
                 Append(node);
@@ -1020,6 +1023,11 @@ namespace mshtml
         internal readonly MarkupPointer SelectionEnd;
         private string mode = "Inherit";
 
+        /// <summary>
+        /// Called after each change of the tree, so a view can show it again.
+        /// </summary>
+        internal Action Changed;
+
         public HTMLDocumentClass()
         {
             Root = new HTMLNode(this, null, null);
@@ -1031,6 +1039,14 @@ namespace mshtml
             html.Append(Body);
             SelectionStart = new MarkupPointer(Body, 0);
             SelectionEnd = new MarkupPointer(Body, 0);
+        }
+
+        internal void OnChanged()
+        {
+            if (Changed != null)
+            {
+                Changed();
+            }
         }
 
         /// <summary>

@@ -3,7 +3,8 @@
 // the names the program's files use, so HtmlEditor and BrowserView get this control. It holds
 // one document (mshtml.HTMLDocumentClass, stubs/Mshtml.cs) whose body Navigate fills from a local
 // file (about:blank and any other address give an empty page), raises DocumentCompleted after
-// each Navigate, and shows the body's text; it lays nothing out and runs no script.
+// each Navigate, and shows the body's text line by line (a click puts the caret in the element
+// clicked); it has no styles, no typing and runs no script.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,6 +19,7 @@ public class WebBrowser : Control
     private readonly HtmlDocument document = new HtmlDocument();
     private Uri url;
     private bool completedPending;
+    private readonly List<KeyValuePair<Rectangle, mshtml.HTMLNode>> boxes = new List<KeyValuePair<Rectangle, mshtml.HTMLNode>>();
 
     public event WebBrowserDocumentCompletedEventHandler DocumentCompleted;
 
@@ -25,6 +27,7 @@ public class WebBrowser : Control
     {
         SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.Selectable, true);
         BackColor = SystemColors.Window;
+        document.Dom.Changed = Invalidate;
     }
 
     /// <summary>
@@ -117,15 +120,115 @@ public class WebBrowser : Control
     protected override void OnPaint(PaintEventArgs e)
     {
         base.OnPaint(e);
-        TextRenderer.DrawText(e.Graphics, document.Dom.Body.innerText, Font, new Rectangle(4, 4, Width - 8, Height - 8), ForeColor,
-            TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl | TextFormatFlags.ExpandTabs);
+        boxes.Clear();
+        Point place = new Point(4, 4);
+        int lineHeight = Font.Height;
+        Layout(e.Graphics, document.Dom.Body, ref place, lineHeight);
+        mshtml.IHTMLElement caret = ((mshtml.IHTMLTxtRange)document.Dom.createRange()).parentElement();
+        foreach (KeyValuePair<Rectangle, mshtml.HTMLNode> box in boxes)
+        {
+            if (box.Value == caret && caret != document.Dom.Body)
+            {
+                e.Graphics.DrawRectangle(SystemPens.Highlight, box.Key);
+            }
+        }
     }
 
+    /// <summary>
+    /// Writes the text of the node's children line by line: a new line at br and around blocks
+    /// and rows, cells side by side. Each text run, empty cell and image is kept as a box with the
+    /// element it belongs to, so a click can find it.
+    /// </summary>
+    private void Layout(Graphics graphics, mshtml.HTMLNode node, ref Point place, int lineHeight)
+    {
+        foreach (mshtml.HTMLNode child in node.Children)
+        {
+            if (!child.IsElement)
+            {
+                string text = child.Text.Replace("\r", string.Empty).Replace("\n", " ");
+                if (text.Trim().Length == 0)
+                {
+                    continue;
+                }
+                Size size = TextRenderer.MeasureText(graphics, text.Replace(' ', '\u00A0'), Font, Size.Empty, TextFormatFlags.NoPadding);
+                if (place.X > 4 && place.X + size.Width > Width - 4)
+                {
+                    place = new Point(4, place.Y + lineHeight);
+                }
+                TextRenderer.DrawText(graphics, text, Font, place, ForeColor, TextFormatFlags.NoPadding);
+                boxes.Add(new KeyValuePair<Rectangle, mshtml.HTMLNode>(new Rectangle(place, size), node));
+                place.X += size.Width;
+                continue;
+            }
+            string tag = child.Tag;
+            bool block = tag == "p" || tag == "div" || tag == "tr" || tag == "li" || tag == "table" || tag == "ul" || tag == "ol" ||
+                tag == "blockquote" || tag == "pre" || (tag.Length == 2 && tag[0] == 'h' && char.IsDigit(tag[1]));
+            if (tag == "br" || (block && place.X > 4))
+            {
+                place = new Point(4, place.Y + lineHeight);
+            }
+            if (tag == "td" || tag == "th")
+            {
+                place.X += 12;
+                Rectangle cell = new Rectangle(place.X - 4, place.Y, 24, lineHeight);
+                boxes.Add(new KeyValuePair<Rectangle, mshtml.HTMLNode>(cell, child));
+                int start = place.X;
+                Layout(graphics, child, ref place, lineHeight);
+                place.X = Math.Max(place.X, start + 16);
+                continue;
+            }
+            if (tag == "img" || tag == "hr")
+            {
+                Rectangle mark = new Rectangle(place.X, place.Y + 2, 16, lineHeight - 4);
+                graphics.DrawRectangle(SystemPens.GrayText, mark);
+                boxes.Add(new KeyValuePair<Rectangle, mshtml.HTMLNode>(mark, node));
+                place.X += 20;
+                continue;
+            }
+            if (tag == "head" || tag == "script" || tag == "style")
+            {
+                continue;
+            }
+            Layout(graphics, child, ref place, lineHeight);
+            if (block && place.X > 4)
+            {
+                place = new Point(4, place.Y + lineHeight);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A left click puts the caret at the start of the element whose text or cell is under the
+    /// mouse (the end of the body elsewhere); a right click raises ContextMenuShowing.
+    /// </summary>
     protected override void OnMouseDown(MouseEventArgs e)
     {
         base.OnMouseDown(e);
         Focus();
-        if (e.Button == MouseButtons.Right)
+        if (e.Button == MouseButtons.Left)
+        {
+            mshtml.HTMLNode target = null;
+            foreach (KeyValuePair<Rectangle, mshtml.HTMLNode> box in boxes)
+            {
+                if (box.Key.Contains(e.Location))
+                {
+                    target = box.Value;
+                }
+            }
+            mshtml.IDisplayPointer pointer;
+            document.Dom.CreateDisplayPointer(out pointer);
+            if (target != null)
+            {
+                ((mshtml.IMarkupPointer2)pointer).MoveToContent(target, 1);
+            }
+            else
+            {
+                ((mshtml.IMarkupPointer2)pointer).MoveToContent(document.Dom.Body, 0);
+            }
+            document.Dom.MoveCaretToPointer(pointer, 1, mshtml._CARET_DIRECTION.CARET_DIRECTION_SAME);
+            Invalidate();
+        }
+        else if (e.Button == MouseButtons.Right)
         {
             document.OnContextMenuShowing(this);
         }

@@ -7,6 +7,10 @@ using System.Windows.Forms;
 using Xunit;
 using ZenviZo.Hierarchy;
 
+// Windows of different test classes must not run at once: Mono's drawing (libgdiplus, pango) is
+// not safe across UI threads and the test host crashes.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The WinForms chart control's jobs, with a small tree in a HierarchyWin on a shown form and
 /// the mouse given to its chart panel.
@@ -209,6 +213,30 @@ public class ChartControlTests
     }
 
     [Fact]
+    public void PlusMinusInTheLargeOrganizationLayoutHidesAndShowsTheBranch()
+    {
+        OnChart(chart =>
+        {
+            chart.hpcSettings.Chart_Layout = ChartLayoutType.LargeOrganization;
+            chart.Refresh();
+            Point button = ButtonOf(chart, "cto");
+            HData dev = null;
+            foreach (HData data in chart.hpcData.NodesAll)
+                dev = data.Node.Name == "dev" ? data : dev;
+            FieldInfo visible = typeof(HData).GetField("Visible", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            Click(ChartPanel(chart), button);
+            Assert.False(chart.hmGetNodeByName("cto").IsExpanded);
+            Assert.False((bool)visible.GetValue(dev));
+
+            Click(ChartPanel(chart), button);
+            Assert.True(chart.hmGetNodeByName("cto").IsExpanded);
+            foreach (HData data in chart.hpcData.NodesAll)
+                Assert.True((bool)visible.GetValue(data), data.Node.Name);
+        });
+    }
+
+    [Fact]
     public void CollapseAllAndExpandAllGoThroughTheChartMenu()
     {
         OnChart(chart =>
@@ -377,7 +405,7 @@ public class ChartControlTests
             button.PerformClick();
             Pump();
             Assert.NotSame(owner, chart.FindForm());
-            Assert.Equal(FormWindowState.Maximized, chart.FindForm().WindowState);
+            Assert.Equal(Screen.FromControl(chart).Bounds, chart.FindForm().Bounds);
 
             button.PerformClick();
             Pump();

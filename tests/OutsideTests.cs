@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using mshtml;
 using Xunit;
@@ -33,24 +34,59 @@ public class OutsideTests
     }
 
     /// <summary>
-    /// A main window shown with its blank document, its Load and Shown handlers run.
+    /// Runs the job on its own STA thread with a main window opened as the program opens one
+    /// (MessageHelper.wu under a startup form), closing the window afterwards.
     /// </summary>
-    private static MainForm ShowMainForm()
+    private static void WithMainForm(Action<MainForm> job)
     {
-        MainForm form = new MainForm();
-        form.Show();
-        for (int i = 0; i < 20; i++)
+        Exception error = null;
+        Thread thread = new Thread(() =>
         {
-            Application.DoEvents();
+            ThreadExceptionEventHandler handler = (sender, e) => { };
+            Application.ThreadException += handler;
+            MainForm form = null;
+            try
+            {
+                if (MessageHelper.wf == null)
+                {
+                    MessageHelper.wf = new StartupForm();
+                }
+                form = MessageHelper.wu(string.Empty);
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while ((form.Project == null || Field(form, "ChartHost") == null) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                job(form);
+            }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
+            finally
+            {
+                if (form != null)
+                {
+                    form.SetSaveState(false, string.Empty);
+                    form.Close();
+                }
+                Application.ThreadException -= handler;
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (error != null)
+        {
+            throw new Exception("UI job failed", error);
         }
-        return form;
     }
 
     [Fact]
     public void NodeSheetAndNotes_SavedWithTheNode_LoadAgain()
     {
-        MainForm form = ShowMainForm();
-        try
+        WithMainForm(form =>
         {
             AxVCF150.AxF1Book book = (AxVCF150.AxF1Book)Field(form, "book");
             book.set_TextRC(2, 3, "sheet value");
@@ -68,11 +104,7 @@ public class OutsideTests
             Call(form, "LoadNodeContent", "nodeB");
             Assert.Equal(string.Empty, book.get_TextRC(2, 3));
             Assert.Equal(string.Empty, Notes(form).GetHtmlContent());
-        }
-        finally
-        {
-            form.Dispose();
-        }
+        });
     }
 
     [Fact]
@@ -101,23 +133,17 @@ public class OutsideTests
     [Fact]
     public void ZoomChoice_SetsTheSheetScale()
     {
-        MainForm form = ShowMainForm();
-        try
+        WithMainForm(form =>
         {
             Call(form, "zoomDropDown_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(new ToolStripMenuItem("150")));
             Assert.Equal((short)150, ((AxVCF150.AxF1Book)Field(form, "book")).ViewScale);
-        }
-        finally
-        {
-            form.Dispose();
-        }
+        });
     }
 
     [Fact]
     public void TableRowsAndCells_InsertedIntoTheNotesDocument()
     {
-        MainForm form = ShowMainForm();
-        try
+        WithMainForm(form =>
         {
             Notes(form).SetHtmlContent("<table border=\"1\"><tr><td>a</td><td>b</td></tr><tr><td>c</td><td>d</td></tr></table>");
             IHTMLElementCollection all = Notes(form).GetHtmlDocument().all;
@@ -139,11 +165,7 @@ public class OutsideTests
             Assert.Equal(3, row.cells.length);
             Assert.Equal(3, ((IHTMLTableRow)table.rows.item(2, 2)).cells.length);
             Assert.Contains("<td>c</td><td>d</td>", Notes(form).GetHtmlContent());
-        }
-        finally
-        {
-            form.Dispose();
-        }
+        });
     }
 
     [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -34,9 +33,9 @@ namespace OrgDoc.Tests
             string[] page = site.Host.Send("Default.aspx", string.Empty, null);
 
             Assert.Equal("200", page[0]);
-            Assert.Contains("<span id=\"Chart1\"", page[2]);
-            Assert.Contains(Xx(584155680), page[2]);
-            Assert.DoesNotContain(Xx(584156406), page[2]);
+            Assert.Contains("<span id=\"Chart1\"", page[1]);
+            Assert.Contains(Xx(584155680), page[1]);
+            Assert.DoesNotContain(Xx(584156406), page[1]);
         }
 
         /// <summary>
@@ -47,7 +46,7 @@ namespace OrgDoc.Tests
         [Fact]
         public void PostbackIsHandledBehindTheGate()
         {
-            string html = site.Host.Send("Default.aspx", string.Empty, null)[2];
+            string html = site.Host.Send("Default.aspx", string.Empty, null)[1];
             string viewState = Regex.Match(html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
             string body = "__EVENTTARGET=Chart1&__EVENTARGUMENT=&__VIEWSTATE=" + HttpUtility.UrlEncode(viewState)
                 + "&" + HttpUtility.UrlEncode(Xx(584170125)) + "=" + HttpUtility.UrlEncode(Xx(584163073))
@@ -56,11 +55,11 @@ namespace OrgDoc.Tests
             string[] page = site.Host.Send("Default.aspx", string.Empty, body);
 
             Assert.Equal("200", page[0]);
-            string tag = Regex.Match(page[2], "<span id=\"Chart1\"[^>]*>").Value;
+            string tag = Regex.Match(page[1], "<span id=\"Chart1\"[^>]*>").Value;
             Assert.Contains(Xx(584163316) + ":321px", tag);
             Assert.Contains(Xx(584163310) + ":241px", tag);
-            Assert.Contains(Xx(584170149), page[2]);
-            Assert.Contains(Xx(584155680), page[2]);
+            Assert.Contains(Xx(584170149), page[1]);
+            Assert.Contains(Xx(584155680), page[1]);
         }
 
         /// <summary>
@@ -91,9 +90,13 @@ namespace OrgDoc.Tests
                 Host = (PageHost)ApplicationHost.CreateApplicationHost(typeof(PageHost), "/", dir);
             }
 
-            private static string WebFolder([CallerFilePath] string source = "")
+            /// <summary>
+            /// tests/web, three levels above the test assembly (tests/bin/Configuration/net48).
+            /// </summary>
+            private static string WebFolder()
             {
-                return Path.Combine(Path.GetDirectoryName(source), "web");
+                string bin = Path.GetDirectoryName(new Uri(typeof(WebTests).Assembly.CodeBase).LocalPath);
+                return Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "web"));
             }
 
             public void Dispose()
@@ -109,7 +112,7 @@ namespace OrgDoc.Tests
     public sealed class PageHost : MarshalByRefObject
     {
         /// <summary>
-        /// Sends a GET (body null) or a form POST and returns status, content type and body.
+        /// Sends a GET (body null) or a form POST and returns the status and the body.
         /// </summary>
         public string[] Send(string page, string query, string body)
         {
@@ -117,7 +120,7 @@ namespace OrgDoc.Tests
             Request request = new Request(page, query, body, output);
             HttpRuntime.ProcessRequest(request);
             request.Done.WaitOne(TimeSpan.FromMinutes(2));
-            return new[] { request.Status.ToString(), request.ContentType ?? string.Empty, output.ToString() };
+            return new[] { request.Status.ToString(), output.ToString() };
         }
 
         public override object InitializeLifetimeService()
@@ -130,7 +133,6 @@ namespace OrgDoc.Tests
             private readonly byte[] body;
             public readonly System.Threading.ManualResetEvent Done = new System.Threading.ManualResetEvent(false);
             public int Status;
-            public string ContentType;
 
             public Request(string page, string query, string body, TextWriter output)
                 : base(page, query, output)
@@ -165,12 +167,6 @@ namespace OrgDoc.Tests
             public override void SendStatus(int statusCode, string statusDescription)
             {
                 Status = statusCode;
-            }
-
-            public override void SendKnownResponseHeader(int index, string value)
-            {
-                if (index == HeaderContentType)
-                    ContentType = value;
             }
 
             public override void EndOfRequest()

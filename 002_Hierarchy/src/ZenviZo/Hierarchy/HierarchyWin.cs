@@ -45,6 +45,7 @@ namespace ZenviZo.Hierarchy
         internal Control btnResize;
         private Panel captionBar;
         private Point moveStart;
+        private bool m_IsSubChartWindow;
         private bool m_FullScreenVisible = true;
         private Form fullScreenForm;
         private Control fullScreenParent;
@@ -53,6 +54,7 @@ namespace ZenviZo.Hierarchy
         private EventBroadcastProvider wheelBroadcast;
         private Bitmap nodePicture;
         private bool nodePictureHooked;
+        private HData formTipData;
 
         /// <summary>
         /// Scale of the overview against the chart image of panel 0, set when the overview draws.
@@ -126,6 +128,7 @@ namespace ZenviZo.Hierarchy
         {
             this.App = app;
             this.m_ToolTipPlacer = placer;
+            this.m_IsSubChartWindow = isSubChart;
             this.SuspendLayout();
 
             this.chartPanel = new ChartItem(this, 0);
@@ -629,12 +632,15 @@ namespace ZenviZo.Hierarchy
             if (formTip.Show && formTip.Form != null)
             {
                 bool cancel = false;
-                if (old != null && (hit != null || !formTip.ShowAlways))
+                if (this.formTipData != null && (hit != null || !formTip.ShowAlways))
                 {
-                    HierarchyEventArgs oldArgs = new HierarchyEventArgs(old.Node, old.Rect, mouse, -1);
-                    formTip.Form.OnHide(ref self, ref oldArgs, ref cancel);
+                    HierarchyEventArgs shown = new HierarchyEventArgs(this.formTipData.Node, this.formTipData.Rect, mouse, -1);
+                    formTip.Form.OnHide(ref self, ref shown, ref cancel);
                     if (!cancel)
+                    {
                         formTip.Form.Dismiss();
+                        this.formTipData = null;
+                    }
                 }
                 if (hit != null)
                 {
@@ -642,7 +648,10 @@ namespace ZenviZo.Hierarchy
                     HierarchyEventArgs args = new HierarchyEventArgs(hit.Node, hit.Rect, mouse, code);
                     formTip.Form.OnNode(ref self, ref args, ref cancel);
                     if (!cancel)
+                    {
                         formTip.Form.ShowAt(panel.PointToScreen(location));
+                        this.formTipData = hit;
+                    }
                 }
             }
         }
@@ -741,10 +750,14 @@ namespace ZenviZo.Hierarchy
             form.Show();
         }
 
+        /// <summary>
+        /// In a sub-chart window the button maximises or restores the window; otherwise it moves
+        /// the chart into a full-screen window and back.
+        /// </summary>
         private void tbtnFullScreen_Click(object sender, EventArgs e)
         {
             Form host = this.FindForm();
-            if (host is HierarchySubChartForm)
+            if (this.m_IsSubChartWindow && host != null)
             {
                 host.WindowState = host.WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
                 return;
@@ -756,7 +769,7 @@ namespace ZenviZo.Hierarchy
         }
 
         /// <summary>
-        /// Moves the chart into a borderless maximised window; closing it (Esc or the button) puts it back.
+        /// Moves the chart into a borderless window covering the screen; closing it (Esc or the button) puts it back.
         /// </summary>
         private void EnterFullScreen()
         {
@@ -765,7 +778,8 @@ namespace ZenviZo.Hierarchy
             this.fullScreenDock = this.Dock;
             this.fullScreenForm = new Form();
             this.fullScreenForm.FormBorderStyle = FormBorderStyle.None;
-            this.fullScreenForm.WindowState = FormWindowState.Maximized;
+            this.fullScreenForm.StartPosition = FormStartPosition.Manual;
+            this.fullScreenForm.Bounds = Screen.FromControl(this).Bounds;
             this.fullScreenForm.ShowInTaskbar = false;
             this.fullScreenForm.KeyPreview = true;
             this.fullScreenForm.KeyDown += delegate (object sender, KeyEventArgs e)

@@ -1,0 +1,560 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Unifo;
+using Xunit;
+using ZenviZo.Hierarchy;
+
+/// <summary>
+/// The main window's jobs behind its dialogs and controls, each run through the window's own
+/// handlers on a new document, with the modal dialogs answered as a user would.
+/// </summary>
+public class DialogTests
+{
+    private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    private static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "OrgDocDialogTests_" + Guid.NewGuid().ToString("N"));
+
+    static DialogTests()
+    {
+        Directory.CreateDirectory(TempRoot);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempRoot);
+    }
+
+    /// <summary>
+    /// Runs the job on its own STA thread with a new document window holding two top nodes,
+    /// "Boss" (with child "Aide") and "Peer"; every window is closed afterwards.
+    /// </summary>
+    private static void OnDocument(Action<MainForm> job)
+    {
+        Exception error = null;
+        Thread thread = new Thread(() =>
+        {
+            ThreadExceptionEventHandler handler = (sender, e) => { if (error == null) error = e.Exception; };
+            Application.ThreadException += handler;
+            try
+            {
+                // The start form is the program's root; the window closes its splash through it.
+                if (MessageHelper.wf == null)
+                {
+                    MessageHelper.wf = new StartupForm();
+                }
+                MainForm form = MessageHelper.wu(string.Empty);
+                Pump(() => form.Project != null && form.HierarchyView != null);
+                TreeNode boss = form.HierarchyView.hpDataNodeCollection.Add("boss", "Boss");
+                boss.Nodes.Add("aide", "Aide");
+                form.HierarchyView.hpDataNodeCollection.Add("peer", "Peer");
+                boss.ExpandAll();
+                form.HierarchyView.Refresh();
+                Pump(() => Drawn(form.HierarchyView));
+                job(form);
+            }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
+            finally
+            {
+                foreach (Form open in new List<Form>(OpenForms()))
+                {
+                    MainForm main = open as MainForm;
+                    if (main != null)
+                    {
+                        main.SetSaveState(false, string.Empty);
+                    }
+                    open.Close();
+                }
+                Application.ThreadException -= handler;
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (error != null)
+        {
+            throw new Exception("UI job failed", error);
+        }
+    }
+
+    private static IEnumerable<Form> OpenForms()
+    {
+        foreach (Form form in Application.OpenForms)
+        {
+            yield return form;
+        }
+    }
+
+    private static void Pump(Func<bool> done)
+    {
+        DateTime end = DateTime.Now.AddSeconds(20);
+        while (done != null && !done() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        for (int i = 0; i < 20; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(2);
+        }
+    }
+
+    /// <summary>
+    /// Answers the next form for which match is true, once it shows: act runs on it (and should
+    /// close it, e.g. by setting DialogResult).
+    /// </summary>
+    private static void Answer(Func<Form, bool> match, Action<Form> act)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        timer.Interval = 50;
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form form in new List<Form>(OpenForms()))
+            {
+                if (form.Visible && match(form))
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    act(form);
+                    return;
+                }
+            }
+        };
+        timer.Start();
+    }
+
+    /// <summary>
+    /// Answers the next dialog of type T.
+    /// </summary>
+    private static void Answer<T>(Action<T> act) where T : Form
+    {
+        Answer(form => form is T, form => act((T)form));
+    }
+
+    /// <summary>
+    /// Clicks the button of the next message box that gives result.
+    /// </summary>
+    private static void AnswerMessage(DialogResult result)
+    {
+        Answer(form => form.GetType().Name == "MessageBoxForm", form =>
+        {
+            foreach (Control control in All(form))
+            {
+                Button button = control as Button;
+                if (button != null && button.DialogResult == result)
+                {
+                    button.PerformClick();
+                    return;
+                }
+            }
+            form.DialogResult = result;
+        });
+    }
+
+    private static IEnumerable<Control> All(Control parent)
+    {
+        foreach (Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (Control inner in All(child))
+            {
+                yield return inner;
+            }
+        }
+    }
+
+    private static object Field(object owner, string name)
+    {
+        return owner.GetType().GetField(name, Any).GetValue(owner);
+    }
+
+    private static object Call(object owner, string method, params object[] args)
+    {
+        return owner.GetType().GetMethod(method, Any).Invoke(owner, args);
+    }
+
+    private static AxVCF150.AxF1Book Book(MainForm form)
+    {
+        return (AxVCF150.AxF1Book)Field(form, "book");
+    }
+
+    private static TreeNode Node(MainForm form, string name)
+    {
+        return form.HierarchyView.hmGetNodeByName(name);
+    }
+
+    private static Control ChartPanel(HierarchyWin chart)
+    {
+        foreach (Control c in chart.Controls)
+        {
+            if (c.GetType().Name == "ChartItem" && c.Dock == DockStyle.Fill)
+            {
+                return c;
+            }
+        }
+        throw new InvalidOperationException("no chart panel");
+    }
+
+    /// <summary>
+    /// True once the chart has drawn its nodes.
+    /// </summary>
+    private static bool Drawn(HierarchyWin chart)
+    {
+        try
+        {
+            return chart.hpcData.NodesAll.Count > 0;
+        }
+        catch (NullReferenceException)
+        {
+            return false;
+        }
+    }
+
+    private static Point CentreOf(HierarchyWin chart, string name)
+    {
+        foreach (HData data in chart.hpcData.NodesAll)
+        {
+            if (data.Node != null && data.Node.Name == name)
+            {
+                Rectangle r = (Rectangle)typeof(HData).GetField("Rect", Any).GetValue(data);
+                return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+            }
+        }
+        throw new InvalidOperationException("not drawn: " + name);
+    }
+
+    private static void Mouse(Control panel, string what, Point p)
+    {
+        typeof(Control).GetMethod("OnMouse" + what, Any).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+    }
+
+    /// <summary>
+    /// Clicks the node in the chart, which makes it the chart's event node and selects it.
+    /// </summary>
+    private static void ClickNode(MainForm form, string name)
+    {
+        Control panel = ChartPanel(form.HierarchyView);
+        Point p = CentreOf(form.HierarchyView, name);
+        Mouse(panel, "Down", p);
+        Mouse(panel, "Up", p);
+        Pump(null);
+    }
+
+    /// <summary>
+    /// Runs a command of the chart's node or chart menu, as the menu item's click does.
+    /// </summary>
+    private static void RunMenu(ToolStrip menu, int commandId)
+    {
+        string command = ResourceStrings.GetString(commandId);
+        foreach (ToolStripItem item in menu.Items)
+        {
+            if (item.Name == command)
+            {
+                item.PerformClick();
+                Pump(null);
+                return;
+            }
+        }
+        throw new InvalidOperationException("no menu item " + command);
+    }
+
+    /// <summary>
+    /// Opens the property panel through its splitter, as a click on the splitter's grip does.
+    /// </summary>
+    private static HierarchyPanel OpenProperties(MainForm form)
+    {
+        CollapsibleSplitter splitter = (CollapsibleSplitter)Field(form, "propertySplitter");
+        splitter.cdt();
+        Call(form, "propertySplitter_Click", splitter, EventArgs.Empty);
+        Pump(() => form.NodeProperties != null);
+        return form.NodeProperties;
+    }
+
+    [Fact]
+    public void SelectingANodeLoadsItsOwnSheetAndNotes()
+    {
+        OnDocument(form =>
+        {
+            form.SelectNode(Node(form, "boss"), false);
+            Book(form).set_TextRC(1, 1, "boss cell");
+            form.formulaBar.SetHtmlContent("boss notes");
+
+            form.SelectNode(Node(form, "peer"), false);
+            Assert.Equal(string.Empty, Book(form).get_TextRC(1, 1));
+
+            form.SelectNode(Node(form, "boss"), false);
+            Assert.Equal("boss cell", Book(form).get_TextRC(1, 1));
+            Assert.Contains("boss notes", form.formulaBar.GetHtmlContent());
+        });
+    }
+
+    [Fact]
+    public void NodeMenuAddsChildrenAndChartMenuAddsTopNodesWithTheDialogsNameAndCount()
+    {
+        OnDocument(form =>
+        {
+            ClickNode(form, "peer");
+            Answer<NodeEditDialog>(dialog =>
+            {
+                dialog.txtName.Text = "Helper";
+                dialog.nudGenerateNode.Value = 2;
+                dialog.DialogResult = DialogResult.OK;
+            });
+            RunMenu(form.HierarchyView.hpMenu4Node, 152850193);
+            Assert.Equal(2, Node(form, "peer").Nodes.Count);
+
+            int top = form.HierarchyView.hpDataNodeCollection.Count;
+            Answer<NodeEditDialog>(dialog =>
+            {
+                dialog.txtName.Text = "Branch";
+                dialog.DialogResult = DialogResult.OK;
+            });
+            RunMenu(form.HierarchyView.hpMenu4Chart, 152850163);
+            Assert.Equal(top + 1, form.HierarchyView.hpDataNodeCollection.Count);
+            Assert.Equal("Branch", form.HierarchyView.hpDataNodeCollection[top].Text);
+        });
+    }
+
+    [Fact]
+    public void EditCommandRenamesTheClickedNode()
+    {
+        OnDocument(form =>
+        {
+            ClickNode(form, "aide");
+            Answer<NodeEditDialog>(dialog =>
+            {
+                Assert.Equal("Aide", dialog.txtName.Text);
+                Assert.False(dialog.nudGenerateNode.Visible);
+                dialog.txtName.Text = "Deputy";
+                dialog.DialogResult = DialogResult.OK;
+            });
+            RunMenu(form.HierarchyView.hpMenu4Node, 152850224);
+            Assert.Equal("Deputy", Node(form, "aide").Text);
+        });
+    }
+
+    [Fact]
+    public void DeleteCommandRemovesTheNodeOnlyAfterYes()
+    {
+        OnDocument(form =>
+        {
+            ClickNode(form, "aide");
+            AnswerMessage(DialogResult.No);
+            RunMenu(form.HierarchyView.hpMenu4Node, 152850271);
+            Assert.NotNull(Node(form, "aide"));
+
+            ClickNode(form, "aide");
+            AnswerMessage(DialogResult.Yes);
+            RunMenu(form.HierarchyView.hpMenu4Node, 152850271);
+            Assert.Null(Node(form, "aide"));
+            Assert.Empty(Node(form, "boss").Nodes);
+        });
+    }
+
+    [Fact]
+    public void OutlineEditorOpensOnceAndAddsNodesToTheChart()
+    {
+        OnDocument(form =>
+        {
+            Call(form, "nodeEditorMenuItem_Click", null, EventArgs.Empty);
+            NodeEditorForm editor = MessageHelper.wp;
+            Assert.NotNull(editor);
+            Call(form, "nodeEditorMenuItem_Click", null, EventArgs.Empty);
+            Assert.Single(OpenForms(), f => f is NodeEditorForm);
+
+            int top = form.HierarchyView.hpDataNodeCollection.Count;
+            Call(editor, "OnNewRootButtonClick", null, EventArgs.Empty);
+            Assert.Equal(top + 1, form.HierarchyView.hpDataNodeCollection.Count);
+
+            editor.Close();
+            Pump(null);
+            Assert.Null(MessageHelper.wp);
+        });
+    }
+
+    [Fact]
+    public void TableEditRebuildsTheTreeFromTheEditedRows()
+    {
+        OnDocument(form =>
+        {
+            Answer<DataImportDialog>(dialog =>
+            {
+                DataTable table = (DataTable)((DataGridView)Field(dialog, "grid")).DataSource;
+                foreach (DataRow row in table.Rows)
+                {
+                    if ((string)row[0] == "Aide")
+                    {
+                        row[1] = "Peer";
+                    }
+                }
+                ((Button)Field(dialog, "okButton")).PerformClick();
+            });
+            Call(form, "editTableMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal("peer", Node(form, "aide").Parent.Name);
+            Assert.Empty(Node(form, "boss").Nodes);
+        });
+    }
+
+    [Fact]
+    public void TableEditCancelLeavesTheTree()
+    {
+        OnDocument(form =>
+        {
+            Answer<DataImportDialog>(dialog =>
+            {
+                DataTable table = (DataTable)((DataGridView)Field(dialog, "grid")).DataSource;
+                table.Rows[0][0] = "Changed";
+                dialog.DialogResult = DialogResult.Cancel;
+            });
+            Call(form, "editTableMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal("Boss", Node(form, "boss").Text);
+            Assert.Equal("boss", Node(form, "aide").Parent.Name);
+        });
+    }
+
+    [Fact]
+    public void EditModeLetsANodeBeDraggedUnderAnother()
+    {
+        OnDocument(form =>
+        {
+            ToolStripButton editMode = (ToolStripButton)Field(form.ChartHost, "editModeButton");
+            editMode.Checked = true;
+            Pump(null);
+            Assert.True(form.HierarchyView.hpDragDropEnabled);
+
+            Control panel = ChartPanel(form.HierarchyView);
+            Point from = CentreOf(form.HierarchyView, "aide");
+            Point to = CentreOf(form.HierarchyView, "peer");
+            Mouse(panel, "Down", from);
+            Mouse(panel, "Move", new Point(from.X + 20, from.Y + 20));
+            Mouse(panel, "Move", to);
+            Mouse(panel, "Up", to);
+            Pump(null);
+            Assert.Equal("peer", Node(form, "aide").Parent.Name);
+        });
+    }
+
+    [Fact]
+    public void PropertyPanelLayoutAndStyleCombosSetTheChartSettings()
+    {
+        OnDocument(form =>
+        {
+            HierarchyPanel panel = OpenProperties(form);
+            ComboBox layout = (ComboBox)Field(panel, "layoutComboBox");
+            layout.SelectedItem = ChartLayoutType.LargeOrganization.ToString();
+            Assert.Equal(ChartLayoutType.LargeOrganization, form.HierarchyView.hpcSettings.Chart_Layout);
+
+            ComboBox style = (ComboBox)Field(panel, "styleComboBox");
+            style.SelectedItem = ChartStyleType.Shaded.ToString();
+            Assert.Equal(ChartStyleType.Shaded, form.HierarchyView.hpcSettings.Chart_Style);
+        });
+    }
+
+    [Fact]
+    public void ChartToolbarTogglesTurnTooltipsFocusAndFillOnAndOff()
+    {
+        OnDocument(form =>
+        {
+            HierarchyChartHost host = form.ChartHost;
+            ((ToolStripButton)Field(host, "toolTipButton")).Checked = true;
+            ((ToolStripButton)Field(host, "focusButton")).Checked = true;
+            ((ToolStripButton)Field(host, "fillButton")).Checked = true;
+            Assert.True(form.HierarchyView.hpcToolTip.NodeToolTip.Show);
+            Assert.True(form.HierarchyView.hpcSettings.ShowFocus);
+            Assert.True(form.HierarchyView.hpcSettings.ShowFocusFill);
+
+            ((ToolStripButton)Field(host, "focusButton")).Checked = false;
+            Assert.False(form.HierarchyView.hpcSettings.ShowFocus);
+        });
+    }
+
+    [Fact]
+    public void ExportWritesTheChartImageToTheChosenFile()
+    {
+        string path = Path.Combine(TempRoot, "chart.png");
+        OnDocument(form =>
+        {
+            Answer<ExportOptionsDialog>(dialog =>
+            {
+                ChartExportOptions options = (ChartExportOptions)((PropertyGrid)Field(dialog, "grid")).SelectedObject;
+                options.ExportFormat = ChartExportType.png;
+                options.FilePath = path;
+                dialog.DialogResult = DialogResult.OK;
+            });
+            Call(form.ChartHost, "exportButton_Click", null, EventArgs.Empty);
+            Assert.True(File.Exists(path));
+            using (Image image = Image.FromFile(path))
+            {
+                Assert.True(image.Width > 0);
+            }
+        });
+    }
+
+    [Fact]
+    public void DataGridStoresEachNodesFieldValues()
+    {
+        OnDocument(form =>
+        {
+            DataClass fields = new DataClass();
+            fields.Add(new CustomProperty("age", "Age", string.Empty, string.Empty, ENDataType.Number, 0, 0, new string[0], 0, 200, new string[0], null));
+            fields.SetDefault(form.Project);
+
+            Answer<DataGridForm>(dialog =>
+            {
+                DataGridView grid = (DataGridView)Field(dialog, "grid");
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    row.Cells[1].Value = (string)row.Cells[0].Value == "Peer" ? "42" : "x";
+                }
+                ((Button)Field(dialog, "okButton")).PerformClick();
+            });
+            Call(form, "configMenuItem_Click", null, EventArgs.Empty);
+
+            Assert.Equal(42, DataClassData.GetConfig(form.Project, "peer").dictValues["age"]);
+            DataClassData boss = DataClassData.GetConfig(form.Project, "boss");
+            Assert.False(boss != null && boss.dictValues != null && boss.dictValues.ContainsKey("age"));
+        });
+    }
+
+    [Fact]
+    public void AboutOpensTheAboutBox()
+    {
+        OnDocument(form =>
+        {
+            bool shown = false;
+            Answer<AboutForm>(about =>
+            {
+                shown = MessageHelper.wo;
+                about.Close();
+            });
+            Call(form, "aboutMenuItem_Click", null, EventArgs.Empty);
+            Pump(() => shown);
+            Assert.True(shown);
+            Pump(() => !MessageHelper.wo);
+            Assert.False(MessageHelper.wo);
+        });
+    }
+
+    [Fact]
+    public void DataLinkShowsItsPageInTheWebPane()
+    {
+        string page = Path.Combine(TempRoot, "data.html");
+        File.WriteAllText(page, "<html><body>web pane text</body></html>");
+        OnDocument(form =>
+        {
+            LinkLabel link = (LinkLabel)Field(form, "dataLink");
+            link.Tag = page;
+            Call(form, "dataLink_LinkClicked", link, new LinkLabelLinkClickedEventArgs(null));
+            Pump(() => Field(form, "browserView") != null);
+            BrowserView view = (BrowserView)Field(form, "browserView");
+            Pump(() => view.ahu.Url != null && view.ahu.Url.IsFile);
+            Assert.True(((Panel)Field(form, "browserPanel")).Visible);
+            Assert.Equal(Path.GetFullPath(page), view.ahu.Url.LocalPath);
+        });
+    }
+}
