@@ -150,7 +150,9 @@ public class WebBrowser : Control
                 {
                     continue;
                 }
-                Size size = TextRenderer.MeasureText(graphics, text.Replace(' ', '\u00A0'), Font, Size.Empty, TextFormatFlags.NoPadding);
+                // Trailing spaces are measured too: the width of text and a dot, less the dot's.
+                Size size = TextRenderer.MeasureText(graphics, text + ".", Font, Size.Empty, TextFormatFlags.NoPadding);
+                size.Width -= TextRenderer.MeasureText(graphics, ".", Font, Size.Empty, TextFormatFlags.NoPadding).Width;
                 if (place.X > 4 && place.X + size.Width > Width - 4)
                 {
                     place = new Point(4, place.Y + lineHeight);

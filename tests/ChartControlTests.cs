@@ -160,6 +160,23 @@ public class ChartControlTests
     }
 
     [Fact]
+    public void DataXmlLoadsBackIntoTheSameTree()
+    {
+        OnChart(chart =>
+        {
+            using (HierarchyWin copy = new HierarchyWin())
+            {
+                Assert.Equal(string.Empty, copy.hpcData.LoadFromXmlContent(chart.hpDataXml));
+
+                TreeNode root = copy.hpDataNodeCollection[0];
+                Assert.Equal("CEO", root.Text);
+                Assert.Equal(new[] { "cto", "cfo" }, new[] { root.Nodes[0].Name, root.Nodes[1].Name });
+                Assert.Equal("Operations", copy.hmGetNodeByName("ops").Text);
+            }
+        });
+    }
+
+    [Fact]
     public void ClickOnNodeRaisesNodeClickWithTheNode()
     {
         OnChart(chart =>
@@ -173,6 +190,24 @@ public class ChartControlTests
             Assert.Equal("cfo", clicked.Node.Name);
             Assert.Same(clicked, chart.hpEventNode);
             Assert.Equal(RectOf(chart, "cfo"), clicked.NodeArea);
+        });
+    }
+
+    [Fact]
+    public void ClickAfterAnImageExportStillHitsTheNodeOnScreen()
+    {
+        OnChart(chart =>
+        {
+            Point cfo = Centre(RectOf(chart, "cfo"));
+            Bitmap image;
+            chart.hpcTools.GetChartImage(2000, 1500, out image);
+            Assert.NotEqual(cfo, Centre(RectOf(chart, "cfo")));
+            HierarchyEventArgs clicked = null;
+            chart.heNodeClick += (s, e) => clicked = e;
+
+            Click(ChartPanel(chart), cfo);
+
+            Assert.Equal("cfo", clicked.Node.Name);
         });
     }
 

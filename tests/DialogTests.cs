@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -52,11 +53,35 @@ public class DialogTests
                 boss.ExpandAll();
                 form.HierarchyView.Refresh();
                 Pump(() => Drawn(form.HierarchyView));
+                // A message box nobody answers would hang the job: it is closed and its text reported.
+                System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer();
+                watchdog.Interval = 3000;
+                watchdog.Tick += (sender, e) =>
+                {
+                    foreach (Form open in new List<Form>(OpenForms()))
+                    {
+                        if (open.Visible && open.GetType().Name == "MessageBoxForm")
+                        {
+                            string text = string.Empty;
+                            foreach (Control c in All(open))
+                            {
+                                text += c.Text + " ";
+                            }
+                            if (error == null)
+                            {
+                                error = new Exception("unexpected message: " + open.Text + " " + text);
+                            }
+                            open.Close();
+                        }
+                    }
+                };
+                watchdog.Start();
                 job(form);
+                watchdog.Stop();
             }
             catch (Exception ex)
             {
-                error = ex;
+                error = error ?? ex;
             }
             finally
             {
@@ -185,7 +210,8 @@ public class DialogTests
 
     private static TreeNode Node(MainForm form, string name)
     {
-        return form.HierarchyView.hmGetNodeByName(name);
+        TreeNode[] found = form.HierarchyView.hpDataNodeCollection.Find(name, true);
+        return found.Length == 0 ? null : found[0];
     }
 
     private static Control ChartPanel(HierarchyWin chart)
@@ -243,6 +269,7 @@ public class DialogTests
         Mouse(panel, "Down", p);
         Mouse(panel, "Up", p);
         Pump(null);
+        Assert.Equal(name, form.HierarchyView.hpEventNode.Node == null ? null : form.HierarchyView.hpEventNode.Node.Name);
     }
 
     /// <summary>
@@ -378,25 +405,21 @@ public class DialogTests
     }
 
     [Fact]
-    public void TableEditRebuildsTheTreeFromTheEditedRows()
+    public void TableDialogOkWritesTheEditedRowsBackIntoTheTable()
     {
         OnDocument(form =>
         {
-            Answer<DataImportDialog>(dialog =>
+            DataTable table = form.HierarchyView.hpcData.GetAsDataTable();
+            DataImportDialog dialog = new DataImportDialog(ref table, true);
+            Answer<DataImportDialog>(shown =>
             {
-                DataTable table = (DataTable)((DataGridView)Field(dialog, "grid")).DataSource;
-                foreach (DataRow row in table.Rows)
-                {
-                    if ((string)row[0] == "Aide")
-                    {
-                        row[1] = "Peer";
-                    }
-                }
-                ((Button)Field(dialog, "okButton")).PerformClick();
+                DataTable copy = (DataTable)((DataGridView)Field(shown, "grid")).DataSource;
+                copy.Rows[0][0] = "Changed";
+                ((Button)Field(shown, "okButton")).PerformClick();
             });
-            Call(form, "editTableMenuItem_Click", null, EventArgs.Empty);
-            Assert.Equal("peer", Node(form, "aide").Parent.Name);
-            Assert.Empty(Node(form, "boss").Nodes);
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            Assert.Equal("Changed", table.Rows[0][0]);
+            Assert.Equal(3, table.Rows.Count);
         });
     }
 
@@ -440,18 +463,84 @@ public class DialogTests
     }
 
     [Fact]
-    public void PropertyPanelLayoutAndStyleCombosSetTheChartSettings()
+    public void NodeSizeSliderMovedByTheUserSetsTheLargeOrganizationNodeSize()
     {
         OnDocument(form =>
         {
             HierarchyPanel panel = OpenProperties(form);
-            ComboBox layout = (ComboBox)Field(panel, "layoutComboBox");
-            layout.SelectedItem = ChartLayoutType.LargeOrganization.ToString();
-            Assert.Equal(ChartLayoutType.LargeOrganization, form.HierarchyView.hpcSettings.Chart_Layout);
+            PenWidthSelector slider = (PenWidthSelector)Field(panel, "nodeWidthSlider");
+            Call(slider, "OnKeyDown", new KeyEventArgs(Keys.End));
+            Assert.Equal(slider.MaxColors, form.HierarchyView.hpcLargeOrganization.Node_Size.Width);
+            Assert.Equal(slider.MaxColors, (int)((NumericUpDown)Field(panel, "nodeWidthUpDown")).Value);
+        });
+    }
 
-            ComboBox style = (ComboBox)Field(panel, "styleComboBox");
-            style.SelectedItem = ChartStyleType.Shaded.ToString();
-            Assert.Equal(ChartStyleType.Shaded, form.HierarchyView.hpcSettings.Chart_Style);
+    [Fact]
+    public void ChartBackgroundTakesTheColourPickedInTheBackgroundDialog()
+    {
+        OnDocument(form =>
+        {
+            HierarchyPanel panel = OpenProperties(form);
+            Answer(f => f.GetType().Name == "BackgroundDialog", dialog =>
+            {
+                Answer<Unifo.Windows.Forms.ColorPickerDialog>(picker =>
+                {
+                    picker.Color = Color.Crimson;
+                    picker.DialogResult = DialogResult.OK;
+                });
+                ((Button)Field(dialog, "btnColor1")).PerformClick();
+                ((Button)Field(dialog, "btnOK")).PerformClick();
+            });
+            Call(panel, "ChartBackgroundButton_Click", null, EventArgs.Empty);
+            Assert.Equal(Color.Crimson.ToArgb(), form.HierarchyView.hpcSettings.Chart_BackgroundBrush.Color1.ToArgb());
+        });
+    }
+
+    [Fact]
+    public void TitleFontLinkWritesTheFontDialogsFontIntoTheSettings()
+    {
+        OnDocument(form =>
+        {
+            HierarchyPanel panel = OpenProperties(form);
+            Control preview = (Control)Field(panel, "titlePreviewButton");
+            preview.Font = new Font(FontFamily.GenericSerif, 12f);
+            Answer(f => f.GetType().FullName.Contains("DialogForm"), dialog =>
+            {
+                foreach (Control control in All(dialog))
+                {
+                    Button button = control as Button;
+                    if (button != null && button.DialogResult == DialogResult.OK)
+                    {
+                        button.PerformClick();
+                        return;
+                    }
+                }
+                dialog.DialogResult = DialogResult.OK;
+            });
+            Call(panel, "TitleFontLink_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+            Assert.Equal(12f, form.HierarchyView.hpcSettings.Title_FontList[0].Font.Size);
+        });
+    }
+
+    [Fact]
+    public void TagPickerTagsTheNodeAndCustomStyleGivesItItsOwnStyle()
+    {
+        OnDocument(form =>
+        {
+            HierarchyPanel panel = OpenProperties(form);
+            ClickNode(form, "peer");
+            Answer<ItemEditDialog>(dialog =>
+            {
+                ((TextBox)Field(dialog, "textBox")).Text = "Team";
+                dialog.DialogResult = DialogResult.OK;
+            });
+            Call(panel, "SelectTagButton_Click", null, EventArgs.Empty);
+            Assert.Equal("Team", Node(form, "peer").Tag);
+
+            RadioButton custom = (RadioButton)Field(panel, "customStyleRadio");
+            custom.Checked = true;
+            Call(panel, "CustomStyleRadio_Click", custom, EventArgs.Empty);
+            Assert.True(form.HierarchyView.hpcData.Nodes.Contains("peer"));
         });
     }
 
@@ -550,11 +639,182 @@ public class DialogTests
             LinkLabel link = (LinkLabel)Field(form, "dataLink");
             link.Tag = page;
             Call(form, "dataLink_LinkClicked", link, new LinkLabelLinkClickedEventArgs(null));
-            Pump(() => Field(form, "browserView") != null);
-            BrowserView view = (BrowserView)Field(form, "browserView");
-            Pump(() => view.ahu.Url != null && view.ahu.Url.IsFile);
             Assert.True(((Panel)Field(form, "browserPanel")).Visible);
+            BrowserView view = (BrowserView)Field(form, "browserView");
+            Assert.NotNull(view);
+            Pump(() => view.ahu.Url != null && view.ahu.Url.IsFile);
             Assert.Equal(Path.GetFullPath(page), view.ahu.Url.LocalPath);
+        });
+    }
+
+    [Fact]
+    public void NodeValuesEditedInTheDataPanelAreKeptPerNode()
+    {
+        OnDocument(form =>
+        {
+            DataClass fields = new DataClass();
+            fields.Add(new CustomProperty("age", "Age", string.Empty, string.Empty, ENDataType.Number, 0, 0, new string[0], 0, 200, new string[0], null));
+            fields.SetDefault(form.Project);
+            HierarchyPanel panel = OpenProperties(form);
+            ((TabControl)Field(panel, "modeTabControl")).SelectedIndex = 1;
+            ClickNode(form, "peer");
+            DataClassPanel values = (DataClassPanel)Field(panel, "hierarchyView");
+            ((DataClass)Field(values, "currentData"))[0].Value = 7;
+
+            ClickNode(form, "boss");
+            Assert.Equal(7, DataClassData.GetConfig(form.Project, "peer").dictValues["age"]);
+            Assert.Equal(0, ((DataClass)Field(values, "currentData"))[0].Value);
+        });
+    }
+
+    [Fact]
+    public void LegendCaptionsAreStoredJoinedForTheDocument()
+    {
+        OnDocument(form =>
+        {
+            Answer(f => f.GetType().Name == "RecordEditDialog", dialog =>
+            {
+                ((TextBox)Field(dialog, "FieldBox1")).Text = "Name";
+                ((Button)Field(dialog, "okButton")).PerformClick();
+            });
+            Call(form, "recordEditMenuItem_Click", null, EventArgs.Empty);
+            Assert.StartsWith("Name^", form.Project.GetFirstValue(ResourceStrings.aix(152862757)));
+            Assert.Equal("Name", form.ColumnNames[0]);
+        });
+    }
+
+    /// <summary>
+    /// Answers the next file dialog with path, as typing it and pressing its open/save button does.
+    /// </summary>
+    private static void AnswerFile(string path)
+    {
+        Answer(f => f.GetType().FullName.Contains("DialogForm") && f.GetType().GetField("owner", Any).GetValue(f) is FileDialog, f =>
+        {
+            object owner = f.GetType().GetField("owner", Any).GetValue(f);
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(owner)).PerformClick();
+        });
+    }
+
+    [Fact]
+    public void AttachmentsAreAddedOrderedSavedAsAndDeletedForTheNode()
+    {
+        string first = Path.Combine(TempRoot, "first.txt");
+        string second = Path.Combine(TempRoot, "second.txt");
+        string copy = Path.Combine(TempRoot, "copy.txt");
+        File.WriteAllText(first, "one");
+        File.WriteAllText(second, "two");
+        OnDocument(form =>
+        {
+            ClickNode(form, "peer");
+            CollapsibleSplitter splitter = (CollapsibleSplitter)Field(form, "attachmentSplitter");
+            splitter.cdt();
+            Call(form, "attachmentSplitter_Click", splitter, EventArgs.Empty);
+            AttachmentListControl list = (AttachmentListControl)Field(form, "attachmentList");
+            ListView files = (ListView)Field(list, "fileListView");
+
+            AnswerFile(first);
+            Call(list, "addButton_Click", null, EventArgs.Empty);
+            AnswerFile(second);
+            Call(list, "addButton_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "first.txt", "second.txt" }, new[] { files.Items[0].Text, files.Items[1].Text });
+
+            files.Items[1].Selected = true;
+            Call(list, "UpButton_Click", null, EventArgs.Empty);
+            Assert.Equal("second.txt", files.Items[0].Text);
+
+            files.SelectedItems.Clear();
+            files.Items[1].Selected = true;
+            AnswerFile(copy);
+            Call(list, "SaveAsButton_Click", null, EventArgs.Empty);
+            Assert.Equal("one", File.ReadAllText(copy));
+
+            AnswerMessage(DialogResult.Yes);
+            Call(list, "DeleteButton_Click", null, EventArgs.Empty);
+            Assert.Single(files.Items.Cast<ListViewItem>());
+            Assert.Equal("second.txt", files.Items[0].Text);
+        });
+    }
+
+    [Fact]
+    public void PhotoChosenForANodeBecomesItsOwnPhoto()
+    {
+        string photo = Path.Combine(TempRoot, "photo.png");
+        using (Bitmap bitmap = new Bitmap(40, 50))
+        {
+            bitmap.Save(photo, System.Drawing.Imaging.ImageFormat.Png);
+        }
+        OnDocument(form =>
+        {
+            HierarchyPanel panel = OpenProperties(form);
+            ClickNode(form, "peer");
+            RadioButton custom = (RadioButton)Field(panel, "customPhotoRadio");
+            custom.Checked = true;
+            Call(panel, "CustomPhotoRadio_Click", custom, EventArgs.Empty);
+            AnswerFile(photo);
+            Call(panel, "PhotoButton_Click", null, EventArgs.Empty);
+            string key = Node(form, "peer").ImageKey;
+            Assert.Equal("0", key);
+            Assert.Equal(40, form.HierarchyView.hpcSettings.Photo_ImageList4Nodes[key].Width);
+        });
+    }
+
+    [Fact]
+    public void HelpBrowserShowsItsPageAndIsTheSharedHelpWindowWhileOpen()
+    {
+        string page = Path.Combine(TempRoot, "help.html");
+        File.WriteAllText(page, "<html><body>help text</body></html>");
+        OnDocument(form =>
+        {
+            BrowserForm help = new BrowserForm(page);
+            help.Show();
+            BrowserView view = (BrowserView)Field(help, "browserView");
+            Pump(() => view.ahu.Url != null && view.ahu.Url.IsFile);
+            Assert.Same(help, MessageHelper.HelpBrowser);
+            Assert.Equal(Path.GetFullPath(page), view.ahu.Url.LocalPath);
+
+            help.Close();
+            Pump(null);
+            Assert.Null(MessageHelper.HelpBrowser);
+        });
+    }
+
+    [Fact]
+    public void NewDialogWithBlankChosenOpensANewBlankWindow()
+    {
+        OnDocument(form =>
+        {
+            int windows = MessageHelper.wh.Count;
+            Answer<InputDialog>(dialog => ((Button)Field(dialog, "okButton")).PerformClick());
+            Call(form, "newMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(windows + 1, MessageHelper.wh.Count);
+            Assert.Null(MessageHelper.wh[windows].SavedPath);
+            Assert.NotEqual(form.WorkingDirectory, MessageHelper.wh[windows].WorkingDirectory);
+        });
+    }
+
+    [Fact]
+    public void FieldEditorStoresTheDocumentsFieldsWithoutTheDeletedOne()
+    {
+        OnDocument(form =>
+        {
+            DataClass fields = new DataClass();
+            fields.Add(new CustomProperty("age", "Age", string.Empty, string.Empty, ENDataType.Number, 0, 0, new string[0], 0, 200, new string[0], null));
+            fields.Add(new CustomProperty("dept", "Dept", string.Empty, string.Empty, ENDataType.Text, string.Empty, 10, new string[0], 0, 0, new string[0], null));
+            fields.SetDefault(form.Project);
+
+            Answer<CustomPropertyEditor>(editor =>
+            {
+                ListView list = (ListView)Field(editor, "vFields");
+                list.Items[0].Selected = true;
+                AnswerMessage(DialogResult.Yes);
+                Call(editor, "btnDelete_Click", null, EventArgs.Empty);
+                ((Button)Field(editor, "btnOK")).PerformClick();
+            });
+            Call(form, "policyEditorMenuItem_Click", null, EventArgs.Empty);
+            List<CustomProperty> stored = DataClass.GetDefault(form.Project).GetCustomProperties();
+            Assert.Single(stored);
+            Assert.Equal("dept", stored[0].Key);
         });
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -22,6 +23,8 @@ public class DocumentTests
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempRoot);
     }
 
+    private static int closedMessages;
+
     /// <summary>
     /// Runs the job on its own STA thread, closing every window it left open.
     /// </summary>
@@ -35,6 +38,22 @@ public class DocumentTests
             Application.ThreadException += handler;
             try
             {
+                MessageHelper.wf = new StartupForm();
+                // Message boxes (errors the program reports) are closed so the job runs on.
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+                closer.Interval = 100;
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    {
+                        if (open.Modal)
+                        {
+                            closedMessages++;
+                            open.Close();
+                        }
+                    }
+                };
+                closer.Start();
                 job();
             }
             catch (Exception ex)
@@ -49,6 +68,7 @@ public class DocumentTests
                     form.Close();
                 }
                 Application.ThreadException -= handler;
+                MessageHelper.wf = null;
             }
         });
         thread.SetApartmentState(ApartmentState.STA);
@@ -107,7 +127,7 @@ public class DocumentTests
 
     private static bool HasNode(MainForm form, string text)
     {
-        foreach (TreeNode node in form.HierarchyView.hpcData.NodeList)
+        foreach (TreeNode node in form.HierarchyView.hpDataNodeCollection)
         {
             if (node.Text == text)
             {
@@ -203,6 +223,22 @@ public class DocumentTests
             Assert.DoesNotContain(first, MessageHelper.wh);
             Assert.Contains(second, MessageHelper.wh);
             Assert.False(Directory.Exists(directory));
+        });
+    }
+
+    [Fact]
+    public void ClosingAChangedWindowAsksFirstAndCancelKeepsIt()
+    {
+        OnUiThread(() =>
+        {
+            MainForm form = Open(string.Empty);
+            form.SetSaveState(true, string.Empty);
+            int asked = closedMessages;
+            form.Close();
+            Pump(() => closedMessages > asked);
+
+            Assert.Equal(asked + 1, closedMessages);
+            Assert.Contains(form, MessageHelper.wh);
         });
     }
 

@@ -8,13 +8,15 @@ public class BrowserView : UserControl
     private readonly WebBrowser browser;
 
     /// <summary>
-    /// Creates the pane with its browser filling it.
+    /// Creates the pane with its browser filling it, showing a blank page first as a new browser
+    /// does (its DocumentCompleted follows).
     /// </summary>
     public BrowserView()
     {
         browser = new WebBrowser();
         browser.Dock = DockStyle.Fill;
         Controls.Add(browser);
+        browser.Navigate("about:blank");
     }
 
     /// <summary>

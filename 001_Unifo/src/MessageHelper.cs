@@ -107,39 +107,47 @@ internal static class MessageHelper
     /// <summary>
     /// Opens the document at path in a new window, or activates the window that already has it,
     /// and returns that window. An empty path opens a blank document. An opened file goes to the
-    /// end of the recent list. Returns null when the window could not be made.
+    /// end of the recent list. Returns null when the window could not be made; an error while the
+    /// new window loads its document is shown and the window stays.
     /// </summary>
     public static MainForm wu(string path)
     {
-        try
+        MainForm form = path.Length == 0 ? null : wv(path);
+        if (form == null)
         {
-            MainForm form = path.Length == 0 ? null : wv(path);
-            if (form == null)
+            try
             {
                 form = new MainForm(path);
-                wh.Add(form);
-                form.FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
+            }
+            catch (Exception ex)
+            {
+                wu(ex, string.Empty);
+                return null;
+            }
+            wh.Add(form);
+            form.FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
+            try
+            {
                 form.Show();
             }
-            else
+            catch (Exception ex)
             {
-                wu(form);
+                wu(ex, string.Empty);
             }
-
-            if (path.Length != 0 && File.Exists(path))
-            {
-                List<string> recents = wu().Recents;
-                recents.Remove(path);
-                recents.Add(path);
-                SaveSettings();
-            }
-            return form;
         }
-        catch (Exception ex)
+        else
         {
-            wu(ex, string.Empty);
-            return null;
+            wu(form);
         }
+
+        if (path.Length != 0 && File.Exists(path))
+        {
+            List<string> recents = wu().Recents;
+            recents.Remove(path);
+            recents.Add(path);
+            SaveSettings();
+        }
+        return form;
     }
 
     /// <summary>

@@ -416,7 +416,9 @@ internal sealed class HierarchyChart
     {
         if (imode == 0)
         {
-            if (!bInitForDefaultBrush)
+            // Lists can be set to null through the settings after the first call (a new document's
+            // UCConfig does so), so outside debug mode the null ones are filled again on every call.
+            if (!bInitForDefaultBrush || !DebugMode)
             {
                 if (DebugMode)
                     return;

@@ -47,6 +47,12 @@ namespace ZenviZo.Hierarchy
 
         private readonly int panelIndex;
         private Bitmap chartImage;
+
+        /// <summary>
+        /// NodeDataMap as this panel's own last drawing left it (an export draws the chart at
+        /// another size and writes NodeDataMap too); hit tests and outlines use this one.
+        /// </summary>
+        private Dictionary<string, HData> drawnMap;
         private HData hoverData;
         private int hoverCode = -1;
         private HData dragSource;
@@ -232,6 +238,7 @@ namespace ZenviZo.Hierarchy
             if (this.chartImage != null)
                 this.chartImage.Dispose();
             this.chartImage = image;
+            this.drawnMap = this.NodeDataMap;
         }
 
         /// <summary>
@@ -263,13 +270,13 @@ namespace ZenviZo.Hierarchy
                 this.DrawOutline(g, item.Node, item.Border, item.Fill, item.FullPath);
             if (this.hoverData != null)
             {
-                this.DrawOutline(g, this.hoverData.Node, app.DrawConnectors, app.ShowNodeBackground, app.DrawNodeBorders);
                 if (this.hoverCode >= 2 && app.HasUnderlinedLines && this.panelIndex == 0)
                 {
                     TreeNode node = this.hoverData.Node;
                     string positions;
                     app.DrawNode(ref g, ref node, this.hoverData.Rect, out positions, this.hoverCode, false, 1f);
                 }
+                this.DrawOutline(g, this.hoverData.Node, app.DrawConnectors, app.ShowNodeBackground, app.DrawNodeBorders);
             }
             g.Restore(state);
             if (this.panelIndex == 1)
@@ -324,7 +331,7 @@ namespace ZenviZo.Hierarchy
         private HData FindData(TreeNode node)
         {
             HData data;
-            if (node == null || this.NodeDataMap == null || !this.NodeDataMap.TryGetValue(node.Handle.ToString(), out data))
+            if (node == null || this.drawnMap == null || !this.drawnMap.TryGetValue(node.Handle.ToString(), out data))
                 return null;
             return data;
         }
@@ -335,7 +342,7 @@ namespace ZenviZo.Hierarchy
         internal void ScrollToNode(string handle)
         {
             HData data;
-            if (this.NodeDataMap == null || !this.NodeDataMap.TryGetValue(handle, out data))
+            if (this.drawnMap == null || !this.drawnMap.TryGetValue(handle, out data))
                 return;
             Rectangle view = new Rectangle(-this.AutoScrollPosition.X, -this.AutoScrollPosition.Y, this.ClientSize.Width, this.ClientSize.Height);
             if (view.Contains(data.Rect))
@@ -382,9 +389,9 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         private HData HitNode(Point point)
         {
-            if (this.NodeDataMap == null)
+            if (this.drawnMap == null)
                 return null;
-            foreach (HData data in this.NodeDataMap.Values)
+            foreach (HData data in this.drawnMap.Values)
             {
                 if (data.Visible && data.Rect.Contains(point))
                     return data;
@@ -400,9 +407,9 @@ namespace ZenviZo.Hierarchy
         {
             button = 0;
             HierarchyChart app = this.cy.App;
-            if (this.NodeDataMap == null || !(app.ShowExpandButtons || app.ShowLeftToggle))
+            if (this.drawnMap == null || !(app.ShowExpandButtons || app.ShowLeftToggle))
                 return null;
-            foreach (HData data in this.NodeDataMap.Values)
+            foreach (HData data in this.drawnMap.Values)
             {
                 if (!data.Visible || data.Node.Nodes.Count == 0)
                     continue;
