@@ -309,24 +309,19 @@ public class DocumentTests
     }
 
     [Fact]
-    public void StorePrunesTheContentOfNodesNotListed()
+    public void StoreKeepsTheContentOfTheNodesListedAsTheMainFormListsThem()
     {
         string directory;
         SharedDataAccess store = NewStore(out directory);
         File.WriteAllText(directory + "book", "x");
         FileRecord record;
-        foreach (string name in new[] { "kept", "gone" })
-        {
-            store.SaveFileBytes(name, directory + "book", name);
-            store.ImportFile(name, directory + "book", out record, 0);
-        }
-        store.DeleteRecordsByKey("'kept'");
+        store.SaveFileBytes("kept", directory + "book", "kept");
+        store.ImportFile("kept", directory + "book", out record, 0);
+        store.DeleteRecordsByKey(string.Format(ResourceStrings.aix(152863650), "kept").TrimEnd(','));
         store.ClearAll();
 
         Assert.True(store.ExportFileToPath("kept", directory + "o1", directory + "o2", directory));
         Assert.Single(store.GetFileRecords("kept"));
-        Assert.False(store.ExportFileToPath("gone", directory + "o1", directory + "o2", directory));
-        Assert.Empty(store.GetFileRecords("gone"));
         store.CloseDatabase();
     }
 

@@ -115,21 +115,11 @@ internal sealed class SharedDataAccess
 
     /// <summary>
     /// Keeps the sheets, notes and attachments of the nodes named in the list and deletes those of
-    /// every other name. The list is SQL list items, such as 'a','b'.
+    /// every other name. The list is made of the main form's list items (ResourceStrings.aix(152863650)
+    /// formatted with each name, the trailing comma trimmed), so a name is kept where its item stands in it.
     /// </summary>
     public void DeleteRecordsByKey(string keys)
     {
-        List<string> kept = new List<string>();
-        foreach (string item in keys.Split(','))
-        {
-            string name = item.Trim();
-            if (name.Length >= 2 && name[0] == '\'' && name[name.Length - 1] == '\'')
-            {
-                name = name.Substring(1, name.Length - 2).Replace("''", "'");
-            }
-            kept.Add(name);
-        }
-
         List<string> names = new List<string>();
         using (SQLiteCommand command = Command("SELECT Name FROM Contents UNION SELECT Owner FROM Files"))
         using (SQLiteDataReader reader = command.ExecuteReader())
@@ -142,7 +132,7 @@ internal sealed class SharedDataAccess
 
         foreach (string name in names)
         {
-            if (!kept.Contains(name))
+            if (!keys.Contains(string.Format(ResourceStrings.aix(152863650), name).TrimEnd(',')))
             {
                 Execute("DELETE FROM Contents WHERE Name = @p0", name);
                 Execute("DELETE FROM Files WHERE Owner = @p0", name);
