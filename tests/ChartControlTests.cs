@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZenviZo.Hierarchy;
-
-// Windows of different test classes must not run at once: Mono's drawing (libgdiplus, pango) is
-// not safe across UI threads and the test host crashes.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+using static Ui;
 
 /// <summary>
 /// The WinForms chart control's jobs, with a small tree in a HierarchyWin on a shown form and
@@ -23,68 +19,29 @@ public class ChartControlTests
     /// </summary>
     private static void OnChart(Action<HierarchyWin> job)
     {
-        Exception error = null;
-        Thread thread = new Thread(() =>
+        Form form = null;
+        Run(() =>
         {
-            Form form = new Form();
-            try
-            {
-                form.ClientSize = new Size(800, 500);
-                HierarchyWin chart = new HierarchyWin();
-                chart.Dock = DockStyle.Fill;
-                form.Controls.Add(chart);
-                TreeNode root = chart.hpDataNodeCollection.Add("ceo", "CEO");
-                TreeNode cto = root.Nodes.Add("cto", "CTO");
-                cto.Nodes.Add("dev", "Developer");
-                cto.Nodes.Add("ops", "Operations");
-                root.Nodes.Add("cfo", "CFO");
-                root.ExpandAll();
-                form.Show();
-                chart.Refresh();
-                Pump();
-                job(chart);
-            }
-            catch (Exception ex)
-            {
-                error = ex;
-            }
-            finally
-            {
-                foreach (Form open in new List<Form>(OpenForms()))
-                    open.Close();
-                form.Dispose();
-            }
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
-        if (error != null)
-            throw new Exception("UI job failed", error);
-    }
-
-    private static IEnumerable<Form> OpenForms()
-    {
-        foreach (Form form in Application.OpenForms)
-            yield return form;
-    }
-
-    private static void Pump()
-    {
-        for (int i = 0; i < 20; i++)
+            form = new Form();
+            form.ClientSize = new Size(800, 500);
+            HierarchyWin chart = new HierarchyWin();
+            chart.Dock = DockStyle.Fill;
+            form.Controls.Add(chart);
+            TreeNode root = chart.hpDataNodeCollection.Add("ceo", "CEO");
+            TreeNode cto = root.Nodes.Add("cto", "CTO");
+            cto.Nodes.Add("dev", "Developer");
+            cto.Nodes.Add("ops", "Operations");
+            root.Nodes.Add("cfo", "CFO");
+            root.ExpandAll();
+            form.Show();
+            chart.Refresh();
+            Pump();
+            job(chart);
+        }, () =>
         {
-            Application.DoEvents();
-            Thread.Sleep(5);
-        }
-    }
-
-    private static Control ChartPanel(HierarchyWin chart)
-    {
-        foreach (Control c in chart.Controls)
-        {
-            if (c.GetType().Name == "ChartItem" && c.Dock == DockStyle.Fill)
-                return c;
-        }
-        throw new InvalidOperationException("no chart panel");
+            CloseAll();
+            form.Dispose();
+        }, true);
     }
 
     private static Control Child(HierarchyWin chart, string typeName, bool docked)
@@ -98,24 +55,6 @@ public class ChartControlTests
     }
 
     /// <summary>
-    /// The node's rectangle in the last drawing of the chart.
-    /// </summary>
-    private static Rectangle RectOf(HierarchyWin chart, string name)
-    {
-        foreach (HData data in chart.hpcData.NodesAll)
-        {
-            if (data.Node.Name == name)
-                return (Rectangle)typeof(HData).GetField("Rect", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(data);
-        }
-        throw new InvalidOperationException("not drawn: " + name);
-    }
-
-    private static Point Centre(Rectangle r)
-    {
-        return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-    }
-
-    /// <summary>
     /// The centre of the node's +/- button, under the node.
     /// </summary>
     private static Point ButtonOf(HierarchyWin chart, string name)
@@ -123,28 +62,6 @@ public class ChartControlTests
         Rectangle r = RectOf(chart, name);
         int spacing = (int)ChartPanel(chart).GetType().GetField("NodeSpacing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ChartPanel(chart));
         return new Point(r.X + r.Width / 2, r.Bottom + (int)(spacing * 0.8));
-    }
-
-    private static void Mouse(Control panel, string what, MouseButtons button, Point p)
-    {
-        typeof(Control).GetMethod("OnMouse" + what, BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(panel, new object[] { new MouseEventArgs(button, 1, p.X, p.Y, 0) });
-    }
-
-    private static void Click(Control panel, Point p, MouseButtons button = MouseButtons.Left)
-    {
-        Mouse(panel, "Down", button, p);
-        Mouse(panel, "Up", button, p);
-        Pump();
-    }
-
-    private static void Drag(Control panel, Point from, Point to)
-    {
-        Mouse(panel, "Down", MouseButtons.Left, from);
-        Mouse(panel, "Move", MouseButtons.Left, new Point(from.X + 20, from.Y + 20));
-        Mouse(panel, "Move", MouseButtons.Left, to);
-        Mouse(panel, "Up", MouseButtons.Left, to);
-        Pump();
     }
 
     [Fact]

@@ -4,12 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Unifo;
 using Xunit;
 using ZenviZo.Hierarchy;
+using static Ui;
 
 /// <summary>
 /// The main window's jobs behind its dialogs and controls, each run through the window's own
@@ -17,8 +16,6 @@ using ZenviZo.Hierarchy;
 /// </summary>
 public class DialogTests
 {
-    private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
     private static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "OrgDocDialogTests_" + Guid.NewGuid().ToString("N"));
 
     static DialogTests()
@@ -33,100 +30,38 @@ public class DialogTests
     /// </summary>
     private static void OnDocument(Action<MainForm> job)
     {
-        Exception error = null;
-        Thread thread = new Thread(() =>
+        Run(() =>
         {
-            ThreadExceptionEventHandler handler = (sender, e) => { if (error == null) error = e.Exception; };
-            Application.ThreadException += handler;
-            try
+            MainForm form = Open(string.Empty);
+            TreeNode boss = form.HierarchyView.hpDataNodeCollection.Add("boss", "Boss");
+            boss.Nodes.Add("aide", "Aide");
+            form.HierarchyView.hpDataNodeCollection.Add("peer", "Peer");
+            boss.ExpandAll();
+            form.HierarchyView.Refresh();
+            Pump(() => Drawn(form.HierarchyView));
+            // A message box nobody answers would hang the job: it is closed and its text reported.
+            System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer();
+            watchdog.Interval = 3000;
+            watchdog.Tick += (sender, e) =>
             {
-                // The start form is the program's root; the window closes its splash through it.
-                if (MessageHelper.wf == null)
+                foreach (Form open in OpenForms())
                 {
-                    MessageHelper.wf = new StartupForm();
-                }
-                MainForm form = MessageHelper.wu(string.Empty);
-                Pump(() => form.Project != null && form.HierarchyView != null);
-                TreeNode boss = form.HierarchyView.hpDataNodeCollection.Add("boss", "Boss");
-                boss.Nodes.Add("aide", "Aide");
-                form.HierarchyView.hpDataNodeCollection.Add("peer", "Peer");
-                boss.ExpandAll();
-                form.HierarchyView.Refresh();
-                Pump(() => Drawn(form.HierarchyView));
-                // A message box nobody answers would hang the job: it is closed and its text reported.
-                System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer();
-                watchdog.Interval = 3000;
-                watchdog.Tick += (sender, e) =>
-                {
-                    foreach (Form open in new List<Form>(OpenForms()))
+                    if (open.Visible && open.GetType().Name == "MessageBoxForm")
                     {
-                        if (open.Visible && open.GetType().Name == "MessageBoxForm")
+                        string text = string.Empty;
+                        foreach (Control c in All(open))
                         {
-                            string text = string.Empty;
-                            foreach (Control c in All(open))
-                            {
-                                text += c.Text + " ";
-                            }
-                            if (error == null)
-                            {
-                                error = new Exception("unexpected message: " + open.Text + " " + text);
-                            }
-                            open.Close();
+                            text += c.Text + " ";
                         }
+                        Fail(new Exception("unexpected message: " + open.Text + " " + text));
+                        open.Close();
                     }
-                };
-                watchdog.Start();
-                job(form);
-                watchdog.Stop();
-            }
-            catch (Exception ex)
-            {
-                error = error ?? ex;
-            }
-            finally
-            {
-                foreach (Form open in new List<Form>(OpenForms()))
-                {
-                    MainForm main = open as MainForm;
-                    if (main != null)
-                    {
-                        main.SetSaveState(false, string.Empty);
-                    }
-                    open.Close();
                 }
-                Application.ThreadException -= handler;
-            }
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
-        if (error != null)
-        {
-            throw new Exception("UI job failed", error);
-        }
-    }
-
-    private static IEnumerable<Form> OpenForms()
-    {
-        foreach (Form form in Application.OpenForms)
-        {
-            yield return form;
-        }
-    }
-
-    private static void Pump(Func<bool> done)
-    {
-        DateTime end = DateTime.Now.AddSeconds(20);
-        while (done != null && !done() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        for (int i = 0; i < 20; i++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(2);
-        }
+            };
+            watchdog.Start();
+            job(form);
+            watchdog.Stop();
+        }, CloseAll, true);
     }
 
     /// <summary>
@@ -139,7 +74,7 @@ public class DialogTests
         timer.Interval = 50;
         timer.Tick += (sender, e) =>
         {
-            foreach (Form form in new List<Form>(OpenForms()))
+            foreach (Form form in OpenForms())
             {
                 if (form.Visible && match(form))
                 {
@@ -193,16 +128,6 @@ public class DialogTests
         }
     }
 
-    private static object Field(object owner, string name)
-    {
-        return owner.GetType().GetField(name, Any).GetValue(owner);
-    }
-
-    private static object Call(object owner, string method, params object[] args)
-    {
-        return owner.GetType().GetMethod(method, Any).Invoke(owner, args);
-    }
-
     private static AxVCF150.AxF1Book Book(MainForm form)
     {
         return (AxVCF150.AxF1Book)Field(form, "book");
@@ -212,18 +137,6 @@ public class DialogTests
     {
         TreeNode[] found = form.HierarchyView.hpDataNodeCollection.Find(name, true);
         return found.Length == 0 ? null : found[0];
-    }
-
-    private static Control ChartPanel(HierarchyWin chart)
-    {
-        foreach (Control c in chart.Controls)
-        {
-            if (c.GetType().Name == "ChartItem" && c.Dock == DockStyle.Fill)
-            {
-                return c;
-            }
-        }
-        throw new InvalidOperationException("no chart panel");
     }
 
     /// <summary>
@@ -241,34 +154,12 @@ public class DialogTests
         }
     }
 
-    private static Point CentreOf(HierarchyWin chart, string name)
-    {
-        foreach (HData data in chart.hpcData.NodesAll)
-        {
-            if (data.Node != null && data.Node.Name == name)
-            {
-                Rectangle r = (Rectangle)typeof(HData).GetField("Rect", Any).GetValue(data);
-                return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-            }
-        }
-        throw new InvalidOperationException("not drawn: " + name);
-    }
-
-    private static void Mouse(Control panel, string what, Point p)
-    {
-        typeof(Control).GetMethod("OnMouse" + what, Any).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
-    }
-
     /// <summary>
     /// Clicks the node in the chart, which makes it the chart's event node and selects it.
     /// </summary>
     private static void ClickNode(MainForm form, string name)
     {
-        Control panel = ChartPanel(form.HierarchyView);
-        Point p = CentreOf(form.HierarchyView, name);
-        Mouse(panel, "Down", p);
-        Mouse(panel, "Up", p);
-        Pump(null);
+        Click(ChartPanel(form.HierarchyView), Centre(RectOf(form.HierarchyView, name)));
         Assert.Equal(name, form.HierarchyView.hpEventNode.Node == null ? null : form.HierarchyView.hpEventNode.Node.Name);
     }
 
@@ -450,14 +341,7 @@ public class DialogTests
             Pump(null);
             Assert.True(form.HierarchyView.hpDragDropEnabled);
 
-            Control panel = ChartPanel(form.HierarchyView);
-            Point from = CentreOf(form.HierarchyView, "aide");
-            Point to = CentreOf(form.HierarchyView, "peer");
-            Mouse(panel, "Down", from);
-            Mouse(panel, "Move", new Point(from.X + 20, from.Y + 20));
-            Mouse(panel, "Move", to);
-            Mouse(panel, "Up", to);
-            Pump(null);
+            Drag(ChartPanel(form.HierarchyView), Centre(RectOf(form.HierarchyView, "aide")), Centre(RectOf(form.HierarchyView, "peer")));
             Assert.Equal("peer", Node(form, "aide").Parent.Name);
         });
     }

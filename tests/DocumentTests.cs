@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Unifo;
 using Xunit;
+using static Ui;
 
 /// <summary>
 /// The document jobs (new, save, open, recent, close) through MainForm's own code, and the rules of
@@ -30,84 +29,31 @@ public class DocumentTests
     /// </summary>
     private static void OnUiThread(Action job)
     {
-        Exception error = null;
-        Thread thread = new Thread(() =>
+        // Errors raised inside the window's own events are dropped instead of shown in a dialog.
+        Run(() =>
         {
-            // Errors raised inside the window's own events go to this handler instead of a dialog.
-            ThreadExceptionEventHandler handler = (sender, e) => { };
-            Application.ThreadException += handler;
-            try
+            MessageHelper.wf = new StartupForm();
+            // Message boxes (errors the program reports) are closed so the job runs on.
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+            closer.Interval = 100;
+            closer.Tick += (sender, e) =>
             {
-                MessageHelper.wf = new StartupForm();
-                // Message boxes (errors the program reports) are closed so the job runs on.
-                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
-                closer.Interval = 100;
-                closer.Tick += (sender, e) =>
+                foreach (Form open in OpenForms())
                 {
-                    foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    if (open.Modal)
                     {
-                        if (open.Modal)
-                        {
-                            closedMessages++;
-                            open.Close();
-                        }
+                        closedMessages++;
+                        open.Close();
                     }
-                };
-                closer.Start();
-                job();
-            }
-            catch (Exception ex)
-            {
-                error = ex;
-            }
-            finally
-            {
-                foreach (MainForm form in MessageHelper.wh.ToArray())
-                {
-                    form.SetSaveState(false, string.Empty);
-                    form.Close();
                 }
-                Application.ThreadException -= handler;
-                MessageHelper.wf = null;
-            }
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
-        if (error != null)
+            };
+            closer.Start();
+            job();
+        }, () =>
         {
-            throw new Exception("UI job failed", error);
-        }
-    }
-
-    private static void Pump(Func<bool> done)
-    {
-        DateTime end = DateTime.Now.AddSeconds(20);
-        while (!done() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        for (int i = 0; i < 20; i++)
-        {
-            Application.DoEvents();
-        }
-    }
-
-    /// <summary>
-    /// Opens a window through MessageHelper.wu and lets it load its document.
-    /// </summary>
-    private static MainForm Open(string path)
-    {
-        MainForm form = MessageHelper.wu(path);
-        Assert.NotNull(form);
-        Pump(() => form.Project != null && form.HierarchyView != null);
-        return form;
-    }
-
-    private static object Call(MainForm form, string method, params object[] args)
-    {
-        return typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+            CloseAll();
+            MessageHelper.wf = null;
+        }, false);
     }
 
     /// <summary>

@@ -2,12 +2,11 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using mshtml;
 using Xunit;
+using static Ui;
 
 /// <summary>
 /// The jobs that rest on the outside pieces in stubs/: the node's sheet and notes, the sheet
@@ -16,18 +15,6 @@ using Xunit;
 /// </summary>
 public class OutsideTests
 {
-    private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-    private static object Field(object target, string name)
-    {
-        return target.GetType().GetField(name, Members).GetValue(target);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethod(name, Members).Invoke(target, args);
-    }
-
     private static HtmlEditor Notes(MainForm form)
     {
         return (HtmlEditor)Field(form, "formulaBar");
@@ -39,48 +26,7 @@ public class OutsideTests
     /// </summary>
     private static void WithMainForm(Action<MainForm> job)
     {
-        Exception error = null;
-        Thread thread = new Thread(() =>
-        {
-            ThreadExceptionEventHandler handler = (sender, e) => { };
-            Application.ThreadException += handler;
-            MainForm form = null;
-            try
-            {
-                if (MessageHelper.wf == null)
-                {
-                    MessageHelper.wf = new StartupForm();
-                }
-                form = MessageHelper.wu(string.Empty);
-                DateTime end = DateTime.Now.AddSeconds(20);
-                while ((form.Project == null || Field(form, "ChartHost") == null) && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-                job(form);
-            }
-            catch (Exception ex)
-            {
-                error = ex;
-            }
-            finally
-            {
-                if (form != null)
-                {
-                    form.SetSaveState(false, string.Empty);
-                    form.Close();
-                }
-                Application.ThreadException -= handler;
-            }
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
-        if (error != null)
-        {
-            throw new Exception("UI job failed", error);
-        }
+        Run(() => job(Open(string.Empty)), CloseAll, false);
     }
 
     [Fact]
