@@ -469,6 +469,31 @@ public class DialogTests
     }
 
     [Fact]
+    public void PrintPreviewsTheChartOnThePagesChosen()
+    {
+        OnDocument(form =>
+        {
+            bool previewed = false;
+            Answer(f => f.GetType().GetField("owner", Any) != null && f.GetType().GetField("owner", Any).GetValue(f) is PrintDialog, printDialog =>
+            {
+                Answer(f => f.GetType().GetField("owner", Any) != null && f.GetType().GetField("owner", Any).GetValue(f) is PageSetupDialog, setupDialog =>
+                {
+                    Answer<PrintPreviewDialog>(preview =>
+                    {
+                        previewed = preview.Document != null;
+                        preview.Close();
+                    });
+                    setupDialog.DialogResult = DialogResult.OK;
+                });
+                printDialog.DialogResult = DialogResult.OK;
+            });
+            Call(form.ChartHost, "printButton_Click", null, EventArgs.Empty);
+            Assert.True(previewed);
+            Assert.NotEmpty((System.Collections.IList)Field(form.HierarchyView.hpcTools, "printPages"));
+        });
+    }
+
+    [Fact]
     public void DataGridStoresEachNodesFieldValues()
     {
         OnDocument(form =>
