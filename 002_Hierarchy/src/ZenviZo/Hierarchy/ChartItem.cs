@@ -23,9 +23,12 @@ namespace ZenviZo.Hierarchy
         internal HierarchyWin cy;
 
         /// <summary>
-        /// 1 marks the overview panel: it is drawn only while the overview shows, and its events are not broadcast.
+        /// 1 marks the overview panel (index 1): it is drawn only while the overview shows, and its events are not broadcast.
         /// </summary>
-        internal int HierarchySubChartingMode;
+        internal int HierarchySubChartingMode
+        {
+            get { return this.panelIndex; }
+        }
 
         /// <summary>
         /// Whether this panel was the last one clicked.
@@ -347,7 +350,15 @@ namespace ZenviZo.Hierarchy
             Rectangle view = new Rectangle(-this.AutoScrollPosition.X, -this.AutoScrollPosition.Y, this.ClientSize.Width, this.ClientSize.Height);
             if (view.Contains(data.Rect))
                 return;
-            this.AutoScrollPosition = new Point(Math.Max(0, data.Rect.X + data.Rect.Width / 2 - view.Width / 2), Math.Max(0, data.Rect.Y + data.Rect.Height / 2 - view.Height / 2));
+            this.CentreOn(new Point(data.Rect.X + data.Rect.Width / 2, data.Rect.Y + data.Rect.Height / 2));
+        }
+
+        /// <summary>
+        /// Scrolls so that the chart point is in the middle of the view, then redraws this panel and the overview.
+        /// </summary>
+        private void CentreOn(Point point)
+        {
+            this.AutoScrollPosition = new Point(Math.Max(0, point.X - this.ClientSize.Width / 2), Math.Max(0, point.Y - this.ClientSize.Height / 2));
             this.Invalidate();
             this.cy.previewPanel.Invalidate();
         }
@@ -481,11 +492,7 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         private void CentreMainOn(Point location)
         {
-            ChartItem main = this.cy.App.ChartPanelList[0];
-            Point point = this.ToChart(location);
-            main.AutoScrollPosition = new Point(Math.Max(0, point.X - main.ClientSize.Width / 2), Math.Max(0, point.Y - main.ClientSize.Height / 2));
-            main.Invalidate();
-            this.Invalidate();
+            this.cy.App.ChartPanelList[0].CentreOn(this.ToChart(location));
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

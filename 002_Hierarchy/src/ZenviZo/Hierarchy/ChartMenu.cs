@@ -55,17 +55,15 @@ namespace ZenviZo.Hierarchy
         }
 
         /// <summary>
-        /// Enables or disables expand all and collapse all here and on every panel of the chart.
+        /// Enables or disables expand all and collapse all here and on the chart's tool strip (the
+        /// buttons every panel of the chart shares).
         /// </summary>
         internal void SetExpandState(bool expandAll, bool collapseAll)
         {
             this.tsiExpandAll.Enabled = expandAll;
             this.tsiCollapseAll.Enabled = collapseAll;
-            foreach (ChartItem panel in this.owner.App.ChartPanelList)
-            {
-                panel.ExpandAllItem.Enabled = expandAll;
-                panel.CollapseAllItem.Enabled = collapseAll;
-            }
+            this.owner.tsbExpandAll.Enabled = expandAll;
+            this.owner.tsbCollapseAll.Enabled = collapseAll;
         }
     }
 }

@@ -24,14 +24,6 @@ namespace ZenviZo.Hierarchy
         }
 
         /// <summary>
-        /// Whether the chart is shown full screen (or its window maximised).
-        /// </summary>
-        internal bool IsMaximised
-        {
-            get { return this.maximised; }
-        }
-
-        /// <summary>
         /// Tells the button whether its chart is now full screen; it shows the matching image.
         /// </summary>
         internal void xn(bool maximised)

@@ -134,7 +134,6 @@ namespace ZenviZo.Hierarchy
             this.chartPanel = new ChartItem(this, 0);
             this.chartPanel.Dock = DockStyle.Fill;
             this.previewPanel = new ChartItem(this, 1);
-            this.previewPanel.HierarchySubChartingMode = 1;
             this.previewPanel.BorderStyle = BorderStyle.FixedSingle;
             this.previewPanel.Visible = false;
             this.App.ChartPanelList.Add(this.chartPanel);
