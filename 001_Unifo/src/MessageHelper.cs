@@ -670,13 +670,8 @@ internal static class MessageHelper
     public static void ResizeImage(string src, string dst, int width, int height, long quality, string format)
     {
         using (Image source = cbm(src))
-        using (Bitmap bitmap = new Bitmap(width, height))
+        using (Bitmap bitmap = BitmapTools.ScaledImageBitmap(width, height, source))
         {
-            using (Graphics graphics = Graphics.FromImage(bitmap))
-            {
-                graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-                graphics.DrawImage(source, 0, 0, width, height);
-            }
             string extension = Path.GetExtension(dst).ToLower();
             if (extension == ".jpg" || extension == ".jpeg")
             {

@@ -89,12 +89,7 @@ public class PhotoListControl : UserControl
             {
                 return;
             }
-            Image photo;
-            // The file is read into memory so that it is not kept open.
-            using (MemoryStream stream = new MemoryStream(File.ReadAllBytes(dialog.FileName)))
-            {
-                photo = new Bitmap(Image.FromStream(stream));
-            }
+            Image photo = BitmapTools.LoadBitmapFile(dialog.FileName);
             if (mainForm.HierarchyView.hpcSettings.Photo_ImageList4Levels == null)
             {
                 mainForm.HierarchyView.hpcSettings.Photo_ImageList4Levels = new List<Image>();
