@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -88,14 +89,6 @@ namespace AxVCF150
     /// </summary>
     public class DF1Events_EndEditEvent
     {
-        public string editString;
-        public short cancel;
-
-        public DF1Events_EndEditEvent(string editString, short cancel)
-        {
-            this.editString = editString;
-            this.cancel = cancel;
-        }
     }
 
     /// <summary>
@@ -104,16 +97,10 @@ namespace AxVCF150
     public class DF1Events_MouseDownEvent
     {
         public short button;
-        public short shift;
-        public int x;
-        public int y;
 
-        public DF1Events_MouseDownEvent(short button, short shift, int x, int y)
+        public DF1Events_MouseDownEvent(short button)
         {
             this.button = button;
-            this.shift = shift;
-            this.x = x;
-            this.y = y;
         }
     }
 
@@ -122,18 +109,6 @@ namespace AxVCF150
     /// </summary>
     public class DF1Events_MouseUpEvent
     {
-        public short button;
-        public short shift;
-        public int x;
-        public int y;
-
-        public DF1Events_MouseUpEvent(short button, short shift, int x, int y)
-        {
-            this.button = button;
-            this.shift = shift;
-            this.x = x;
-            this.y = y;
-        }
     }
 
     /// <summary>
@@ -142,12 +117,10 @@ namespace AxVCF150
     public class DF1Events_KeyDownEvent
     {
         public int keyCode;
-        public short shift;
 
-        public DF1Events_KeyDownEvent(int keyCode, short shift)
+        public DF1Events_KeyDownEvent(int keyCode)
         {
             this.keyCode = keyCode;
-            this.shift = shift;
         }
     }
 
@@ -232,18 +205,16 @@ namespace AxVCF150
         }
 
         /// <summary>
-        /// The active cell's row; setting it moves the active cell and the selection.
+        /// The active cell's row.
         /// </summary>
         public int Row
         {
             get { return row; }
-            set { SetActiveCell(value, col); }
         }
 
         public int Col
         {
             get { return col; }
-            set { SetActiveCell(row, value); }
         }
 
         /// <summary>
@@ -410,7 +381,6 @@ namespace AxVCF150
         public void EditInsertSheets()
         {
             InsertSheets(sheet, 1);
-            Invalidate();
         }
 
         /// <summary>
@@ -581,12 +551,12 @@ namespace AxVCF150
                 Cell x, y;
                 a.TryGetValue(c1, out x);
                 b.TryGetValue(c1, out y);
-                double dx, dy;
+                double dx = 0, dy = 0;
                 bool nx = x != null && x.IsNumber && double.TryParse(x.Text, out dx);
                 bool ny = y != null && y.IsNumber && double.TryParse(y.Text, out dy);
                 if (nx && ny)
                 {
-                    return double.Parse(x.Text).CompareTo(double.Parse(y.Text));
+                    return dx.CompareTo(dy);
                 }
                 if (nx != ny)
                 {
@@ -594,18 +564,7 @@ namespace AxVCF150
                 }
                 return string.Compare(x == null ? string.Empty : x.Text, y == null ? string.Empty : y.Text, StringComparison.CurrentCulture);
             };
-            List<Dictionary<int, Cell>> sorted = new List<Dictionary<int, Cell>>(rows);
-            for (int i = 1; i < sorted.Count; i++)
-            {
-                Dictionary<int, Cell> item = sorted[i];
-                int j = i - 1;
-                while (j >= 0 && compare(sorted[j], item) > 0)
-                {
-                    sorted[j + 1] = sorted[j];
-                    j--;
-                }
-                sorted[j + 1] = item;
-            }
+            List<Dictionary<int, Cell>> sorted = rows.OrderBy(line => line, Comparer<Dictionary<int, Cell>>.Create(compare)).ToList();
             for (int i = 0; i < sorted.Count; i++)
             {
                 foreach (KeyValuePair<int, Cell> pair in sorted[i])
@@ -1071,7 +1030,7 @@ namespace AxVCF150
             }
             if (MouseDownEvent != null)
             {
-                MouseDownEvent(this, new DF1Events_MouseDownEvent(ButtonNumber(e.Button), (short)((int)ModifierKeys >> 16), e.X, e.Y));
+                MouseDownEvent(this, new DF1Events_MouseDownEvent(ButtonNumber(e.Button)));
             }
         }
 
@@ -1093,7 +1052,7 @@ namespace AxVCF150
             selecting = false;
             if (MouseUpEvent != null)
             {
-                MouseUpEvent(this, new DF1Events_MouseUpEvent(ButtonNumber(e.Button), (short)((int)ModifierKeys >> 16), e.X, e.Y));
+                MouseUpEvent(this, new DF1Events_MouseUpEvent());
             }
         }
 
@@ -1128,7 +1087,7 @@ namespace AxVCF150
             base.OnKeyDown(e);
             if (KeyDownEvent != null)
             {
-                KeyDownEvent(this, new DF1Events_KeyDownEvent(e.KeyValue, (short)((int)e.Modifiers >> 16)));
+                KeyDownEvent(this, new DF1Events_KeyDownEvent(e.KeyValue));
             }
             switch (e.KeyCode)
             {
@@ -1233,7 +1192,7 @@ namespace AxVCF150
             SetText(CurrentSheet(), row, col, text, double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number));
             if (EndEditEvent != null)
             {
-                EndEditEvent(this, new DF1Events_EndEditEvent(text, 0));
+                EndEditEvent(this, new DF1Events_EndEditEvent());
             }
         }
 

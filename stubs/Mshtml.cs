@@ -13,15 +13,12 @@ namespace mshtml
 {
     public enum _POINTER_GRAVITY
     {
-        POINTER_GRAVITY_Left = 0,
         POINTER_GRAVITY_Right = 1
     }
 
     public enum _ELEMENT_ADJACENCY
     {
         ELEM_ADJ_BeforeBegin = 0,
-        ELEM_ADJ_AfterBegin = 1,
-        ELEM_ADJ_BeforeEnd = 2,
         ELEM_ADJ_AfterEnd = 3
     }
 
@@ -36,10 +33,7 @@ namespace mshtml
 
     public enum _CARET_DIRECTION
     {
-        CARET_DIRECTION_INDETERMINATE = 0,
-        CARET_DIRECTION_SAME = 1,
-        CARET_DIRECTION_BACKWARD = 2,
-        CARET_DIRECTION_FORWARD = 3
+        CARET_DIRECTION_SAME = 1
     }
 
     public interface IHTMLDocument2
@@ -405,6 +399,22 @@ namespace mshtml
             return Children.FindAll(n => n.Tag == "td" || n.Tag == "th");
         }
 
+        /// <summary>
+        /// Takes the node at index out of the tree; -1 is the last node, and an index out of range
+        /// does nothing.
+        /// </summary>
+        private static void RemoveAt(List<HTMLNode> list, int index)
+        {
+            if (index == -1)
+            {
+                index = list.Count - 1;
+            }
+            if (index >= 0 && index < list.Count)
+            {
+                list[index].Detach();
+            }
+        }
+
         public object getAttribute(string strAttributeName, int lFlags)
         {
             return Attribute(strAttributeName);
@@ -555,15 +565,7 @@ namespace mshtml
         /// </summary>
         public void deleteRow(int index)
         {
-            List<HTMLNode> list = Rows();
-            if (index == -1)
-            {
-                index = list.Count - 1;
-            }
-            if (index >= 0 && index < list.Count)
-            {
-                list[index].Detach();
-            }
+            RemoveAt(Rows(), index);
         }
 
         public IHTMLElementCollection cells
@@ -593,17 +595,12 @@ namespace mshtml
             return cell;
         }
 
+        /// <summary>
+        /// Removes the cell at index; -1 removes the last cell.
+        /// </summary>
         public void deleteCell(int index)
         {
-            List<HTMLNode> list = Cells();
-            if (index == -1)
-            {
-                index = list.Count - 1;
-            }
-            if (index >= 0 && index < list.Count)
-            {
-                list[index].Detach();
-            }
+            RemoveAt(Cells(), index);
         }
 
         /// <summary>
@@ -808,28 +805,14 @@ namespace mshtml
             ppElemCurrent = Container.IsElement ? Container : null;
         }
 
+        /// <summary>
+        /// Moves just before (BeforeBegin) or just after (AfterEnd) the element.
+        /// </summary>
         public void MoveAdjacentToElement(IHTMLElement pElement, _ELEMENT_ADJACENCY eAdj)
         {
             HTMLNode node = (HTMLNode)pElement;
-            switch (eAdj)
-            {
-                case _ELEMENT_ADJACENCY.ELEM_ADJ_BeforeBegin:
-                    Container = node.Parent;
-                    Index = node.IndexInParent();
-                    break;
-                case _ELEMENT_ADJACENCY.ELEM_ADJ_AfterEnd:
-                    Container = node.Parent;
-                    Index = node.IndexInParent() + 1;
-                    break;
-                case _ELEMENT_ADJACENCY.ELEM_ADJ_AfterBegin:
-                    Container = node;
-                    Index = 0;
-                    break;
-                default:
-                    Container = node;
-                    Index = node.Children.Count;
-                    break;
-            }
+            Container = node.Parent;
+            Index = node.IndexInParent() + (eAdj == _ELEMENT_ADJACENCY.ELEM_ADJ_AfterEnd ? 1 : 0);
         }
 
         public void MoveToContainer(IMarkupContainer pContainer, int fAtStart)
