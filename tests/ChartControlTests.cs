@@ -44,23 +44,13 @@ public class ChartControlTests
         }, true);
     }
 
-    private static Control Child(HierarchyWin chart, string typeName, bool docked)
-    {
-        foreach (Control c in chart.Controls)
-        {
-            if (c.GetType().Name == typeName && (c.Dock == DockStyle.Fill) == docked)
-                return c;
-        }
-        throw new InvalidOperationException("no " + typeName);
-    }
-
     /// <summary>
     /// The centre of the node's +/- button, under the node.
     /// </summary>
     private static Point ButtonOf(HierarchyWin chart, string name)
     {
         Rectangle r = RectOf(chart, name);
-        int spacing = (int)ChartPanel(chart).GetType().GetField("NodeSpacing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ChartPanel(chart));
+        int spacing = (int)Field(ChartPanel(chart), "NodeSpacing");
         return new Point(r.X + r.Width / 2, r.Bottom + (int)(spacing * 0.8));
     }
 
@@ -377,8 +367,8 @@ public class ChartControlTests
             Control grip = Child(chart, "Label", false);
             Assert.True(grip.Visible);
 
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-            typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grip, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 100, 40, 0) });
+            Mouse(grip, "Down", MouseButtons.Left, Point.Empty);
+            Mouse(grip, "Move", MouseButtons.Left, new Point(100, 40));
 
             Assert.Equal(new Size(350, 240), chart.Size);
         });

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Unifo;
 using Xunit;
@@ -16,14 +17,6 @@ using static Ui;
 /// </summary>
 public class DialogTests
 {
-    private static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "OrgDocDialogTests_" + Guid.NewGuid().ToString("N"));
-
-    static DialogTests()
-    {
-        Directory.CreateDirectory(TempRoot);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempRoot);
-    }
-
     /// <summary>
     /// Runs the job on its own STA thread with a new document window holding two top nodes,
     /// "Boss" (with child "Aide") and "Peer"; every window is closed afterwards.
@@ -101,7 +94,15 @@ public class DialogTests
     /// </summary>
     private static void AnswerMessage(DialogResult result)
     {
-        Answer(form => form.GetType().Name == "MessageBoxForm", form =>
+        AnswerButton(form => form.GetType().Name == "MessageBoxForm", result);
+    }
+
+    /// <summary>
+    /// Clicks the button that gives result on the next form for which match is true.
+    /// </summary>
+    private static void AnswerButton(Func<Form, bool> match, DialogResult result)
+    {
+        Answer(match, form =>
         {
             foreach (Control control in All(form))
             {
@@ -114,6 +115,15 @@ public class DialogTests
             }
             form.DialogResult = result;
         });
+    }
+
+    /// <summary>
+    /// The common dialog (print, page setup, file) a form of Mono's is shown for, or null.
+    /// </summary>
+    private static object Owner(Form form)
+    {
+        FieldInfo field = form.GetType().GetField("owner", Any);
+        return field == null ? null : field.GetValue(form);
     }
 
     private static IEnumerable<Control> All(Control parent)
@@ -182,6 +192,20 @@ public class DialogTests
     }
 
     /// <summary>
+    /// Makes the number field "age" (0 to 200), then the others given, the document's default fields.
+    /// </summary>
+    private static void DefaultFields(MainForm form, params CustomProperty[] others)
+    {
+        DataClass fields = new DataClass();
+        fields.Add(new CustomProperty("age", "Age", string.Empty, string.Empty, ENDataType.Number, 0, 0, new string[0], 0, 200, new string[0], null));
+        foreach (CustomProperty other in others)
+        {
+            fields.Add(other);
+        }
+        fields.SetDefault(form.Project);
+    }
+
+    /// <summary>
     /// Opens the property panel through its splitter, as a click on the splitter's grip does.
     /// </summary>
     private static HierarchyPanel OpenProperties(MainForm form)
@@ -200,14 +224,16 @@ public class DialogTests
         {
             form.SelectNode(Node(form, "boss"), false);
             Book(form).set_TextRC(1, 1, "boss cell");
-            form.formulaBar.SetHtmlContent("boss notes");
+            form.formulaBar.SetHtmlContent("<p>boss <b>notes</b></p>");
 
+            // A node with nothing stored clears both editors.
             form.SelectNode(Node(form, "peer"), false);
             Assert.Equal(string.Empty, Book(form).get_TextRC(1, 1));
+            Assert.Equal(string.Empty, form.formulaBar.GetHtmlContent());
 
             form.SelectNode(Node(form, "boss"), false);
             Assert.Equal("boss cell", Book(form).get_TextRC(1, 1));
-            Assert.Contains("boss notes", form.formulaBar.GetHtmlContent());
+            Assert.Equal("<p>boss <b>notes</b></p>", form.formulaBar.GetHtmlContent());
         });
     }
 
@@ -388,19 +414,7 @@ public class DialogTests
             HierarchyPanel panel = OpenProperties(form);
             Control preview = (Control)Field(panel, "titlePreviewButton");
             preview.Font = new Font(FontFamily.GenericSerif, 12f);
-            Answer(f => f.GetType().FullName.Contains("DialogForm"), dialog =>
-            {
-                foreach (Control control in All(dialog))
-                {
-                    Button button = control as Button;
-                    if (button != null && button.DialogResult == DialogResult.OK)
-                    {
-                        button.PerformClick();
-                        return;
-                    }
-                }
-                dialog.DialogResult = DialogResult.OK;
-            });
+            AnswerButton(f => f.GetType().FullName.Contains("DialogForm"), DialogResult.OK);
             Call(panel, "TitleFontLink_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
             Assert.Equal(12f, form.HierarchyView.hpcSettings.Title_FontList[0].Font.Size);
         });
@@ -474,9 +488,9 @@ public class DialogTests
         OnDocument(form =>
         {
             bool previewed = false;
-            Answer(f => f.GetType().GetField("owner", Any) != null && f.GetType().GetField("owner", Any).GetValue(f) is PrintDialog, printDialog =>
+            Answer(f => Owner(f) is PrintDialog, printDialog =>
             {
-                Answer(f => f.GetType().GetField("owner", Any) != null && f.GetType().GetField("owner", Any).GetValue(f) is PageSetupDialog, setupDialog =>
+                Answer(f => Owner(f) is PageSetupDialog, setupDialog =>
                 {
                     Answer<PrintPreviewDialog>(preview =>
                     {
@@ -498,9 +512,7 @@ public class DialogTests
     {
         OnDocument(form =>
         {
-            DataClass fields = new DataClass();
-            fields.Add(new CustomProperty("age", "Age", string.Empty, string.Empty, ENDataType.Number, 0, 0, new string[0], 0, 200, new string[0], null));
-            fields.SetDefault(form.Project);
+            DefaultFields(form);
 
             Answer<DataGridForm>(dialog =>
             {
@@ -561,9 +573,7 @@ public class DialogTests
     {
         OnDocument(form =>
         {
-            DataClass fields = new DataClass();
-            fields.Add(new CustomProperty("age", "Age", string.Empty, string.Empty, ENDataType.Number, 0, 0, new string[0], 0, 200, new string[0], null));
-            fields.SetDefault(form.Project);
+            DefaultFields(form);
             HierarchyPanel panel = OpenProperties(form);
             ((TabControl)Field(panel, "modeTabControl")).SelectedIndex = 1;
             ClickNode(form, "peer");
@@ -597,9 +607,9 @@ public class DialogTests
     /// </summary>
     private static void AnswerFile(string path)
     {
-        Answer(f => f.GetType().FullName.Contains("DialogForm") && f.GetType().GetField("owner", Any).GetValue(f) is FileDialog, f =>
+        Answer(f => f.GetType().FullName.Contains("DialogForm") && Owner(f) is FileDialog, f =>
         {
-            object owner = f.GetType().GetField("owner", Any).GetValue(f);
+            object owner = Owner(f);
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = path;
             ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(owner)).PerformClick();
         });
@@ -707,10 +717,7 @@ public class DialogTests
     {
         OnDocument(form =>
         {
-            DataClass fields = new DataClass();
-            fields.Add(new CustomProperty("age", "Age", string.Empty, string.Empty, ENDataType.Number, 0, 0, new string[0], 0, 200, new string[0], null));
-            fields.Add(new CustomProperty("dept", "Dept", string.Empty, string.Empty, ENDataType.Text, string.Empty, 10, new string[0], 0, 0, new string[0], null));
-            fields.SetDefault(form.Project);
+            DefaultFields(form, new CustomProperty("dept", "Dept", string.Empty, string.Empty, ENDataType.Text, string.Empty, 10, new string[0], 0, 0, new string[0], null));
 
             Answer<CustomPropertyEditor>(editor =>
             {

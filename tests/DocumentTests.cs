@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Unifo;
 using Xunit;
@@ -13,15 +12,6 @@ using static Ui;
 /// </summary>
 public class DocumentTests
 {
-    private static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "OrgDocTests_" + Guid.NewGuid().ToString("N"));
-
-    static DocumentTests()
-    {
-        // The recent list goes to a settings file under the configuration folder; keep it here.
-        Directory.CreateDirectory(TempRoot);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempRoot);
-    }
-
     private static int closedMessages;
 
     /// <summary>
@@ -139,7 +129,7 @@ public class DocumentTests
             Assert.Equal(path, MessageHelper.wu().Recents[MessageHelper.wu().Recents.Count - 1]);
 
             MainForm host = Open(string.Empty);
-            ToolStripMenuItem recent = (ToolStripMenuItem)typeof(MainForm).GetField("recentMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host);
+            ToolStripMenuItem recent = (ToolStripMenuItem)Field(host, "recentMenuItem");
             Call(host, "recentMenuItem_DropDownOpening", recent, EventArgs.Empty);
             ToolStripItem item = recent.DropDownItems[0];
             Assert.Equal(path, item.ToolTipText);

@@ -30,30 +30,6 @@ public class OutsideTests
     }
 
     [Fact]
-    public void NodeSheetAndNotes_SavedWithTheNode_LoadAgain()
-    {
-        WithMainForm(form =>
-        {
-            AxVCF150.AxF1Book book = (AxVCF150.AxF1Book)Field(form, "book");
-            book.set_TextRC(2, 3, "sheet value");
-            Notes(form).SetHtmlContent("<p>notes <b>kept</b></p>");
-            Call(form, "SaveNodeContent", new TreeNode("a") { Name = "nodeA" });
-
-            book.ClearRange(-1, -1, -1, -1, VCF150.F1ClearTypeConstants.F1ClearAll);
-            Notes(form).SetHtmlContent(string.Empty);
-            Call(form, "LoadNodeContent", "nodeA");
-
-            Assert.Equal("sheet value", book.get_TextRC(2, 3));
-            Assert.Equal("<p>notes <b>kept</b></p>", Notes(form).GetHtmlContent());
-
-            // A node with nothing stored clears both editors.
-            Call(form, "LoadNodeContent", "nodeB");
-            Assert.Equal(string.Empty, book.get_TextRC(2, 3));
-            Assert.Equal(string.Empty, Notes(form).GetHtmlContent());
-        });
-    }
-
-    [Fact]
     public void TreeExportedToSheetFile_ReadsBackAsTable()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");

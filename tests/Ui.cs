@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,14 +13,27 @@ using ZenviZo.Hierarchy;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// What the WinForms test classes share: a job run on its own STA thread, message pumping, the
-/// open windows, a new document window, and reflection and mouse access to the chart.
+/// What the WinForms test classes share: a folder for files and settings, a job run on its own
+/// STA thread, message pumping, the open windows, a new document window, and reflection and
+/// mouse access to the chart.
 /// </summary>
 internal static class Ui
 {
     public const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+    /// <summary>
+    /// A new folder for the tests' files, which is also the configuration folder.
+    /// </summary>
+    public static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "OrgDocTests_" + Guid.NewGuid().ToString("N"));
+
     private static Exception failure;
+
+    static Ui()
+    {
+        // The recent list goes to a settings file under the configuration folder; keep it here.
+        Directory.CreateDirectory(TempRoot);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempRoot);
+    }
 
     /// <summary>
     /// Runs the job on its own STA thread, then cleanup on that thread. Errors raised inside the
@@ -146,16 +160,24 @@ internal static class Ui
         return owner.GetType().GetMethod(method, Any).Invoke(owner, args);
     }
 
-    public static Control ChartPanel(HierarchyWin chart)
+    /// <summary>
+    /// The chart's child control of the type, docked to fill it or not.
+    /// </summary>
+    public static Control Child(HierarchyWin chart, string typeName, bool docked)
     {
         foreach (Control c in chart.Controls)
         {
-            if (c.GetType().Name == "ChartItem" && c.Dock == DockStyle.Fill)
+            if (c.GetType().Name == typeName && (c.Dock == DockStyle.Fill) == docked)
             {
                 return c;
             }
         }
-        throw new InvalidOperationException("no chart panel");
+        throw new InvalidOperationException("no " + typeName);
+    }
+
+    public static Control ChartPanel(HierarchyWin chart)
+    {
+        return Child(chart, "ChartItem", true);
     }
 
     /// <summary>
