@@ -1,7 +1,8 @@
 // Stands in for the Formula One spreadsheet ActiveX (VCF150.ocx: AxVCF150.AxF1Book and the VCF150
 // type library), which is not to be had here. A small working control with only the members the
-// program calls: sheets of cells that hold text and numbers, cell formats, a selection, the
-// clipboard, and ReadEx/WriteEx of its own plain text file for each file type the program names.
+// program calls: sheets of cells that hold text and numbers, cell formats, a selection, drawing
+// objects, the clipboard, printing, and ReadEx/WriteEx of its own plain text file for each file type
+// the program names.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -152,10 +153,23 @@ namespace AxVCF150
         {
             public string Name;
             public Dictionary<long, Cell> Cells = new Dictionary<long, Cell>();
+            public List<DrawingObject> Objects = new List<DrawingObject>();
+        }
+
+        /// <summary>
+        /// A drawing object made by ObjCreate: its id, its kind, and the cells it covers
+        /// (X as columns, Y as rows).
+        /// </summary>
+        private sealed class DrawingObject
+        {
+            public int Id;
+            public F1ObjTypeConstants Kind;
+            public RectangleF Cells;
         }
 
         private readonly List<SheetData> sheets = new List<SheetData>();
         private int sheet = 1;
+        private int lastObjectId;
         private int row = 1;
         private int col = 1;
         private int selRow1 = 1;
@@ -613,12 +627,16 @@ namespace AxVCF150
                 int nextRow = 1;
                 document.PrintPage += (sender, e) =>
                 {
+                    // Laid out in points: Mono's printer graphics places and fits text in points
+                    // whatever the page unit, so text in another unit misses or leaves its cell.
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    RectangleF margins = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
                     float lineHeight = Font.GetHeight(e.Graphics) + 4;
-                    float y = e.MarginBounds.Top;
-                    for (; nextRow <= lastRow && y + lineHeight <= e.MarginBounds.Bottom; nextRow++)
+                    float y = margins.Top;
+                    for (; nextRow <= lastRow && y + lineHeight <= margins.Bottom; nextRow++)
                     {
-                        float x = e.MarginBounds.Left;
-                        for (int c = 1; c <= lastCol && x < e.MarginBounds.Right; c++)
+                        float x = margins.Left;
+                        for (int c = 1; c <= lastCol && x < margins.Right; c++)
                         {
                             e.Graphics.DrawRectangle(Pens.Gray, x, y, 80, lineHeight);
                             e.Graphics.DrawString(get_TextRC(nextRow, c), Font, Brushes.Black, new RectangleF(x + 2, y + 2, 76, lineHeight - 2));
@@ -693,11 +711,16 @@ namespace AxVCF150
         }
 
         /// <summary>
-        /// Drawing objects are not held by this control: nothing is made, and 0 is returned.
+        /// Places a drawing object of the kind over columns nX1 to nX2 and rows nY1 to nY2 of the
+        /// current sheet, and returns its id (ids count from 1).
         /// </summary>
         public int ObjCreate(F1ObjTypeConstants type, float nX1, float nY1, float nX2, float nY2)
         {
-            return 0;
+            DrawingObject item = new DrawingObject { Id = ++lastObjectId, Kind = type };
+            item.Cells = RectangleF.FromLTRB(Math.Min(nX1, nX2), Math.Min(nY1, nY2), Math.Max(nX1, nX2), Math.Max(nY1, nY2));
+            CurrentSheet().Objects.Add(item);
+            Invalidate();
+            return item.Id;
         }
 
         /// <summary>
@@ -982,6 +1005,12 @@ namespace AxVCF150
                 }
                 Rectangle active = CellBounds(row, col);
                 g.DrawRectangle(Pens.Black, active.X, active.Y, active.Width - 1, active.Height - 1);
+                foreach (DrawingObject item in CurrentSheet().Objects)
+                {
+                    Rectangle first = CellBounds((int)item.Cells.Top, (int)item.Cells.Left);
+                    Rectangle last = CellBounds((int)item.Cells.Bottom, (int)item.Cells.Right);
+                    g.DrawRectangle(Pens.DimGray, Rectangle.FromLTRB(first.Left, first.Top, last.Right - 1, last.Bottom - 1));
+                }
             }
             int x = RowHeaderWidth;
             for (int i = 0; i < sheets.Count; i++)
@@ -1087,7 +1116,7 @@ namespace AxVCF150
             base.OnKeyDown(e);
             if (KeyDownEvent != null)
             {
-                KeyDownEvent(this, new DF1Events_KeyDownEvent(e.KeyValue));
+                KeyDownEvent(this, new DF1Events_KeyDownEvent((int)e.KeyCode));
             }
             switch (e.KeyCode)
             {

@@ -407,6 +407,43 @@ public class DialogTests
     }
 
     [Fact]
+    public void BackgroundDialogStoresTheChartAndTheNodeStyleBackgrounds()
+    {
+        string picture = Path.Combine(TempRoot, "background.png");
+        using (Bitmap bitmap = new Bitmap(30, 20))
+        {
+            bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+        }
+        OnDocument(form =>
+        {
+            HierarchyPanel panel = OpenProperties(form);
+            Answer(f => f.GetType().Name == "BackgroundDialog", dialog =>
+            {
+                ((RadioButton)Field(dialog, "rdoAuto")).Checked = true;
+                ((Button)Field(dialog, "btnOK")).PerformClick();
+            });
+            Call(panel, "ChartBackgroundButton_Click", null, EventArgs.Empty);
+            Assert.Equal(BackgroundType.None, form.HierarchyView.hpcSettings.Chart_BackgroundType);
+
+            ClickNode(form, "peer");
+            RadioButton custom = (RadioButton)Field(panel, "customStyleRadio");
+            custom.Checked = true;
+            Call(panel, "CustomStyleRadio_Click", custom, EventArgs.Empty);
+            Answer(f => f.GetType().Name == "BackgroundDialog", dialog =>
+            {
+                ((RadioButton)Field(dialog, "rdoImage")).Checked = true;
+                AnswerFile(picture);
+                ((Button)Field(dialog, "btnLoadImage")).PerformClick();
+                ((Button)Field(dialog, "btnOK")).PerformClick();
+            });
+            Call(panel, "NodeBackgroundButton_Click", null, EventArgs.Empty);
+            HierarchyNode style = form.HierarchyView.hpcData.Nodes["peer"];
+            Assert.Equal(BackgroundType.Image, style.BackgroundType);
+            Assert.Equal(30, style.BackgroundImage.Width);
+        });
+    }
+
+    [Fact]
     public void TitleFontLinkWritesTheFontDialogsFontIntoTheSettings()
     {
         OnDocument(form =>
@@ -505,6 +542,111 @@ public class DialogTests
             Assert.True(previewed);
             Assert.NotEmpty((System.Collections.IList)Field(form.HierarchyView.hpcTools, "printPages"));
         });
+    }
+
+    /// <summary>
+    /// The node sheet with Ann, Bo in row 1 and Cy, Di in row 2, the block selected with
+    /// Shift+Right and Shift+Down from the first cell.
+    /// </summary>
+    private static AxVCF150.AxF1Book SheetWithBlock(MainForm form)
+    {
+        AxVCF150.AxF1Book book = (AxVCF150.AxF1Book)Field(form, "book");
+        book.set_TextRC(1, 1, "Ann");
+        book.set_TextRC(1, 2, "Bo");
+        book.set_TextRC(2, 1, "Cy");
+        book.set_TextRC(2, 2, "Di");
+        Call(book, "OnKeyDown", new KeyEventArgs(Keys.Right | Keys.Shift));
+        Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down | Keys.Shift));
+        return book;
+    }
+
+    [Fact]
+    public void SheetBlockCopiedAndPastedComesBackWithTheSameTexts()
+    {
+        OnDocument(form =>
+        {
+            AxVCF150.AxF1Book book = SheetWithBlock(form);
+            Call(form, "copyButton_Click", null, EventArgs.Empty);
+            Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Call(form, "pasteButton_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Ann", "Bo", "Cy", "Di" }, new[] { book.get_TextRC(4, 1), book.get_TextRC(4, 2), book.get_TextRC(5, 1), book.get_TextRC(5, 2) });
+        });
+    }
+
+    [Fact]
+    public void CtrlInsertCopiesAndShiftInsertPastesTheSheetSelection()
+    {
+        OnDocument(form =>
+        {
+            AxVCF150.AxF1Book book = SheetWithBlock(form);
+            Clipboard.SetText("-");
+            book.Focus();
+            Pump(() => book.Focused);
+            System.Diagnostics.Process.Start("xdotool", "key ctrl+Insert").WaitForExit();
+            Pump(() => Clipboard.GetText().StartsWith("Ann"));
+            Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down));
+            System.Diagnostics.Process.Start("xdotool", "key shift+Insert").WaitForExit();
+            Pump(() => book.get_TextRC(4, 2).Length > 0);
+            Assert.Equal("Bo", book.get_TextRC(3, 2));
+            Assert.Equal("Di", book.get_TextRC(4, 2));
+        });
+    }
+
+    [Fact]
+    public void MergeButtonLeavesAnObjectOnTheSheet()
+    {
+        OnDocument(form =>
+        {
+            AxVCF150.AxF1Book book = SheetWithBlock(form);
+            Func<int> framePixels = () =>
+            {
+                int count = 0;
+                using (Bitmap shot = new Bitmap(book.Width, book.Height))
+                {
+                    book.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    for (int x = 0; x < shot.Width; x++)
+                    {
+                        for (int y = 0; y < shot.Height; y++)
+                        {
+                            count += shot.GetPixel(x, y).ToArgb() == Color.DimGray.ToArgb() ? 1 : 0;
+                        }
+                    }
+                }
+                return count;
+            };
+            Assert.Equal(0, framePixels());
+            AnswerMessage(DialogResult.Yes);
+            Call(form, "mergeButton_Click", null, EventArgs.Empty);
+            Assert.NotEqual(0, framePixels());
+        });
+    }
+
+    [Fact]
+    public void PrintedSheetShowsItsTypedTexts()
+    {
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        Directory.CreateDirectory(folder);
+        int before = Directory.GetFiles(folder, "*.pdf").Length;
+        OnDocument(form =>
+        {
+            SheetWithBlock(form);
+            Answer(f => Owner(f) is PrintDialog, dialog => dialog.DialogResult = DialogResult.OK);
+            Call(form, "printButton_Click", null, EventArgs.Empty);
+        });
+        DateTime end = DateTime.Now.AddSeconds(60);
+        while (Directory.GetFiles(folder, "*.pdf").Length == before && DateTime.Now < end)
+        {
+            System.Threading.Thread.Sleep(200);
+        }
+        string pdf = Directory.GetFiles(folder, "*.pdf").OrderBy(File.GetLastWriteTime).Last();
+        System.Threading.Thread.Sleep(1000);
+        System.Diagnostics.Process text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+        string printed = text.StandardOutput.ReadToEnd();
+        Assert.Contains("Ann", printed);
+        Assert.Contains("Di", printed);
     }
 
     [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.Data;
+using System.Data.Odbc;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZenviZo.Hierarchy;
@@ -54,6 +56,69 @@ public class LibraryTests
             Assert.Equal(2, root.Nodes.Count);
             // The comma string in a cell is turned back into a comma.
             Assert.Equal("Right,x", root.Nodes[1].Text);
+        }
+    }
+
+    [Fact]
+    public void CsvFileLoadsEveryRow()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "libtest-" + Guid.NewGuid().ToString("N") + ".csv");
+        File.WriteAllLines(path, new[] { "id,parent,text", "1,,Root", "2,1,Left", "3,1,Right" });
+        try
+        {
+            using (HierarchyWin chart = new HierarchyWin())
+            {
+                Assert.Equal(string.Empty, chart.hpcData.LoadFromCsvFile(path, ","));
+                Assert.Equal("Right", SingleRoot(chart).Nodes[1].Text);
+            }
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    /// <summary>
+    /// An ODBC connection string to a new SQLite file with the table staff (id, parent, name):
+    /// Root, and Left and Right under it.
+    /// </summary>
+    private static string StaffDatabase()
+    {
+        string connection = "Driver=SQLite3;Database=" + Path.Combine(Path.GetTempPath(), "libtest-" + Guid.NewGuid().ToString("N") + ".db");
+        using (OdbcConnection db = new OdbcConnection(connection))
+        {
+            db.Open();
+            new OdbcCommand("create table staff (id text, parent text, name text)", db).ExecuteNonQuery();
+            foreach (string[] row in new[] { new[] { "1", "", "Root" }, new[] { "2", "1", "Left" }, new[] { "3", "1", "Right" } })
+            {
+                OdbcCommand insert = new OdbcCommand("insert into staff values (?, ?, ?)", db);
+                foreach (string value in row)
+                {
+                    insert.Parameters.AddWithValue("?", value);
+                }
+                insert.ExecuteNonQuery();
+            }
+        }
+        return connection;
+    }
+
+    [Fact]
+    public void DatabaseTableLoadsThroughAConnectionString()
+    {
+        using (HierarchyWin chart = new HierarchyWin())
+        {
+            Assert.Equal(string.Empty, chart.hpcData.LoadFromDatabase(StaffDatabase(), DBMSType.Odbc, "staff", "id", "parent", "name", string.Empty, string.Empty));
+            Assert.Equal(2, SingleRoot(chart).Nodes.Count);
+        }
+    }
+
+    [Fact]
+    public void DatabaseWhereConditionKeepsOnlyTheRowsItNames()
+    {
+        using (HierarchyWin chart = new HierarchyWin())
+        {
+            Assert.Equal(string.Empty, chart.hpcData.LoadFromDatabase(StaffDatabase(), DBMSType.Odbc, "staff", new[] { "id", "parent", "name" }, "id <> '3'"));
+            Assert.Equal("Left", SingleRoot(chart).Nodes.Cast<TreeNode>().Single().Text);
         }
     }
 

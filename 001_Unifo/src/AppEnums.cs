@@ -24,9 +24,9 @@ public enum BackgroundTarget
     Tag4Pnl,
     SelectType,
     BrushSetting,
-    TagBackground,
-    NodeBackground,
-    ChartBackground
+    TagBackground = Tag4Pnl,
+    NodeBackground = Tag4Col,
+    ChartBackground = Chart
 }
 
 namespace Unifo

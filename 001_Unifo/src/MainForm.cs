@@ -1004,7 +1004,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
             String clipContent = Clipboard.GetText();
 
-            value = clipContent.Split('\n');
+            value = clipContent.Replace("\r\n", "\n").Split('\n');
 
 
             idx_ok = 0;

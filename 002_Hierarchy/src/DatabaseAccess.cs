@@ -24,6 +24,7 @@ internal sealed class DatabaseAccess
     {
         this.connectionString = ConnectionString;
         this.Initialize(DBMSCollection);
+        this.connection.ConnectionString = ConnectionString;
     }
 
     public DatabaseAccess(ref DbConnection Connection)

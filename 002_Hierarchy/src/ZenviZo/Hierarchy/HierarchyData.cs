@@ -480,9 +480,10 @@ namespace ZenviZo.Hierarchy
         DataTable DTable = new DataTable();
         for (int i = 0; i < ColumnCount; i++)
           DTable.Columns.Add(SubContent[i].ToLower(), System.Type.GetType("System.String"));
-        int limit = FileContent.GetLength(0) - 1;
+        int limit = FileContent.GetLength(0);
         for (int j = 1; j < limit; j++)
         {
+          if (FileContent[j].Length == 0) continue;
           SubContent = (FileContent[j]).Split(new char[] { ',' });
           DataRow Row = DTable.NewRow();
           if (CommaString != ",")
@@ -584,7 +585,8 @@ namespace ZenviZo.Hierarchy
           Selector = "TRIM([{1}])='{0}'";
           NodeID = string.Empty;
         }
-        Selector = Selector.Replace("{1}", DTable.Columns[1].ColumnName);
+        // A column named by its expression, e.g. trim([parent]), needs its ']' escaped in brackets.
+        Selector = Selector.Replace("{1}", DTable.Columns[1].ColumnName.Replace("]", "\\]"));
         // Blank parent cells are rewritten to the root marker so those rows are picked up as
         // roots.
         for (int i = DTable.Rows.Count - 1; i >= 0; i--)
@@ -1099,7 +1101,7 @@ namespace ZenviZo.Hierarchy
       string str = sb.ToString();
       string FilterCondition = str.TrimEnd(',') + " from " + TableName;
       if (WhereCondition.Length != 0)
-        FilterCondition += string.Format("where {0}", WhereCondition);
+        FilterCondition += string.Format(" where {0}", WhereCondition);
 
       return LoadFromDatabase(Connection, FilterCondition);
     }
