@@ -406,14 +406,23 @@ public class DialogTests
         });
     }
 
+    /// <summary>
+    /// A blank PNG picture of the size in the tests' folder.
+    /// </summary>
+    private static string Picture(string name, int width, int height)
+    {
+        string path = Path.Combine(TempRoot, name);
+        using (Bitmap bitmap = new Bitmap(width, height))
+        {
+            bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+        }
+        return path;
+    }
+
     [Fact]
     public void BackgroundDialogStoresTheChartAndTheNodeStyleBackgrounds()
     {
-        string picture = Path.Combine(TempRoot, "background.png");
-        using (Bitmap bitmap = new Bitmap(30, 20))
-        {
-            bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
-        }
+        string picture = Picture("background.png", 30, 20);
         OnDocument(form =>
         {
             HierarchyPanel panel = OpenProperties(form);
@@ -800,11 +809,7 @@ public class DialogTests
     [Fact]
     public void PhotoChosenForANodeBecomesItsOwnPhoto()
     {
-        string photo = Path.Combine(TempRoot, "photo.png");
-        using (Bitmap bitmap = new Bitmap(40, 50))
-        {
-            bitmap.Save(photo, System.Drawing.Imaging.ImageFormat.Png);
-        }
+        string photo = Picture("photo.png", 40, 50);
         OnDocument(form =>
         {
             HierarchyPanel panel = OpenProperties(form);
