@@ -128,9 +128,8 @@ internal sealed class BitmapTools {
 
         Image image;
 
-        using (MemoryStream ms = new MemoryStream(byteImage)) {
-            image = System.Drawing.Image.FromStream(ms);
-        }
+        // The stream stays open because the image reads from it for its whole lifetime.
+        image = System.Drawing.Image.FromStream(new MemoryStream(byteImage));
 
         return image;
     }
@@ -170,9 +169,7 @@ internal sealed class BitmapTools {
         Dictionary<string, Image> newDict = new Dictionary<string, Image>();
 
         foreach (KeyValuePair<string, byte[]> kvp in dict) {
-            using (MemoryStream ms = new MemoryStream(kvp.Value)) {
-                newDict.Add(kvp.Key, System.Drawing.Image.FromStream(ms));
-            }
+            newDict.Add(kvp.Key, System.Drawing.Image.FromStream(new MemoryStream(kvp.Value)));
         }
 
         return newDict;
@@ -224,9 +221,7 @@ internal sealed class BitmapTools {
                 continue;
             }
 
-            using (MemoryStream ms = new MemoryStream(buffer)) {
-                newList.Add(Image.FromStream(ms));
-            }
+            newList.Add(Image.FromStream(new MemoryStream(buffer)));
         }
 
         return newList;
@@ -268,8 +263,14 @@ internal sealed class BitmapTools {
                         }
                         else {
                             // The height keeps the aspect ratio for a target width of maxSize. For
-                            // example, a 512×384 title image gives 384/512*256 = 192.
+                            // example, a 512×384 title image gives 384/512*256 = 192. A title image
+                            // taller than wide takes a height of maxSize instead.
+                            int imgWidthTemp      = maxSize;
                             int imgHeightTemp     = (int) (imgHeight / (float) imgWidth * maxSize);
+                            if (isTitle && imgHeightTemp > maxSize) {
+                                imgWidthTemp  = (int) (imgWidth / (float) imgHeight * maxSize);
+                                imgHeightTemp = maxSize;
+                            }
                             if (extension == ".ico") {
                                 if (isTitle) {
                                     MessageHelper.cbo("Warning.bmp");
@@ -279,9 +280,9 @@ internal sealed class BitmapTools {
                             // extension gives a different path. Icons keep ".ico" and everything
                             // else gets ".png".
                             string saveFilee = Path.GetTempFileName() + (extension == ".ico" ? ".ico" : ".png");
-                            MessageHelper.wu(path, saveFilee, maxSize, imgHeightTemp, size, string.Empty);
+                            MessageHelper.wu(path, saveFilee, imgWidthTemp, imgHeightTemp, size, string.Empty);
                             // If the dialog is cancelled, the resized temp file is used as it is.
-                            path = BitmapTools.PromptForText(saveFilee, maxSize, imgHeightTemp);
+                            path = BitmapTools.PromptForText(saveFilee, imgWidthTemp, imgHeightTemp);
                             break;
                         }
                     }
