@@ -28,10 +28,12 @@ internal sealed class BorderedComboBox : ComboBox
         if (m.Msg == WM_PAINT)
         {
             //实现重绘控件的边框
-            Graphics g = Graphics.FromHwnd(this.Handle);
-            // Covers the whole control, including the drop-down button.
-            Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-            ControlPaint.DrawBorder(g, rect, _oneBoderColor, _oneBoderStyle);
+            using (Graphics g = Graphics.FromHwnd(this.Handle))
+            {
+                // Covers the whole control, including the drop-down button.
+                Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
+                ControlPaint.DrawBorder(g, rect, _oneBoderColor, _oneBoderStyle);
+            }
         }
     }
 
