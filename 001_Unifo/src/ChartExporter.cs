@@ -33,7 +33,12 @@ internal sealed class ChartExporter
         _options.ExportFormat = MessageHelper.ParseEnum<ChartExportType>(imageFormat.ToString());
         _options.Width = width;
         _options.Height = height;
-        return RenderChart(_options, null);
+        Bitmap bitmap;
+        CreateBitmap(width, height, out bitmap);
+        using (bitmap)
+        {
+            return RenderChart(_options, bitmap);
+        }
     }
     public static Bitmap RenderChart(ChartExportOptions options, Bitmap bitmap)
     {
@@ -106,7 +111,12 @@ internal sealed class ChartExporter
         _options.ExportFormat = ChartExportType.pdf;
         _options.Width = width;
         _options.Height = height;
-        return RenderPdf(_options, null);
+        Bitmap bitmap;
+        CreateBitmap(width, height, out bitmap);
+        using (bitmap)
+        {
+            return RenderPdf(_options, bitmap);
+        }
     }
     public static MemoryStream RenderPdf(ChartExportOptions options, Bitmap bitmap)
     {
