@@ -147,6 +147,7 @@ public sealed partial class DataClassPanel : UserControl
         if (new CustomPropertyEditor(ref defaultData).ShowDialog() == DialogResult.OK)
         {
             defaultData.SetDefault(mainForm.Project);
+            SaveConfig();
             LoadSettings();
         }
         // Reloads the defaults after the dialog, so edits made through ref and then cancelled do
