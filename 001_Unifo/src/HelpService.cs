@@ -123,7 +123,7 @@ class HelpService
         }
 
         // A null or empty page adds nothing, because string concatenation treats null as empty.
-        string url = helpFile + page + @".html";
+        string url = helpFile + page;
         OpenInBrowser(url);
     }
 
