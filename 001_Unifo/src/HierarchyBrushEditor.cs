@@ -178,6 +178,11 @@ public sealed class HierarchyBrushEditor : UserControl
                     bgBrushList.Add(null);
                     bgImageList.Add(ImageResources.SubTab4RightTypeTransparent());
                     break;
+                case BackgroundType.None:
+                    bgBrushList.Add(null);
+                    bgImageList.Add(ImageResources.SubTab4RightTypeTransparent());
+                    bgTemplateList.Add(default(BackgroundTemplate));
+                    break;
             }
         }
 
@@ -265,12 +270,11 @@ public sealed class HierarchyBrushEditor : UserControl
         if (MessageHelper.MessageBoxYesNo("アイテムを消去しますか？") == DialogResult.No) { return; }
 
         int listItemImageIndex = listView1.SelectedItems[0].ImageIndex;
-        int HandledItemIndex = listView1.SelectedItems[0].Index;
         listView1.Items.Remove(listView1.SelectedItems[0]);
-        // Removing an image shifts every later image down by one; items from the removed position
-        // on that pointed past it are adjusted to match.
+        // Removing an image shifts every later image down by one; items that pointed past it are
+        // adjusted to match.
         imageList1.Images.RemoveAt(listItemImageIndex);
-        for (int i = HandledItemIndex; i < listView1.Items.Count; i++) {
+        for (int i = 0; i < listView1.Items.Count; i++) {
             if (listView1.Items[i].ImageIndex > listItemImageIndex) { listView1.Items[i].ImageIndex -= 1; }
         }
         this.SettingsToBrushes();
