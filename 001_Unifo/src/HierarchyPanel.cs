@@ -430,14 +430,13 @@ public sealed class HierarchyPanel : UserControl {
             // change the key.
             nodeTagTextBox.Enabled = !tagStyleRadio.Checked;
             // When customStyle belongs to the current node, the previous source is discarded
-            // first. The node's own entry is removed, and the tag named in the tag box is removed
-            // unconditionally, along with any tag no node uses. The style is then fetched again
-            // below.
+            // first. The node's own entry is removed, along with any tag no node uses. The style
+            // is then fetched again below.
             if (customStyle != null && customStyle.Name == currentNode.Name) {
                 if (hierarchy.hpcData.Nodes.Contains(currentNode.Name)) {
                     hierarchy.hpcData.Nodes.Remove(customStyle.Name);
                 }
-                RemoveUnusedTags(nodeTagTextBox.Text);
+                RemoveUnusedTags(string.Empty);
                 customStyle = null;
             }
             if (defaultStyleRadio.Checked) {
@@ -1581,7 +1580,7 @@ public sealed class HierarchyPanel : UserControl {
         nodeWidthSlider.Location = new Point(12, 46);
         nodeWidthSlider.Margin = new Padding(0);
         nodeWidthSlider.SetMaximum(200);
-        nodeWidthSlider.SetMinimum(90);
+        nodeWidthSlider.SetMinimum(50);
         nodeWidthSlider.Name = ResourceStrings.GetString(152845544);
         nodeWidthSlider.SetTrackSize(new Size(130, 33));
         nodeWidthSlider.SetSmallChange(20);
@@ -1605,7 +1604,7 @@ public sealed class HierarchyPanel : UserControl {
         nodeHeightSlider.Location = new Point(158, 6);
         nodeHeightSlider.Margin = new Padding(0);
         nodeHeightSlider.SetMaximum(200);
-        nodeHeightSlider.SetMinimum(90);
+        nodeHeightSlider.SetMinimum(50);
         nodeHeightSlider.Name = ResourceStrings.GetString(152845341);
         nodeHeightSlider.SetOrientation(Orientation.Vertical);
         nodeHeightSlider.SetTrackSize(new Size(33, 80));
