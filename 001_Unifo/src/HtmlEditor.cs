@@ -3094,12 +3094,12 @@ public sealed class HtmlEditor : UserControl
 
     public bool IsSubscriptActive()
     {
-        return (bool)GetHtmlDocument().queryCommandValue(ResourceStrings.GetString(152871097));
+        return (bool)GetHtmlDocument().queryCommandValue(ResourceStrings.GetString(152871057));
     }
 
     public bool IsSuperscriptActive()
     {
-        return (bool)GetHtmlDocument().queryCommandValue(ResourceStrings.GetString(152871071));
+        return (bool)GetHtmlDocument().queryCommandValue(ResourceStrings.GetString(152871266));
     }
 
     public int GetFontSize()
