@@ -63,7 +63,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
     private string GetSelectedFileName() {
         // Items read "name" or "name : N回". Windows file names cannot contain ':', so text before
         // the first colon is the name part.
-        return imageListBox.Text.Split(':')[0];
+        return imageListBox.Text.Split(':')[0].TrimEnd(' ');
     }
 
     /// <summary>
@@ -71,7 +71,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
     /// </summary>
     private void SelectFile(string fileName) {
         for (int index = 0; index < imageListBox.Items.Count; index++) {
-            if (imageListBox.Items[index].ToString().Split(':')[0] == fileName) {
+            if (imageListBox.Items[index].ToString().Split(':')[0].TrimEnd(' ') == fileName) {
                 imageListBox.SelectedIndex = index;
                 return;
             }
@@ -248,6 +248,8 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
                 ClearPreview();
                 editProcess = new System.Diagnostics.Process();
                 editProcess.StartInfo = startInfo;
+                editProcess.EnableRaisingEvents = true;
+                editProcess.SynchronizingObject = this;
                 editProcess.Exited += new EventHandler(editProcess_Exited);
                 editProcess.Start();
             }
