@@ -78,7 +78,7 @@ public sealed partial class ImageViewerForm : HelpableForm {
         // btn_OK
         // 
         this.btn_OK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-        this.btn_OK.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        this.btn_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.btn_OK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.btn_OK.Location = new System.Drawing.Point(149, 389);
         this.btn_OK.Name = "btn_OK";
@@ -89,7 +89,7 @@ public sealed partial class ImageViewerForm : HelpableForm {
         // btn_Cancel
         // 
         this.btn_Cancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-        this.btn_Cancel.DialogResult = System.Windows.Forms.DialogResult.OK;
+        this.btn_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         this.btn_Cancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.btn_Cancel.Location = new System.Drawing.Point(15, 389);
         this.btn_Cancel.Name = "btn_Cancel";
@@ -220,10 +220,10 @@ public sealed partial class ImageViewerForm : HelpableForm {
         // 
         // ImageViewerForm
         // 
-        this.AcceptButton = this.btn_Cancel;
+        this.AcceptButton = this.btn_OK;
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.CancelButton = this.btn_OK;
+        this.CancelButton = this.btn_Cancel;
         this.ClientSize = new System.Drawing.Size(610, 425);
         this.Controls.Add(this.lbl_info);
         this.Controls.Add(this.panel16);
