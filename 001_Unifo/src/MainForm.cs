@@ -1138,6 +1138,11 @@ public sealed class MainForm : System.Windows.Forms.Form
             if (result == DialogResult.Yes)
             {
                 saveMenuItem_Click(null, null);
+                if (hasChanges)
+                {
+                    e.Cancel = true;
+                    return;
+                }
             }
         }
 
@@ -1296,7 +1301,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         name = e.ClickedItem.Name;
         if (name == "copyMenuItem")
         {
-            cutButton.PerformClick();
+            copyButton.PerformClick();
             return;
         }
         if (name == "clearContentMenuItem")
@@ -2194,7 +2199,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// <summary>
     /// Image keys are snapshotted by node Name and restored after the table edit, since
     /// LoadHierarchyFromTable sets them from the table. Node names must be unique for Add, and
-    /// every node after the reload must find its Name in the snapshot.
+    /// a node whose Name is not in the snapshot keeps the key set by the reload.
     /// </summary>
     private void editTableMenuItem_Click(object sender, System.EventArgs e)
     {
@@ -2224,7 +2229,11 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         foreach (TreeNode node in HierarchyView.hpcData.NodeList)
         {
-            node.ImageKey = imageKeys[node.Name];
+            string savedKey;
+            if (imageKeys.TryGetValue(node.Name, out savedKey))
+            {
+                node.ImageKey = savedKey;
+            }
         }
         currentNode = null;
     }
