@@ -107,6 +107,8 @@ public sealed class NodeEditorForm : HelpableForm
         dataTree.DragEnter -= new DragEventHandler(OnTreeViewDragEnter);
         dataTree.DragOver -= new DragEventHandler(OnTreeViewDragOver);
         dataTree.DragDrop -= new DragEventHandler(OnTreeViewDragDrop);
+        dataTree.ItemHeight -= 3;
+        dataTree.Indent -= 3;
         // The tree control belongs to hierarchyWin. Clearing the panel detaches it so that
         // disposing this form does not dispose it, and the handlers above no longer point at a
         // closed form.
@@ -453,7 +455,7 @@ public sealed class NodeEditorForm : HelpableForm
                     return;
                 }
                 this.Refresh();
-                DrawLine_above(destNode);
+                DrawLine(destNode, null);
                 return;
             }
 
