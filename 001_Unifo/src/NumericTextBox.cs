@@ -83,8 +83,12 @@ internal sealed class NumericTextBox : SingleBorderTextBox
     public int GetIntValue()
     {
         int num;
-        // int.TryParse rejects decimals, so "2.5" reads as 0 before clamping.
-        int.TryParse(this.Text, out num);
+        double parsed;
+        // Decimal text such as "2.5" is truncated toward zero; unparsable text reads as 0 before clamping.
+        if (!int.TryParse(this.Text, out num) && double.TryParse(this.Text, out parsed) && parsed >= int.MinValue && parsed <= int.MaxValue)
+        {
+            num = (int)parsed;
+        }
         num = (int)this.ClampToRange(num);
         this.Text = num.ToString();
         return num;
