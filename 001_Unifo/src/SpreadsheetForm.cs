@@ -37,10 +37,11 @@ public sealed partial class SpreadsheetForm {
 	/// </summary>
 	public void ImportTable(string path, out DataTable table) {
 		try {
-			// After a failed read, parsing still runs on whatever the book already holds.
+			// A failed read is shown and rethrown, so no table is built from the book.
 			axF1Book1.ReadEx(path);
-		} catch (Exception) {
-			MessageHelper.ShowError("");
+		} catch (Exception ex) {
+			MessageHelper.ShowError(ex.Message);
+			throw;
 		}
 		table = new DataTable();
 		int column = 1;
