@@ -457,9 +457,9 @@ public sealed class TableDialog2 : HelpableForm
             for (int i = 0; i < this.table.rows.length; i++)
             {
                 IHTMLTableRow row = (IHTMLTableRow)this.table.rows.item(i, i);
-                // This compares the number of cell elements in the row, not spanned columns,
-                // against the requested column count.
-                while (row.cells.length < this.numericUpDownColumns.Value)
+                // This compares the spanned columns of the row, counting colSpan, against the
+                // requested column count.
+                while (TableDialog2.CountColumns(row) < this.numericUpDownColumns.Value)
                 {
                     IHTMLTableCell cell = (IHTMLTableCell)row.insertCell(-1);
                     ((IHTMLElement)cell).innerHTML = Res.DefaultCellContents;
