@@ -200,7 +200,15 @@ internal sealed class DatabaseAccess
         {
             this.Command.Parameters.Add(DBParameter[i]);
         }
-        this.DataAdapter.Fill(set, TableName);
+        try
+        {
+            this.DataAdapter.Fill(set, TableName);
+        }
+        finally
+        {
+            this.Command.Parameters.Clear();
+            this.Command.CommandType = CommandType.Text;
+        }
         return set;
     }
 
