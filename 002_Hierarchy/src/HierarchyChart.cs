@@ -719,7 +719,7 @@ internal sealed class HierarchyChart
     {
         foreach (TreeNode treeNode in oTreeControl)
         {
-            TreeNode[] arrayTreeView4 = RootNodes.Find(treeNode.Name, true);
+            TreeNode[] arrayTreeView4 = treeNode.Name.Length == 0 ? new TreeNode[] { treeNode } : RootNodes.Find(treeNode.Name, true);
 
             if (treeNode.Name.Length == 0 || arrayTreeView4.Length > 1)
             {
@@ -2741,10 +2741,12 @@ internal sealed class HierarchyChart
                     }
                     g.DrawImageUnscaled(canvas, rect);
                 }
+                cg.Dispose();
+                canvas.Dispose();
             }
             if (hostsControl && isSnapshot)
             {
-                Rectangle source = NodeDataByHandle[key].Rect;
+                Rectangle source = NodeDataByHandle[node.Handle.ToString()].Rect;
                 source.Inflate(-5, -5);
                 Point origin = new Point(source.X, source.Y);
                 origin = ChartPanelList[0].PointToScreen(origin);
