@@ -715,14 +715,14 @@ internal sealed class HierarchyLayout
         ApplyResizeMode(pstdNode, isStretchToFirst);
     }
     /// <summary>
-    /// Skips down through single-child levels to the first level with several siblings, then
-    /// handles overlap only at its two outer edges.
+    /// Skips down through single-child levels to the first level with several siblings or to a
+    /// lone leaf, then handles overlap only at its two outer edges.
     /// </summary>
     public void LayoutCompact(System.Windows.Forms.TreeNodeCollection nodes)
     {
         if (nodes.Count == 1)
         {
-            for (; nodes.Count == 1; nodes = nodes[0].Nodes) ;
+            for (; nodes.Count == 1 && nodes[0].Nodes.Count > 0; nodes = nodes[0].Nodes) ;
         }
         updatePosAdjustment(null, nodes[0]);     //相邻的兄弟结点的位置调整
         updatePosAdjustment(nodes[nodes.Count - 1], null);
