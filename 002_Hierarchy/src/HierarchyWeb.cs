@@ -175,8 +175,8 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
         }
         catch (Exception)
         {
-            // On any failure the whole session is cleared and the root nodes dropped, so the next
-            // render reloads the data.
+            // On any failure the control's stored session entries are cleared and the root nodes
+            // dropped, so the next render reloads the data.
             Clear_Session();
             m_helper.RootNodes = null;
             if (_imgRender != null)
@@ -553,11 +553,11 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
         // the postback argument and the key for Find, so it must stay unique.
         curNode.Name = node.Value.Trim().Replace(' ', '_');
 
-        // Find searches only root trees already added to RootNodes; this node and its ancestors
-        // are attached later. The generated name replaces the value only when it is empty, equals
-        // that fixed value, or is already carried by more than one such node.
+        // The stored tree already holds every node added earlier in this rebuild. The generated
+        // name replaces the value only when it is empty, equals that fixed value, or is already
+        // carried by an earlier node.
         if (curNode.Name.Length == 0 || curNode.Name == StringResolver.xx(584163185) ||
-            m_helper.RootNodes.Find(curNode.Name, true).Length > 1)
+            IsNameInUse(rootTree, curNode.Name))
         {
             // Generated names count up from 0 per rebuild, because RecreateCache resets
             // m_nCounter.
@@ -579,16 +579,28 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
 
         foreach (TreeNode child in node.ChildNodes)
         {
-            curNode.Nodes.Add(RecreateNode(child, uctree.GetChild(iCurNodeUS_key)));
+            System.Windows.Forms.TreeNode childNode = RecreateNode(child, uctree.GetChild(iCurNodeUS_key));
+            curNode.Nodes.Add(childNode);
             if (child.Expanded == null || (bool)child.Expanded)
-                curNode.Expand();
+                childNode.Expand();
             else
-                curNode.Collapse();
+                childNode.Collapse();
         }
 
         return curNode;
     }
 
+
+    /// whether a node in the stored tree already carries the name
+    private static bool IsNameInUse(UCTree<UCNodeWeb> uctree, string name)
+    {
+        for (int i = 0; i < uctree.children.Count; i++)
+        {
+            if (uctree.children[i].data.m_sName == name || IsNameInUse(uctree.children[i], name))
+                return true;
+        }
+        return false;
+    }
 
     /// try recreating the node history recursively
     private void RecreateCache(System.Windows.Forms.TreeNodeCollection nodeCollection, UCTree<UCNodeWeb> uctree)
@@ -1136,7 +1148,7 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
                         writer.Write(sErr);
                     else if (m_bmp == null)
                         writer.Write(StringResolver.xx(584156106));
-                    // A render error also clears the whole session.
+                    // A render error also clears the control's stored session entries.
                     Clear_Session();
                     return;
                 }
@@ -1581,9 +1593,11 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
                 }
                 else if (source == StringResolver.xx(584170370))
                 {
-                    // The percent arrives as an integer: "150" becomes 1.5. It is not checked
-                    // against the range used by SetSizePercent.
-                    sizePercentValue = int.Parse(_LastPostBackEventArg) / 100f;
+                    // The percent arrives as an integer: "150" becomes 1.5. Values outside the
+                    // range used by SetSizePercent are ignored.
+                    int percent = int.Parse(_LastPostBackEventArg);
+                    if (percent >= 100 && percent <= m_helper.MaximumWidth)
+                        sizePercentValue = percent / 100f;
                 }
             }
 
@@ -1763,9 +1777,12 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
 
     private void Clear_Session()
     {
-        // This clears the whole session, including entries of other controls and of the
-        // application.
-        Page.Session.Clear();
+        // This removes only the entries this control stored under its key prefix.
+        Page.Session.Remove(m_sReload_State + StringResolver.xx(584163192));
+        Page.Session.Remove(m_sReload_State + StringResolver.xx(584156071));
+        Page.Session.Remove(m_sReload_State + StringResolver.xx(584155981));
+        Page.Session.Remove(m_sReload_State + StringResolver.xx(584156387));
+        Page.Session.Remove(m_sReload_State + StringResolver.xx(584170388));
     }
 
     private void Clear_Session(string key)
