@@ -36,6 +36,7 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         internal HierarchyBrush(Color clr1, bool bUpdate = true)
         {
+            this.m_enHatchStyle = (HatchStyle)this.m_enHatchStyleType;
             this.Color1 = clr1;
             if (bUpdate)
             {
@@ -331,9 +332,9 @@ namespace ZenviZo.Hierarchy
                 if (!OnBrushDesign)
                 {
                     PointF centerPoint = ((PathGradientBrush)this.I_brushDraw).CenterPoint;
-                    // The reuse test repeats the centre computed below from the size alone, using
-                    // integer division: 51x40 gives (25, 20).
-                    if ((centerPoint.X == (rect.Width / 2)) && (centerPoint.Y == (rect.Height / 2)))
+                    // The reuse test repeats the centre computed below, halving the size with
+                    // integer division: 51x40 at the origin gives (25, 20).
+                    if ((centerPoint.X == (rect.X + (rect.Width / 2))) && (centerPoint.Y == (rect.Y + (rect.Height / 2))))
                     {
                         return;
                     }
@@ -357,7 +358,7 @@ namespace ZenviZo.Hierarchy
             }
             PathGradientBrush brush = new PathGradientBrush(path)
             {
-                CenterPoint = new PointF((float)(rect.Width / 2), (float)(rect.Height / 2)),
+                CenterPoint = new PointF((float)(rect.X + (rect.Width / 2)), (float)(rect.Y + (rect.Height / 2))),
                 CenterColor = this.m_clrColor1,
                 SurroundColors = new Color[] { this.m_clrColor2 }
             };
