@@ -212,9 +212,10 @@ namespace ZenviZo.Hierarchy
                 GetChartImage(Width, Height, out PrintBitmap);
                 if (PrinterSettings == null)
                 {
-                    // Settings are taken from the dialog whatever button closes it.
+                    // Settings are taken from the dialog when it closes with OK.
                     PrintDialog PrintDialog1 = new PrintDialog();
-                    PrintDialog1.ShowDialog();
+                    if (PrintDialog1.ShowDialog() != DialogResult.OK)
+                        return ReturnMessage;
                     PrinterSettings PrinterSettings1 = PrintDialog1.PrinterSettings;
                     PrinterSettings = PrinterSettings1;
                 }
@@ -241,7 +242,8 @@ namespace ZenviZo.Hierarchy
                     double PageMargin_Right = OtherMargin;
                     PageMargin5.Right = (int)PageMargin_Right;
                     PageMargin1.Bottom = PageMargin2.Left = (int)PageMargin_Right;
-                    PageSetupDialog1.ShowDialog();
+                    if (PageSetupDialog1.ShowDialog() != DialogResult.OK)
+                        return ReturnMessage;
                     PageSettings = PageSetupDialog1.PageSettings;
                 }
                 // Printable area is paper size less margins. PaperSize is given in portrait, so
