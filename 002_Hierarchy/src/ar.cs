@@ -65,6 +65,7 @@ internal sealed class LayeredOverlayForm : Form
 {
 	public LayeredOverlayForm()
 	{
+		base.Move += new EventHandler(this.OverlayMoved);
 	}
 
 	private void OverlayMoved(object sender, EventArgs args)
