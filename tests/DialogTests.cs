@@ -382,6 +382,10 @@ public class DialogTests
             Call(slider, "OnKeyDown", new KeyEventArgs(Keys.End));
             Assert.Equal(slider.MaxColors, form.HierarchyView.hpcLargeOrganization.Node_Size.Width);
             Assert.Equal(slider.MaxColors, (int)((NumericUpDown)Field(panel, "nodeWidthUpDown")).Value);
+
+            // The up-down's lowest values reach the node size too.
+            ((NumericUpDown)Field(panel, "nodeWidthUpDown")).Value = 60;
+            Assert.Equal(60, form.HierarchyView.hpcLargeOrganization.Node_Size.Width);
         });
     }
 
@@ -485,6 +489,13 @@ public class DialogTests
             custom.Checked = true;
             Call(panel, "CustomStyleRadio_Click", custom, EventArgs.Empty);
             Assert.True(form.HierarchyView.hpcData.Nodes.Contains("peer"));
+
+            // Back to the tag's style: the tag keeps its style while a node carries it.
+            HierarchyNode team = form.HierarchyView.hpcData.Tags["Team"];
+            RadioButton tagStyle = (RadioButton)Field(panel, "tagStyleRadio");
+            tagStyle.Checked = true;
+            Call(panel, "TagStyleRadio_Click", tagStyle, EventArgs.Empty);
+            Assert.Same(team, form.HierarchyView.hpcData.Tags["Team"]);
         });
     }
 
@@ -575,7 +586,8 @@ public class DialogTests
         OnDocument(form =>
         {
             AxVCF150.AxF1Book book = SheetWithBlock(form);
-            Call(form, "copyButton_Click", null, EventArgs.Empty);
+            Call(form, "bookContextMenu_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)Field(form, "copyMenuItem")));
+            Assert.Equal("Di", book.get_TextRC(2, 2));
             Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down));
             Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down));
             Call(book, "OnKeyDown", new KeyEventArgs(Keys.Down));
@@ -730,6 +742,10 @@ public class DialogTests
             ClickNode(form, "peer");
             DataClassPanel values = (DataClassPanel)Field(panel, "hierarchyView");
             ((DataClass)Field(values, "currentData"))[0].Value = 7;
+            // Confirming the defaults keeps the value being edited.
+            Answer(f => f.GetType().Name == "CustomPropertyEditor", dialog => dialog.DialogResult = DialogResult.OK);
+            Call(values, "lb_clear_LinkClicked", null, new LinkLabelLinkClickedEventArgs(null));
+            Assert.Equal(7, ((DataClass)Field(values, "currentData"))[0].Value);
 
             ClickNode(form, "boss");
             Assert.Equal(7, DataClassData.GetConfig(form.Project, "peer").dictValues["age"]);

@@ -14,6 +14,8 @@ public class DocumentTests
 {
     private static int closedMessages;
 
+    private static bool answerYes;
+
     /// <summary>
     /// Runs the job on its own STA thread, closing every window it left open.
     /// </summary>
@@ -33,6 +35,10 @@ public class DocumentTests
                     if (open.Modal)
                     {
                         closedMessages++;
+                        if (answerYes && open.GetType().Name == "MessageBoxForm")
+                        {
+                            open.DialogResult = DialogResult.Yes;
+                        }
                         open.Close();
                     }
                 }
@@ -175,6 +181,14 @@ public class DocumentTests
 
             Assert.Equal(asked + 1, closedMessages);
             Assert.Contains(form, MessageHelper.wh);
+
+            // Yes, then the save dialog cancelled: the window stays with its changes.
+            answerYes = true;
+            form.Close();
+            Pump(() => closedMessages > asked + 2);
+            answerYes = false;
+            Assert.Contains(form, MessageHelper.wh);
+            Assert.True(Directory.Exists(form.WorkingDirectory));
         });
     }
 
