@@ -13,7 +13,7 @@ using System.Web.UI.WebControls;
 using ZenviZo.Hierarchy;
 
 // The scripts and images the control names through StringResolver.xx; their blank placeholders
-// are in 002_Hierarchy/web (the library's csproj says under which names they are embedded).
+// are in ZenviZo.Hierarchy/web (the library's csproj says under which names they are embedded).
 [assembly: WebResource("584155370|584155370", "text/javascript")]
 [assembly: WebResource("584159228|584159228", "text/javascript")]
 [assembly: WebResource("584168873|584168873", "text/javascript")]
