@@ -11,7 +11,7 @@ namespace ZenviZo.Hierarchy
     /// data, tools and tooltips, the menus and tool strip, and two drawing panels: panel 0 shows
     /// the chart, panel 1 the overview.
     /// </summary>
-    [Designer(typeof(SmartTagControlDesigner<mySmartTagActionList1>))]
+    [Designer(typeof(SmartTagControlDesigner<HierarchySmartTagActionList>))]
     [DefaultEvent("heNodeClick")]
     public class HierarchyWin : UserControl
     {

@@ -10,19 +10,19 @@ using System.Security.Permissions;
 
 namespace ZenviZo.Hierarchy
 {
-    #region mySmartTagActionList1
+    #region HierarchySmartTagActionList
     /// <summary>
     /// Smart-tag action list for HierarchyWin. Items are bound to the properties and methods below
     /// by their names.
     /// </summary>
-    internal class mySmartTagActionList1 : SmartTagActionListBase
+    internal class HierarchySmartTagActionList : SmartTagActionListBase
     {
         private HierarchyWin m_Control;
 
         /// <summary>
         /// The cast throws InvalidCastException if the component is not a HierarchyWin.
         /// </summary>
-        public mySmartTagActionList1(IComponent component)
+        public HierarchySmartTagActionList(IComponent component)
             : base(component)
         {
             // Set the "AutoShow" property on the base class
