@@ -211,7 +211,7 @@ public class DialogTests
     private static HierarchyPanel OpenProperties(MainForm form)
     {
         CollapsibleSplitter splitter = (CollapsibleSplitter)Field(form, "propertySplitter");
-        splitter.cdt();
+        splitter.ToggleCollapsed();
         Call(form, "propertySplitter_Click", splitter, EventArgs.Empty);
         Pump(() => form.NodeProperties != null);
         return form.NodeProperties;
@@ -306,7 +306,7 @@ public class DialogTests
         OnDocument(form =>
         {
             Call(form, "nodeEditorMenuItem_Click", null, EventArgs.Empty);
-            NodeEditorForm editor = MessageHelper.wp;
+            NodeEditorForm editor = MessageHelper.NodeEditor;
             Assert.NotNull(editor);
             Call(form, "nodeEditorMenuItem_Click", null, EventArgs.Empty);
             Assert.Single(OpenForms(), f => f is NodeEditorForm);
@@ -317,7 +317,7 @@ public class DialogTests
 
             editor.Close();
             Pump(null);
-            Assert.Null(MessageHelper.wp);
+            Assert.Null(MessageHelper.NodeEditor);
         });
     }
 
@@ -702,14 +702,14 @@ public class DialogTests
             bool shown = false;
             Answer<AboutForm>(about =>
             {
-                shown = MessageHelper.wo;
+                shown = MessageHelper.AboutShown;
                 about.Close();
             });
             Call(form, "aboutMenuItem_Click", null, EventArgs.Empty);
             Pump(() => shown);
             Assert.True(shown);
-            Pump(() => !MessageHelper.wo);
-            Assert.False(MessageHelper.wo);
+            Pump(() => !MessageHelper.AboutShown);
+            Assert.False(MessageHelper.AboutShown);
         });
     }
 
@@ -726,8 +726,8 @@ public class DialogTests
             Assert.True(((Panel)Field(form, "browserPanel")).Visible);
             BrowserView view = (BrowserView)Field(form, "browserView");
             Assert.NotNull(view);
-            Pump(() => view.ahu.Url != null && view.ahu.Url.IsFile);
-            Assert.Equal(Path.GetFullPath(page), view.ahu.Url.LocalPath);
+            Pump(() => view.Browser.Url != null && view.Browser.Url.IsFile);
+            Assert.Equal(Path.GetFullPath(page), view.Browser.Url.LocalPath);
         });
     }
 
@@ -794,7 +794,7 @@ public class DialogTests
         {
             ClickNode(form, "peer");
             CollapsibleSplitter splitter = (CollapsibleSplitter)Field(form, "attachmentSplitter");
-            splitter.cdt();
+            splitter.ToggleCollapsed();
             Call(form, "attachmentSplitter_Click", splitter, EventArgs.Empty);
             AttachmentListControl list = (AttachmentListControl)Field(form, "attachmentList");
             ListView files = (ListView)Field(list, "fileListView");
@@ -851,9 +851,9 @@ public class DialogTests
             BrowserForm help = new BrowserForm(page);
             help.Show();
             BrowserView view = (BrowserView)Field(help, "browserView");
-            Pump(() => view.ahu.Url != null && view.ahu.Url.IsFile);
+            Pump(() => view.Browser.Url != null && view.Browser.Url.IsFile);
             Assert.Same(help, MessageHelper.HelpBrowser);
-            Assert.Equal(Path.GetFullPath(page), view.ahu.Url.LocalPath);
+            Assert.Equal(Path.GetFullPath(page), view.Browser.Url.LocalPath);
 
             help.Close();
             Pump(null);
@@ -866,12 +866,12 @@ public class DialogTests
     {
         OnDocument(form =>
         {
-            int windows = MessageHelper.wh.Count;
+            int windows = MessageHelper.OpenWindows.Count;
             Answer<InputDialog>(dialog => ((Button)Field(dialog, "okButton")).PerformClick());
             Call(form, "newMenuItem_Click", null, EventArgs.Empty);
-            Assert.Equal(windows + 1, MessageHelper.wh.Count);
-            Assert.Null(MessageHelper.wh[windows].SavedPath);
-            Assert.NotEqual(form.WorkingDirectory, MessageHelper.wh[windows].WorkingDirectory);
+            Assert.Equal(windows + 1, MessageHelper.OpenWindows.Count);
+            Assert.Null(MessageHelper.OpenWindows[windows].SavedPath);
+            Assert.NotEqual(form.WorkingDirectory, MessageHelper.OpenWindows[windows].WorkingDirectory);
         });
     }
 

@@ -24,7 +24,7 @@ public class DocumentTests
         // Errors raised inside the window's own events are dropped instead of shown in a dialog.
         Run(() =>
         {
-            MessageHelper.wf = new StartupForm();
+            MessageHelper.Startup = new StartupForm();
             // Message boxes (errors the program reports) are closed so the job runs on.
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
             closer.Interval = 100;
@@ -48,7 +48,7 @@ public class DocumentTests
         }, () =>
         {
             CloseAll();
-            MessageHelper.wf = null;
+            MessageHelper.Startup = null;
         }, false);
     }
 
@@ -85,7 +85,7 @@ public class DocumentTests
         OnUiThread(() =>
         {
             MainForm form = Open(string.Empty);
-            Assert.Contains(form, MessageHelper.wh);
+            Assert.Contains(form, MessageHelper.OpenWindows);
             Assert.True(Directory.Exists(form.WorkingDirectory));
             Assert.NotNull(form.Project);
             Assert.Null(form.SavedPath);
@@ -100,9 +100,9 @@ public class DocumentTests
         {
             SavedDocument(path, "Boss");
             Assert.True(File.Exists(path));
-            string directory = MessageHelper.cbk(path);
+            string directory = MessageHelper.CreateWorkingDirectory(path);
             Assert.True(File.Exists(directory + ResourceStrings.aix(152863113)));
-            MessageHelper.cbj(directory);
+            MessageHelper.DeleteWorkingDirectory(directory);
         });
     }
 
@@ -114,13 +114,13 @@ public class DocumentTests
         {
             MainForm saved = SavedDocument(path, "Chief");
             saved.Close();
-            Assert.Empty(MessageHelper.wh);
+            Assert.Empty(MessageHelper.OpenWindows);
 
             MainForm form = Open(path);
             Assert.Equal(path, form.SavedPath);
             Assert.True(HasNode(form, "Chief"));
-            Assert.Same(form, MessageHelper.wu(path));
-            Assert.Single(MessageHelper.wh);
+            Assert.Same(form, MessageHelper.OpenWindow(path));
+            Assert.Single(MessageHelper.OpenWindows);
         });
     }
 
@@ -132,7 +132,7 @@ public class DocumentTests
         {
             SavedDocument(path, "Lead").Close();
             Open(path).Close();
-            Assert.Equal(path, MessageHelper.wu().Recents[MessageHelper.wu().Recents.Count - 1]);
+            Assert.Equal(path, MessageHelper.GetSettings().Recents[MessageHelper.GetSettings().Recents.Count - 1]);
 
             MainForm host = Open(string.Empty);
             ToolStripMenuItem recent = (ToolStripMenuItem)Field(host, "recentMenuItem");
@@ -141,7 +141,7 @@ public class DocumentTests
             Assert.Equal(path, item.ToolTipText);
 
             Call(host, "recentMenuItem_DropDownItemClicked", recent, new ToolStripItemClickedEventArgs(item));
-            MainForm opened = MessageHelper.wv(path);
+            MainForm opened = MessageHelper.FindWindowByPath(path);
             Assert.NotNull(opened);
             Pump(() => opened.Project != null);
             Assert.True(HasNode(opened, "Lead"));
@@ -160,10 +160,10 @@ public class DocumentTests
 
             ToolStripMenuItem row = new ToolStripMenuItem(string.Empty) { Tag = first.DisplayName };
             Call(second, "documentMenuItem_Click", row, EventArgs.Empty);
-            Pump(() => !MessageHelper.wh.Contains(first));
+            Pump(() => !MessageHelper.OpenWindows.Contains(first));
 
-            Assert.DoesNotContain(first, MessageHelper.wh);
-            Assert.Contains(second, MessageHelper.wh);
+            Assert.DoesNotContain(first, MessageHelper.OpenWindows);
+            Assert.Contains(second, MessageHelper.OpenWindows);
             Assert.False(Directory.Exists(directory));
         });
     }
@@ -180,21 +180,21 @@ public class DocumentTests
             Pump(() => closedMessages > asked);
 
             Assert.Equal(asked + 1, closedMessages);
-            Assert.Contains(form, MessageHelper.wh);
+            Assert.Contains(form, MessageHelper.OpenWindows);
 
             // Yes, then the save dialog cancelled: the window stays with its changes.
             answerYes = true;
             form.Close();
             Pump(() => closedMessages > asked + 2);
             answerYes = false;
-            Assert.Contains(form, MessageHelper.wh);
+            Assert.Contains(form, MessageHelper.OpenWindows);
             Assert.True(Directory.Exists(form.WorkingDirectory));
         });
     }
 
     private static SharedDataAccess NewStore(out string directory)
     {
-        directory = MessageHelper.cbk(string.Empty);
+        directory = MessageHelper.CreateWorkingDirectory(string.Empty);
         return new SharedDataAccess(directory + ResourceStrings.aix(152863113));
     }
 
@@ -204,17 +204,17 @@ public class DocumentTests
         string directory;
         SharedDataAccess store = NewStore(out directory);
         store.RenameRecord("k", "one");
-        store.ani("k", "two");
+        store.RenameRecord("k", "two");
         Assert.Equal(string.Empty, store.GetFirstValue("missing"));
         store.CloseDatabase();
 
         string path = Path.Combine(TempRoot, "store.odc");
         ArchiveHelper.CompressFile(directory + ResourceStrings.aix(152863113), path);
-        string unpacked = MessageHelper.cbk(path);
+        string unpacked = MessageHelper.CreateWorkingDirectory(path);
         SharedDataAccess reopened = new SharedDataAccess(unpacked + ResourceStrings.aix(152863113));
         Assert.Equal("two", reopened.GetFirstValue("k"));
         reopened.CloseDatabase();
-        Assert.Equal(string.Empty, MessageHelper.cbk(Path.Combine(TempRoot, "no such file")));
+        Assert.Equal(string.Empty, MessageHelper.CreateWorkingDirectory(Path.Combine(TempRoot, "no such file")));
     }
 
     [Fact]
@@ -230,8 +230,8 @@ public class DocumentTests
         Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(directory + "out.book"));
         Assert.Equal("<img src=\"p.png\">", File.ReadAllText(directory + "out.html"));
         Assert.False(store.ExportFileToPath("none", directory + "x", directory + "y", directory));
-        Assert.Equal(1, store.cet("p.png", "b"));
-        Assert.Equal(0, store.cet("p.png", "a"));
+        Assert.Equal(1, store.CountImageUses("p.png", "b"));
+        Assert.Equal(0, store.CountImageUses("p.png", "a"));
         store.CloseDatabase();
     }
 

@@ -22,7 +22,7 @@ public class OutsideTests
 
     /// <summary>
     /// Runs the job on its own STA thread with a main window opened as the program opens one
-    /// (MessageHelper.wu under a startup form), closing the window afterwards.
+    /// (MessageHelper.OpenWindow under a startup form), closing the window afterwards.
     /// </summary>
     private static void WithMainForm(Action<MainForm> job)
     {

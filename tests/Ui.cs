@@ -135,16 +135,16 @@ internal static class Ui
     }
 
     /// <summary>
-    /// Opens a document window as the program opens one (MessageHelper.wu) and lets it load.
+    /// Opens a document window as the program opens one (MessageHelper.OpenWindow) and lets it load.
     /// </summary>
     public static MainForm Open(string path)
     {
         // The start form is the program's root; the window closes its splash through it.
-        if (MessageHelper.wf == null)
+        if (MessageHelper.Startup == null)
         {
-            MessageHelper.wf = new StartupForm();
+            MessageHelper.Startup = new StartupForm();
         }
-        MainForm form = MessageHelper.wu(path);
+        MainForm form = MessageHelper.OpenWindow(path);
         Assert.NotNull(form);
         Pump(() => form.Project != null && form.HierarchyView != null);
         return form;

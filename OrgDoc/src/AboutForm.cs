@@ -44,7 +44,7 @@ sealed public class AboutForm : HelpableForm
 			Opacity = 0.8;
 			// Stays true only while this form is open; AboutForm_FormClosing clears it, so the two
 			// must stay paired.
-			MessageHelper.wo = true;
+			MessageHelper.AboutShown = true;
 			websiteLinkLabel.Text = ResourceStrings.aix(152856952);
 			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ResourceStrings.aix(152856941));
 			// A missing key or value leaves the label showing only its prefix.
@@ -61,19 +61,19 @@ sealed public class AboutForm : HelpableForm
 			TopMost = true;
 			FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			closeButton.Visible = false;
-			this.BackgroundImage = (System.Drawing.Image)ImageResources.big();
+			this.BackgroundImage = (System.Drawing.Image)ImageResources.AboutImage();
 			this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 		}
 
 		private void emailLinkLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			// The helper receives the clicked LinkLabel itself, not a URL.
-			MessageHelper.wu(sender);
+			MessageHelper.OpenLink(sender);
 		}
 
 		private void websiteLinkLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			MessageHelper.wu(sender);
+			MessageHelper.OpenLink(sender);
 		}
 
 		private void closeButton_Click(object sender, System.EventArgs e)
@@ -89,7 +89,7 @@ sealed public class AboutForm : HelpableForm
 		private void AboutForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// Runs on every close path, splash included, so the flag never stays set.
-			MessageHelper.wo = false;
+			MessageHelper.AboutShown = false;
 		}
 
 		protected override void Dispose(bool disposing)
@@ -129,7 +129,7 @@ sealed public class AboutForm : HelpableForm
 			SuspendLayout();
 			BottomPanel.Location = new System.Drawing.Point(0, 236);
 			BottomPanel.Size = new System.Drawing.Size(416, 52);
-			closeButton.BackgroundImage = (System.Drawing.Image)ImageResources.biw();
+			closeButton.BackgroundImage = (System.Drawing.Image)ImageResources.AboutPanelImage();
 			closeButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			closeButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			closeButton.Location = new System.Drawing.Point(332, 131);
@@ -159,30 +159,30 @@ sealed public class AboutForm : HelpableForm
 			copyrightLabel.Size = new System.Drawing.Size(246, 14);
 			copyrightLabel.TabIndex = 11;
 			copyrightLabel.Text = ResourceStrings.aix(152856582);
-			detailsPanel.va(System.Drawing.Color.Empty);
-			detailsPanel.vb(System.Drawing.Color.Empty);
-			detailsPanel.uy(BorderedPanel.PanelBorderStyle.bn1);
-			detailsPanel.BackgroundImage = (System.Drawing.Image)ImageResources.biw();
+			detailsPanel.SetGradientStartColor(System.Drawing.Color.Empty);
+			detailsPanel.SetGradientEndColor(System.Drawing.Color.Empty);
+			detailsPanel.SetBorderStyle(BorderedPanel.PanelBorderStyle.bn1);
+			detailsPanel.BackgroundImage = (System.Drawing.Image)ImageResources.AboutPanelImage();
 			detailsPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-			detailsPanel.vc(System.Drawing.Color.Transparent);
-			detailsPanel.uy(1f);
+			detailsPanel.SetBorderColor(System.Drawing.Color.Transparent);
+			detailsPanel.SetBorderWidth(1f);
 			detailsPanel.Controls.Add(registryInfoLabel);
 			detailsPanel.Controls.Add(websiteLinkLabel);
 			detailsPanel.Controls.Add(noticeLabel);
 			detailsPanel.Controls.Add(websiteCaptionLabel);
-			detailsPanel.uy(System.Drawing.Color.White);
+			detailsPanel.SetCaptionColor(System.Drawing.Color.White);
 			detailsPanel.Font = new System.Drawing.Font(ResourceStrings.aix(152893821), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-			detailsPanel.uy((System.Drawing.Image)null);
-			detailsPanel.uy(string.Empty);
+			detailsPanel.SetCaptionImage((System.Drawing.Image)null);
+			detailsPanel.SetCaption(string.Empty);
 			detailsPanel.Location = new System.Drawing.Point(38, 172);
 			detailsPanel.Margin = new System.Windows.Forms.Padding(0);
 			detailsPanel.Name = ResourceStrings.aix(152856666);
 			detailsPanel.Padding = new System.Windows.Forms.Padding(20);
-			detailsPanel.uy(false);
-			detailsPanel.uz(1);
-			detailsPanel.uz(System.Drawing.Color.DarkGray);
-			detailsPanel.uz(false);
-			detailsPanel.uy(1);
+			detailsPanel.SetRoundCorners(false);
+			detailsPanel.SetShadowOffset(1);
+			detailsPanel.SetShadowColor(System.Drawing.Color.DarkGray);
+			detailsPanel.SetShowShadow(false);
+			detailsPanel.SetCornerRadius(1);
 			detailsPanel.Size = new System.Drawing.Size(339, 107);
 			detailsPanel.TabIndex = 12;
 			registryInfoLabel.Font = new System.Drawing.Font(ResourceStrings.aix(152893821), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
@@ -217,13 +217,13 @@ sealed public class AboutForm : HelpableForm
 			websiteCaptionLabel.Size = new System.Drawing.Size(66, 14);
 			websiteCaptionLabel.TabIndex = 11;
 			websiteCaptionLabel.Text = ResourceStrings.aix(152857541);
-			infoPanel.va(System.Drawing.Color.Empty);
-			infoPanel.vb(System.Drawing.Color.Empty);
-			infoPanel.uy(BorderedPanel.PanelBorderStyle.bn4);
-			infoPanel.BackgroundImage = (System.Drawing.Image)ImageResources.biw();
+			infoPanel.SetGradientStartColor(System.Drawing.Color.Empty);
+			infoPanel.SetGradientEndColor(System.Drawing.Color.Empty);
+			infoPanel.SetBorderStyle(BorderedPanel.PanelBorderStyle.bn4);
+			infoPanel.BackgroundImage = (System.Drawing.Image)ImageResources.AboutPanelImage();
 			infoPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-			infoPanel.vc(System.Drawing.Color.Transparent);
-			infoPanel.uy(1f);
+			infoPanel.SetBorderColor(System.Drawing.Color.Transparent);
+			infoPanel.SetBorderWidth(1f);
 			infoPanel.Controls.Add(editionLabel);
 			infoPanel.Controls.Add(subtitleLabel);
 			infoPanel.Controls.Add(descriptionLabel);
@@ -232,19 +232,19 @@ sealed public class AboutForm : HelpableForm
 			infoPanel.Controls.Add(emailLinkLabel);
 			infoPanel.Controls.Add(titleLabel);
 			infoPanel.Controls.Add(logoCaptionLabel);
-			infoPanel.uy(System.Drawing.Color.White);
+			infoPanel.SetCaptionColor(System.Drawing.Color.White);
 			infoPanel.Font = new System.Drawing.Font(ResourceStrings.aix(152893821), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-			infoPanel.uy((System.Drawing.Image)null);
-			infoPanel.uy(string.Empty);
+			infoPanel.SetCaptionImage((System.Drawing.Image)null);
+			infoPanel.SetCaption(string.Empty);
 			infoPanel.Location = new System.Drawing.Point(38, 9);
 			infoPanel.Margin = new System.Windows.Forms.Padding(0);
 			infoPanel.Name = ResourceStrings.aix(152857590);
 			infoPanel.Padding = new System.Windows.Forms.Padding(20);
-			infoPanel.uy(false);
-			infoPanel.uz(10);
-			infoPanel.uz(System.Drawing.Color.DarkGray);
-			infoPanel.uz(false);
-			infoPanel.uy(1);
+			infoPanel.SetRoundCorners(false);
+			infoPanel.SetShadowOffset(10);
+			infoPanel.SetShadowColor(System.Drawing.Color.DarkGray);
+			infoPanel.SetShowShadow(false);
+			infoPanel.SetCornerRadius(1);
 			infoPanel.Size = new System.Drawing.Size(339, 120);
 			infoPanel.TabIndex = 8;
 			subtitleLabel.AutoSize = true;
@@ -261,7 +261,7 @@ sealed public class AboutForm : HelpableForm
 			descriptionLabel.Size = new System.Drawing.Size(205, 14);
 			descriptionLabel.TabIndex = 11;
 			descriptionLabel.Text = ResourceStrings.aix(152857353);
-			logoPictureBox.Image = (System.Drawing.Image)ImageResources.big();
+			logoPictureBox.Image = (System.Drawing.Image)ImageResources.AboutImage();
 			logoPictureBox.Location = new System.Drawing.Point(53, 43);
 			logoPictureBox.Name = ResourceStrings.aix(152857430);
 			logoPictureBox.Size = new System.Drawing.Size(49, 48);

@@ -136,7 +136,7 @@ internal sealed class BackgroundDialog : HelpableForm
         {
             if (btnLoadImage.BackgroundImage == null)
             {
-                MessageHelper.Show("Please load an image first.");
+                MessageHelper.MessageBoxInformation("Please load an image first.");
                 return;
             }
             ChosenBackground = BackgroundType.Image;
@@ -146,7 +146,7 @@ internal sealed class BackgroundDialog : HelpableForm
         {
             if (cboStockTemplate.SelectedIndex == 0)
             {
-                MessageHelper.Show("Please choose a stock background.");
+                MessageHelper.MessageBoxInformation("Please choose a stock background.");
                 return;
             }
             ChosenBackground = BackgroundType.Stock;

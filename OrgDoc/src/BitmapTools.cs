@@ -230,7 +230,7 @@ internal sealed class BitmapTools {
     public static Image ShowBackgroundImage(Control control, bool isTitle, long size) {
         Image image = null;
 
-        string path = MessageHelper.cbv("ExportImgSource", string.Empty);
+        string path = MessageHelper.ShowOpenFileDialog("ExportImgSource", string.Empty);
 
         if (path != string.Empty) {
             try {
@@ -239,7 +239,7 @@ internal sealed class BitmapTools {
 
                 // This image is opened only to read its size and is disposed here. The image
                 // actually shown is loaded again from the final path.
-                using (Image imgTemp = MessageHelper.cbm(path)) {
+                using (Image imgTemp = MessageHelper.LoadImage(path)) {
                     if (imgTemp == null) {
                         return null;
                     }
@@ -273,14 +273,14 @@ internal sealed class BitmapTools {
                             }
                             if (extension == ".ico") {
                                 if (isTitle) {
-                                    MessageHelper.cbo("Warning.bmp");
+                                    MessageHelper.ShowError("Warning.bmp");
                                 }
                             }
                             // GetTempFileName creates its own empty file, so appending an
                             // extension gives a different path. Icons keep ".ico" and everything
                             // else gets ".png".
                             string saveFilee = Path.GetTempFileName() + (extension == ".ico" ? ".ico" : ".png");
-                            MessageHelper.wu(path, saveFilee, imgWidthTemp, imgHeightTemp, size, string.Empty);
+                            MessageHelper.ResizeImage(path, saveFilee, imgWidthTemp, imgHeightTemp, size, string.Empty);
                             // If the dialog is cancelled, the resized temp file is used as it is.
                             path = BitmapTools.PromptForText(saveFilee, imgWidthTemp, imgHeightTemp);
                             break;
@@ -294,12 +294,12 @@ internal sealed class BitmapTools {
                     }
                 }
 
-                image                         = MessageHelper.cbm(path);
+                image                         = MessageHelper.LoadImage(path);
                 control.BackgroundImage       = image;
                 control.BackgroundImageLayout = ImageLayout.Stretch;
             }
             catch (Exception error) {
-                MessageHelper.wu(error, string.Empty);
+                MessageHelper.ShowError(error, string.Empty);
             }
         }
 
@@ -657,7 +657,7 @@ internal sealed class BitmapTools {
             }
         }
         catch (Exception error) {
-            MessageHelper.cbo(error.Message);
+            MessageHelper.ShowError(error.Message);
             set = null;
         }
 
@@ -689,7 +689,7 @@ internal sealed class BitmapTools {
             }
 
             if (countId > 1) {
-                MessageHelper.wu("Id:{0} has {1} node(s)!", id, countId);
+                MessageHelper.ShowWarning("Id:{0} has {1} node(s)!", id, countId);
                 return false;
             }
         }
@@ -713,7 +713,7 @@ internal sealed class BitmapTools {
             }
 
             if (!flag) {
-                MessageHelper.wu("ParentId:{0} is not found!", new object[] { parentId });
+                MessageHelper.ShowWarning("ParentId:{0} is not found!", new object[] { parentId });
                 return false;
             }
         }

@@ -14,32 +14,32 @@ public sealed class BrowserForm: Form	{
 	{
 		this.pendingUrl = url;
 		// Set here and cleared in FormClosing, so it refers to this form only while it is open.
-		MessageHelper.wq = this;
-		Icon = ImageResources.cfj();
+		MessageHelper.HelpBrowser = this;
+		Icon = ImageResources.BrowserIcon();
 		BrowserForm form = this;
 		BrowserView view = new BrowserView();
 		view.Dock = DockStyle.Fill;
 		form.browserView = view;
-		this.browserView.ahu.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(OnDocumentCompleted);
-		this.browserView.ahy(false);
+		this.browserView.Browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(OnDocumentCompleted);
+		this.browserView.SetScriptErrorsSuppressed(false);
 		Controls.Add(this.browserView);
 	}
 	public void Navigate(string url)
 	{
-		this.browserView.ahz(url);
+		this.browserView.Navigate(url);
 	}
 	private void OnDocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
 	{
 		// The creation address opens only after the first load completes. Clearing it afterwards
 		// stops later loads from navigating back to it.
 		if (this.pendingUrl != null) {
-			this.browserView.ahz(this.pendingUrl);
+			this.browserView.Navigate(this.pendingUrl);
 			this.pendingUrl = null;
 		}
 	}
 	private void BrowserForm_FormClosing(object sender, FormClosingEventArgs e)
 	{
-		MessageHelper.wq = null;
+		MessageHelper.HelpBrowser = null;
 	}
 	protected override void Dispose(bool disposing)
 	{

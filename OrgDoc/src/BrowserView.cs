@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 
 /// <summary>
-/// A pane holding a web browser control (ahu) that shows pages by address or from a file.
+/// A pane holding a web browser control (Browser) that shows pages by address or from a file.
 /// </summary>
 public class BrowserView : UserControl
 {
@@ -22,7 +22,7 @@ public class BrowserView : UserControl
     /// <summary>
     /// The browser control inside the pane.
     /// </summary>
-    public WebBrowser ahu
+    public WebBrowser Browser
     {
         get { return browser; }
     }
@@ -30,7 +30,7 @@ public class BrowserView : UserControl
     /// <summary>
     /// Sets whether the browser keeps script errors to itself.
     /// </summary>
-    public void ahy(bool value)
+    public void SetScriptErrorsSuppressed(bool value)
     {
         browser.ScriptErrorsSuppressed = value;
     }
@@ -38,7 +38,7 @@ public class BrowserView : UserControl
     /// <summary>
     /// Shows the page at url.
     /// </summary>
-    public void ahz(string url)
+    public void Navigate(string url)
     {
         browser.Navigate(url);
     }
@@ -48,6 +48,6 @@ public class BrowserView : UserControl
     /// </summary>
     public void LoadFile(string path)
     {
-        ahz(path);
+        Navigate(path);
     }
 }

@@ -106,37 +106,23 @@ public class CollapsibleSplitter : Splitter
 
     /// <summary>Sets AnimationDelay.</summary>
     public void SetAnimationDelay(int value) { AnimationDelay = value; }
-    /// <summary>Sets AnimationDelay.</summary>
-    public void ako(int value) { AnimationDelay = value; }
     /// <summary>Sets AnimationStep.</summary>
     public void SetAnimationStep(int value) { AnimationStep = value; }
-    /// <summary>Sets AnimationStep.</summary>
-    public void akp(int value) { AnimationStep = value; }
     /// <summary>Sets BorderStyle3D.</summary>
     public void SetBorderStyle3D(Border3DStyle value) { BorderStyle3D = value; }
-    /// <summary>Sets BorderStyle3D.</summary>
-    public void ako(Border3DStyle value) { BorderStyle3D = value; }
     /// <summary>Sets ControlToHide.</summary>
     public void SetControlToHide(Control value) { ControlToHide = value; }
-    /// <summary>Sets ControlToHide.</summary>
-    public void ako(Control value) { ControlToHide = value; }
     /// <summary>Sets ExpandParentForm.</summary>
     public void SetExpandParentForm(bool value) { ExpandParentForm = value; }
-    /// <summary>Sets ExpandParentForm.</summary>
-    public void akp(bool value) { ExpandParentForm = value; }
     /// <summary>Sets UseAnimations.</summary>
     public void SetUseAnimations(bool value) { UseAnimations = value; }
-    /// <summary>Sets UseAnimations.</summary>
-    public void ako(bool value) { UseAnimations = value; }
     /// <summary>Sets VisualStyle.</summary>
     public void SetVisualStyle(PanelBorderStyle value) { VisualStyle = value; }
-    /// <summary>Sets VisualStyle.</summary>
-    public void ako(PanelBorderStyle value) { VisualStyle = value; }
 
     /// <summary>
     /// True while the control to hide is hidden (or none is set).
     /// </summary>
-    public bool ako()
+    public bool IsCollapsed()
     {
         return controlToHide == null || !controlToHide.Visible;
     }
@@ -144,9 +130,9 @@ public class CollapsibleSplitter : Splitter
     /// <summary>
     /// Hides (true) or shows (false) the control to hide, without raising Click.
     /// </summary>
-    public void akq(bool collapsed)
+    public void SetCollapsed(bool collapsed)
     {
-        if (controlToHide == null || ako() == collapsed)
+        if (controlToHide == null || IsCollapsed() == collapsed)
         {
             return;
         }
@@ -170,9 +156,9 @@ public class CollapsibleSplitter : Splitter
     /// <summary>
     /// Shows the control to hide when it is hidden, hides it otherwise.
     /// </summary>
-    public void cdt()
+    public void ToggleCollapsed()
     {
-        akq(!ako());
+        SetCollapsed(!IsCollapsed());
     }
 
     private bool IsHorizontal()
@@ -198,7 +184,7 @@ public class CollapsibleSplitter : Splitter
     /// </summary>
     protected override void OnMouseDown(MouseEventArgs e)
     {
-        gripPressed = controlToHide != null && e.Button == MouseButtons.Left && (ako() || GripBounds().Contains(e.Location));
+        gripPressed = controlToHide != null && e.Button == MouseButtons.Left && (IsCollapsed() || GripBounds().Contains(e.Location));
         if (!gripPressed)
         {
             base.OnMouseDown(e);
@@ -210,7 +196,7 @@ public class CollapsibleSplitter : Splitter
     /// </summary>
     protected override void OnMouseMove(MouseEventArgs e)
     {
-        bool over = controlToHide != null && (ako() || GripBounds().Contains(e.Location));
+        bool over = controlToHide != null && (IsCollapsed() || GripBounds().Contains(e.Location));
         if (over != hot)
         {
             hot = over;
@@ -253,7 +239,7 @@ public class CollapsibleSplitter : Splitter
         if (gripPressed)
         {
             gripPressed = false;
-            cdt();
+            ToggleCollapsed();
         }
         base.OnClick(e);
     }
@@ -313,7 +299,7 @@ public class CollapsibleSplitter : Splitter
     /// </summary>
     private void DrawArrow(Graphics g, Point c)
     {
-        bool towardControl = !ako();
+        bool towardControl = !IsCollapsed();
         Point[] points;
         switch (Dock)
         {

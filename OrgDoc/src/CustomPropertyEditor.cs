@@ -335,7 +335,7 @@ public sealed class CustomPropertyEditor : HelpableForm {
     /// </summary>
     private void btnDelete_Click(object sender, EventArgs e) {
         if (this.vFields.SelectedIndices.Count != 0) {
-            if (MessageHelper.Confirm(ResourceStrings.Get(152855645) + this.vFields.SelectedItems[0].Text) == DialogResult.No) {
+            if (MessageHelper.AskYesNo(ResourceStrings.Get(152855645) + this.vFields.SelectedItems[0].Text) == DialogResult.No) {
                 return;
             }
             this.vFields.SelectedItems[0].Remove();
@@ -410,7 +410,7 @@ public sealed class CustomPropertyEditor : HelpableForm {
         // The prompt appears only when a user close follows edits without OK. Answering No keeps
         // the dialog open.
         if (this.Changed && e.CloseReason == CloseReason.UserClosing && this.DialogResult != DialogResult.OK) {
-            DialogResult ret = MessageHelper.Confirm(ResourceStrings.Get(152855664));
+            DialogResult ret = MessageHelper.AskYesNo(ResourceStrings.Get(152855664));
             if (ret == DialogResult.No) {
                 e.Cancel = true;
             }

@@ -5,7 +5,7 @@ using ZenviZo.Hierarchy;
 
 /// <summary>
 /// Edits a chart's export options in a property grid, with a button choosing the file and a check
-/// box (bdj) asking to open the file after the export. The options are edited in place.
+/// box (openAfterExportCheckBox) asking to open the file after the export. The options are edited in place.
 /// </summary>
 public class ExportOptionsDialog : Form
 {
@@ -18,7 +18,7 @@ public class ExportOptionsDialog : Form
     /// <summary>
     /// Checked to open the file after the export.
     /// </summary>
-    public CheckBox bdj;
+    public CheckBox openAfterExportCheckBox;
 
     /// <summary>
     /// Creates the dialog on options.
@@ -52,7 +52,7 @@ public class ExportOptionsDialog : Form
     private void InitializeComponent()
     {
         grid = new PropertyGrid();
-        bdj = new CheckBox();
+        openAfterExportCheckBox = new CheckBox();
         browseButton = new Button();
         okButton = new Button();
         cancelButton = new Button();
@@ -65,10 +65,10 @@ public class ExportOptionsDialog : Form
         browseButton.Location = new Point(12, 380);
         browseButton.Text = "...";
         browseButton.Click += new EventHandler(BrowseButton_Click);
-        bdj.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-        bdj.AutoSize = true;
-        bdj.Location = new Point(100, 384);
-        bdj.Text = "Open";
+        openAfterExportCheckBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        openAfterExportCheckBox.AutoSize = true;
+        openAfterExportCheckBox.Location = new Point(100, 384);
+        openAfterExportCheckBox.Text = "Open";
         okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         okButton.DialogResult = DialogResult.OK;
         okButton.Location = new Point(256, 380);
@@ -80,7 +80,7 @@ public class ExportOptionsDialog : Form
         AcceptButton = okButton;
         CancelButton = cancelButton;
         ClientSize = new Size(424, 414);
-        Controls.AddRange(new Control[] { grid, browseButton, bdj, okButton, cancelButton });
+        Controls.AddRange(new Control[] { grid, browseButton, openAfterExportCheckBox, okButton, cancelButton });
         MinimizeBox = false;
         ShowInTaskbar = false;
         StartPosition = FormStartPosition.CenterParent;

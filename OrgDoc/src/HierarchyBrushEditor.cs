@@ -267,7 +267,7 @@ public sealed class HierarchyBrushEditor : UserControl
         // The last remaining item can't be removed, so the list never becomes empty.
         if (listView1.Items.Count == 1) { MessageHelper.MessageBoxInformation("(SubTab4Right/button_Reset_Click)これ以上消去するアイテムがありません。"); return; }
         if (listView1.SelectedItems.Count == 0) { MessageHelper.MessageBoxInformation("消去するアイテムを選択して下さい。"); return; }
-        if (MessageHelper.MessageBoxYesNo("アイテムを消去しますか？") == DialogResult.No) { return; }
+        if (MessageHelper.AskYesNo("アイテムを消去しますか？") == DialogResult.No) { return; }
 
         int listItemImageIndex = listView1.SelectedItems[0].ImageIndex;
         listView1.Items.Remove(listView1.SelectedItems[0]);

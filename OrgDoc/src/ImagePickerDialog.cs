@@ -83,9 +83,9 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
         imageListBox.Items.Clear();
         foreach (string file in files) {
             string name = Path.GetFileName(file);
-            // The count from Project.cet is raised by one when formulaBar.cch() contains the name.
+            // The count from Project.CountImageUses is raised by one when formulaBar.cch() contains the name.
             // A zero count shows the bare file name.
-            int count = mainForm.Project.cet(name, mainForm.GetSelectedNodeName());
+            int count = mainForm.Project.CountImageUses(name, mainForm.GetSelectedNodeName());
             if (mainForm.formulaBar.GetHtmlContent().Contains(name))
                 count++;
             if (count != 0)
@@ -97,7 +97,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
     private void ShowPreview(string path, string displayName) {
         try {
             // This image is used only for the null check and the size shown below.
-            using (Image image = MessageHelper.cbm(path)) {
+            using (Image image = MessageHelper.LoadImage(path)) {
                 if (image == null) {
                     ClearPreview();
                     return;
@@ -112,7 +112,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
                     bitmap.Dispose();
                 }
                 FileInfo info = new FileInfo(path);
-                string sizeText = MessageHelper.wu(info.Length);
+                string sizeText = MessageHelper.FormatFileSize(info.Length);
                 string name = displayName == string.Empty ? info.Name : displayName;
                 // Keeps the last 40 characters. A 50-character name becomes "…" plus its final 40,
                 // 41 characters in all.
@@ -168,14 +168,14 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
     }
 
     private void ImportImage(bool toJpeg) { // 画像取り込み関数.
-        string path = MessageHelper.cbv("取り込む画像ファイルを選択してください。", "画像ファイル(*.jpg;*.png)|*.jpg;*.png");
+        string path = MessageHelper.ShowOpenFileDialog("取り込む画像ファイルを選択してください。", "画像ファイル(*.jpg;*.png)|*.jpg;*.png");
         if (path == string.Empty)
             return;
         try {
             FileInfo info = new FileInfo(path);
             string fileName = info.Name;
             int width, height;
-            using (Image image = MessageHelper.cbm(path)) {
+            using (Image image = MessageHelper.LoadImage(path)) {
                 if (image == null)
                     return;
                 width = image.Width;
@@ -184,7 +184,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
             // Offers reduction when either side exceeds 300 px or the file exceeds 200 KB (204,800
             // bytes).
             if (width > 300 || height > 300 || info.Length > 1024 * 200) {
-                DialogResult answer = MessageHelper.cbl(string.Format(
+                DialogResult answer = MessageHelper.AskYesNoCancel(string.Format(
                     "この画像は{0}kbyte、{1}×{2} pixcelのサイズです。" + System.Environment.NewLine +
                     "サイズを小さくして取り込みますか？" + System.Environment.NewLine +
                     "「いいえ」を選択すると、縮小せず、取り込みます。",
@@ -198,14 +198,14 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
                     int newWidth = (int)((float)width / (float)height * 300);
                     if (toJpeg)
                         fileName = fileName.Replace(info.Extension, ".jpg");
-                    MessageHelper.wu(path, imageDirectory   + fileName, newWidth, 300, 100L, string.Empty);
+                    MessageHelper.ResizeImage(path, imageDirectory   + fileName, newWidth, 300, 100L, string.Empty);
                 }
                 else
                     File.Copy(path, imageDirectory + fileName);
             }
             else {
                 // A false result aborts without refreshing the list.
-                if (!MessageHelper.wu(path, imageDirectory + fileName))
+                if (!MessageHelper.CopyFileIfNew(path, imageDirectory + fileName))
                     return;
             }
             // The list is rebuilt before selecting, so the new file's entry exists and is shown.
@@ -213,13 +213,13 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
             SelectFile(fileName);
         }
         catch (System.Exception ex) {
-            MessageHelper.wu(ex, string.Empty);
+            MessageHelper.ShowError(ex, string.Empty);
         }
     }
 
     private void deleteButton_Click(object sender, EventArgs e) { // 削除ボタン.
         // Only Yes deletes; No and Cancel both leave the file.
-        if ((imageListBox.SelectedIndex != -1) && (System.Windows.Forms.DialogResult.Yes == MessageHelper.wu(string.Format("選択している画像素材({0})を削除します。よろしいですか?", GetSelectedFileName()), System.Windows.Forms.MessageBoxButtons.YesNoCancel))) {
+        if ((imageListBox.SelectedIndex != -1) && (System.Windows.Forms.DialogResult.Yes == MessageHelper.Ask(string.Format("選択している画像素材({0})を削除します。よろしいですか?", GetSelectedFileName()), System.Windows.Forms.MessageBoxButtons.YesNoCancel))) {
             try {
                 // The preview is cleared first so the picture box holds no image while the file is
                 // removed.
@@ -231,7 +231,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
             }
             catch (System.Exception) {
                 // Any failure during delete or refresh is reported with this same message.
-                MessageHelper.cbo("対象ファイルがみつかりませんでした。");
+                MessageHelper.ShowError("対象ファイルがみつかりませんでした。");
             }
         }
     }
@@ -254,7 +254,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
                 editProcess.Start();
             }
             catch (System.Exception ex) {
-                MessageHelper.cbo(ex.Message);
+                MessageHelper.ShowError(ex.Message);
             }
         }
     }
@@ -410,53 +410,53 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
         // 
         // listPanel
         // 
-        this.listPanel.va(System.Drawing.SystemColors.Control);
-        this.listPanel.vb(System.Drawing.Color.WhiteSmoke);
-        this.listPanel.uy(BorderedPanel.PanelBorderStyle.None);
-        this.listPanel.vc(System.Drawing.Color.Black);
-        this.listPanel.uy(1F);
+        this.listPanel.SetGradientStartColor(System.Drawing.SystemColors.Control);
+        this.listPanel.SetGradientEndColor(System.Drawing.Color.WhiteSmoke);
+        this.listPanel.SetBorderStyle(BorderedPanel.PanelBorderStyle.None);
+        this.listPanel.SetBorderColor(System.Drawing.Color.Black);
+        this.listPanel.SetBorderWidth(1F);
         this.listPanel.Controls.Add(this.imageListBox);
         this.listPanel.Controls.Add(this.importButton);
         this.listPanel.Controls.Add(this.deleteButton);
         this.listPanel.Controls.Add(this.importReducedButton);
         this.listPanel.Controls.Add(this.editButton);
-        this.listPanel.uy(System.Drawing.Color.White);
-        this.listPanel.uy((System.Drawing.Image)null);
-        this.listPanel.uy(ResourceStrings.aix(152851735));
+        this.listPanel.SetCaptionColor(System.Drawing.Color.White);
+        this.listPanel.SetCaptionImage((System.Drawing.Image)null);
+        this.listPanel.SetCaption(ResourceStrings.aix(152851735));
         this.listPanel.Location = new System.Drawing.Point(40, 8);
         this.listPanel.Margin = new System.Windows.Forms.Padding(0);
         this.listPanel.Name = ResourceStrings.aix(152851722);
         this.listPanel.Padding = new System.Windows.Forms.Padding(20);
-        this.listPanel.uy(false);
-        this.listPanel.uz(10);
-        this.listPanel.uz(System.Drawing.Color.DarkGray);
-        this.listPanel.uz(false);
-        this.listPanel.uy(3);
+        this.listPanel.SetRoundCorners(false);
+        this.listPanel.SetShadowOffset(10);
+        this.listPanel.SetShadowColor(System.Drawing.Color.DarkGray);
+        this.listPanel.SetShowShadow(false);
+        this.listPanel.SetCornerRadius(3);
         this.listPanel.Size = new System.Drawing.Size(351, 258);
         this.listPanel.TabIndex = 18;
         // 
         // previewPanel
         // 
-        this.previewPanel.va(System.Drawing.SystemColors.Control);
-        this.previewPanel.vb(System.Drawing.Color.WhiteSmoke);
-        this.previewPanel.uy(BorderedPanel.PanelBorderStyle.None);
-        this.previewPanel.vc(System.Drawing.Color.Black);
-        this.previewPanel.uy(1F);
+        this.previewPanel.SetGradientStartColor(System.Drawing.SystemColors.Control);
+        this.previewPanel.SetGradientEndColor(System.Drawing.Color.WhiteSmoke);
+        this.previewPanel.SetBorderStyle(BorderedPanel.PanelBorderStyle.None);
+        this.previewPanel.SetBorderColor(System.Drawing.Color.Black);
+        this.previewPanel.SetBorderWidth(1F);
         this.previewPanel.Controls.Add(this.captionLabel);
         this.previewPanel.Controls.Add(this.previewPictureBox);
         this.previewPanel.Controls.Add(this.infoLabel);
-        this.previewPanel.uy(System.Drawing.Color.White);
-        this.previewPanel.uy((System.Drawing.Image)null);
-        this.previewPanel.uy(ResourceStrings.aix(152851774));
+        this.previewPanel.SetCaptionColor(System.Drawing.Color.White);
+        this.previewPanel.SetCaptionImage((System.Drawing.Image)null);
+        this.previewPanel.SetCaption(ResourceStrings.aix(152851774));
         this.previewPanel.Location = new System.Drawing.Point(40, 271);
         this.previewPanel.Margin = new System.Windows.Forms.Padding(0);
         this.previewPanel.Name = ResourceStrings.aix(152851799);
         this.previewPanel.Padding = new System.Windows.Forms.Padding(20);
-        this.previewPanel.uy(false);
-        this.previewPanel.uz(10);
-        this.previewPanel.uz(System.Drawing.Color.DarkGray);
-        this.previewPanel.uz(false);
-        this.previewPanel.uy(3);
+        this.previewPanel.SetRoundCorners(false);
+        this.previewPanel.SetShadowOffset(10);
+        this.previewPanel.SetShadowColor(System.Drawing.Color.DarkGray);
+        this.previewPanel.SetShowShadow(false);
+        this.previewPanel.SetCornerRadius(3);
         this.previewPanel.Size = new System.Drawing.Size(351, 241);
         this.previewPanel.TabIndex = 19;
         // 

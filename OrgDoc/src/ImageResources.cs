@@ -326,22 +326,22 @@ internal static class ImageResources
         return Blank();
     }
 
-    public static Bitmap bhg()
+    public static Bitmap AlignCenterImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhh()
+    public static Bitmap JustifyImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhi()
+    public static Bitmap AlignLeftImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhj()
+    public static Bitmap AlignRightImage()
     {
         return Blank();
     }
@@ -351,137 +351,127 @@ internal static class ImageResources
         return Blank();
     }
 
-    public static Bitmap bhl()
+    public static Bitmap BoldImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhq()
+    public static Bitmap ClearImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhr()
+    public static Bitmap CloseImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhs()
+    public static Bitmap DocumentImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhv()
+    public static Bitmap CopyImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhw()
+    public static Bitmap CutImage()
     {
         return Blank();
     }
 
-    public static Bitmap bhy()
+    public static Bitmap ScrollUpImage()
     {
         return Blank();
     }
 
-    public static Bitmap bid()
+    public static Bitmap AboutImage()
     {
         return Blank();
     }
 
-    public static Bitmap big()
+    public static Bitmap FormatPainterImage()
     {
         return Blank();
     }
 
-    public static Bitmap bih()
+    public static Bitmap HelpImage()
     {
         return Blank();
     }
 
-    public static Bitmap bij()
+    public static Bitmap ItalicImage()
     {
         return Blank();
     }
 
-    public static Bitmap bio()
+    public static Bitmap NewImage()
     {
         return Blank();
     }
 
-    public static Bitmap bir()
+    public static Bitmap AboutPanelImage()
     {
         return Blank();
     }
 
-    public static Bitmap biv()
+    public static Bitmap PasteImage()
     {
         return Blank();
     }
 
-    public static Bitmap biw()
+    public static Bitmap PrintImage()
     {
         return Blank();
     }
 
-    public static Bitmap bix()
+    public static Bitmap SaveImage()
     {
         return Blank();
     }
 
-    public static Bitmap biy()
+    public static Bitmap SaveAsExcelImage()
     {
         return Blank();
     }
 
-    public static Bitmap bjc()
+    public static Bitmap MaximizeImage()
     {
         return Blank();
     }
 
-    public static Bitmap bjd()
+    public static Bitmap RestoreImage()
     {
         return Blank();
     }
 
-    public static Bitmap bje()
+    public static Bitmap SortImage()
     {
         return Blank();
     }
 
-    public static Bitmap bjf()
+    public static Bitmap CellFormatImage()
     {
         return Blank();
     }
 
-    public static Bitmap bji()
+    public static Bitmap UnderlineImage()
     {
         return Blank();
     }
 
-    public static Bitmap bjl()
+    public static Bitmap NewSheetImage()
     {
         return Blank();
     }
 
-    public static Bitmap bjn()
-    {
-        return Blank();
-    }
-
-    public static Bitmap cfi()
-    {
-        return Blank();
-    }
-
-    public static Icon cfj()
+    public static Icon BrowserIcon()
     {
         return BlankIcon();
     }
 
-    public static Icon cfk()
+    public static Icon RecordEditIcon()
     {
         return BlankIcon();
     }

@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// The new-document dialog: a blank document, or one made from a template file. After OK, bfu is 0
-/// for a blank document and 1 for a template, whose path is bft.
+/// The new-document dialog: a blank document, or one made from a template file. After OK, DocumentKind is 0
+/// for a blank document and 1 for a template, whose path is TemplatePath.
 /// </summary>
 public class InputDialog : Form
 {
@@ -18,12 +18,12 @@ public class InputDialog : Form
     /// <summary>
     /// The chosen template path (empty for a blank document).
     /// </summary>
-    public string bft = string.Empty;
+    public string TemplatePath = string.Empty;
 
     /// <summary>
     /// The kind chosen: 0 a blank document, 1 a template.
     /// </summary>
-    public int bfu;
+    public int DocumentKind;
 
     /// <summary>
     /// Creates the dialog with the blank document chosen.
@@ -66,8 +66,8 @@ public class InputDialog : Form
 
     private void OkButton_Click(object sender, EventArgs e)
     {
-        bfu = blankRadio.Checked ? 0 : 1;
-        bft = blankRadio.Checked ? string.Empty : pathTextBox.Text.Trim();
+        DocumentKind = blankRadio.Checked ? 0 : 1;
+        TemplatePath = blankRadio.Checked ? string.Empty : pathTextBox.Text.Trim();
     }
 
     private void InitializeComponent()

@@ -13,11 +13,4 @@ internal static class KeyFactory
         return Guid.NewGuid().ToString("N");
     }
 
-    /// <summary>
-    /// Same as NewKey.
-    /// </summary>
-    public static string bjv()
-    {
-        return NewKey();
-    }
 }

@@ -193,7 +193,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         showHelpMenuItem.Enabled = false;
 
         // Set back to false in MainForm_Shown once ChartHost has been added.
-        chartSplitter.akq(true);
+        chartSplitter.SetCollapsed(true);
 
         formulaBar.SetNumberedListButtonVisible(true);
         formulaBar.SetBulletListButtonVisible(true);
@@ -221,7 +221,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         book.AllowDrop = true;
 
-        scrollUpButton.vt = ImageResources.bid();
+        scrollUpButton.ButtonImage = ImageResources.ScrollUpImage();
     }
 
     public MainForm(string path)
@@ -234,7 +234,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (DisplayName == null && !FileName.EndsWith(ResourceStrings.aix(152866523)))
         {
-            DisplayName = MessageHelper.wv();
+            DisplayName = MessageHelper.NextUntitledName();
         }
         else
         {
@@ -278,7 +278,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         host.Dock = DockStyle.Fill;
         form.ChartHost = host;
         viewContainer.Controls.Add(ChartHost);
-        chartSplitter.akq(false);
+        chartSplitter.SetCollapsed(false);
         Application.DoEvents();
         formulaBar.SetEditable(true);
         if (startupPath == String.Empty)
@@ -287,7 +287,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         else
         {
-            String fileType = MessageHelper.cbq(startupPath);
+            String fileType = MessageHelper.GetFileKind(startupPath);
 
             // A plain spreadsheet file opens as a blank document with the file read into book.
             // Read errors leave the blank document.
@@ -300,7 +300,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
                 catch (Exception ex)
                 {
-                    MessageHelper.wu(ex, string.Empty);
+                    MessageHelper.ShowError(ex, string.Empty);
                 }
 
             }
@@ -318,10 +318,10 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         ChartHost.SyncLargeOrganizationCheck();
 
-        if (MessageHelper.wf.Splash != null)
+        if (MessageHelper.Startup.Splash != null)
         {
-            MessageHelper.wf.Splash.Close();
-            MessageHelper.wf.Splash = null;
+            MessageHelper.Startup.Splash.Close();
+            MessageHelper.Startup.Splash = null;
         }
     }
 
@@ -332,9 +332,9 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     internal void SelectNode(TreeNode node, bool force)
     {
-        // While chartSplitter.ako() is true, only the target is recorded. chartSplitter_Click
+        // While chartSplitter.IsCollapsed() is true, only the target is recorded. chartSplitter_Click
         // later selects it with force.
-        if (chartSplitter.ako())
+        if (chartSplitter.IsCollapsed())
         {
             currentNode = node;
             return;
@@ -415,7 +415,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         catch (Exception ex)
         {
-            MessageHelper.wu(ex, string.Empty);
+            MessageHelper.ShowError(ex, string.Empty);
         }
         finally
         {
@@ -525,7 +525,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         HierarchyView.Refresh();
         formulaBar.SetSourceText(String.Empty);
         book.set_TextRC(1, 1, String.Empty);
-        WorkingDirectory = MessageHelper.cbk(String.Empty);
+        WorkingDirectory = MessageHelper.CreateWorkingDirectory(String.Empty);
         FileName = ResourceStrings.aix(152863113);
         currentNode = null;
         Project = new SharedDataAccess(WorkingDirectory + ResourceStrings.aix(152863113));
@@ -552,7 +552,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         catch (Exception ex)
         {
-            MessageHelper.wu(ex, string.Empty);
+            MessageHelper.ShowError(ex, string.Empty);
         }
     }
 
@@ -581,7 +581,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 // Collapses to one sheet and renames it before inserting, so the final NumSheets
                 // equals the table count.
                 this.book.NumSheets = 1;
-                book.set_SheetName((short)1, KeyFactory.bjv());
+                book.set_SheetName((short)1, KeyFactory.NewKey());
                 book.InsertSheets(1, dataSet.Tables.Count);
                 book.NumSheets = dataSet.Tables.Count;
                 int num = 0;
@@ -608,13 +608,13 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             return;
         }
-        if (dialog.bfu == 0)
+        if (dialog.DocumentKind == 0)
         {
-            MessageHelper.wu(string.Empty);
+            MessageHelper.OpenWindow(string.Empty);
             return;
         }
 
-        MessageHelper.wu(dialog.bft);
+        MessageHelper.OpenWindow(dialog.TemplatePath);
     }
 
     private void openMenuItem_Click(object sender, System.EventArgs e)
@@ -639,7 +639,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         {
             if (dialog.FileName.ToLower().EndsWith(ResourceStrings.aix(152866523)))
             {
-                MessageHelper.wu(dialog.FileName);
+                MessageHelper.OpenWindow(dialog.FileName);
             }
 
         }
@@ -647,7 +647,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     /// <summary>
     /// An empty path is ignored. A missing file, or an empty WorkingDirectory from
-    /// MessageHelper.cbk, falls back to a blank document. asTemplate leaves SavedPath untouched and
+    /// MessageHelper.CreateWorkingDirectory, falls back to a blank document. asTemplate leaves SavedPath untouched and
     /// uses the default FileName, so a later Save asks for a path while SavedPath is null.
     /// </summary>
     private void LoadDocument(String path, bool asTemplate)
@@ -659,16 +659,16 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         if (!File.Exists(path))
         {
-            MessageHelper.cbo(String.Format(ResourceStrings.aix(152862874), Path.GetFileName(path)));
+            MessageHelper.ShowError(String.Format(ResourceStrings.aix(152862874), Path.GetFileName(path)));
             ResetDocument();
             return;
         }
 
-        WorkingDirectory = MessageHelper.cbk(path);
+        WorkingDirectory = MessageHelper.CreateWorkingDirectory(path);
 
         if (WorkingDirectory == String.Empty)
         {
-            MessageHelper.cbo(String.Format(ResourceStrings.aix(152862911), Path.GetFileName(path)));
+            MessageHelper.ShowError(String.Format(ResourceStrings.aix(152862911), Path.GetFileName(path)));
             ResetDocument();
             return;
         }
@@ -714,7 +714,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     /// <summary>
     /// Message 74 is WM_COPYDATA. Its lParam is read into CopyDataPayload while the message is
-    /// being handled, and payload.bjt is passed on. base.WndProc still runs for every message, this
+    /// being handled, and payload.lpData is passed on. base.WndProc still runs for every message, this
     /// one included.
     /// </summary>
     protected override void WndProc(ref Message m)
@@ -726,7 +726,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             WindowMessages.CopyDataPayload payload = default(WindowMessages.CopyDataPayload);
             Type type = payload.GetType();
             payload = (WindowMessages.CopyDataPayload)m.GetLParam(type);
-            MessageHelper.wu(payload.bjt);
+            MessageHelper.OpenWindow(payload.lpData);
         }
 
         base.WndProc(ref m);
@@ -808,11 +808,11 @@ public sealed class MainForm : System.Windows.Forms.Form
         // target against other open windows.
         if (path.CompareTo(SavedPath) != 0)
         {
-            MainForm openForm = MessageHelper.wv(path);
+            MainForm openForm = MessageHelper.FindWindowByPath(path);
             if (openForm != null)
             {
                 message = string.Format(ResourceStrings.aix(152862810), path);
-                MessageHelper.cbo(message);
+                MessageHelper.ShowError(message);
                 return false;
             }
         }
@@ -864,7 +864,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             if (!Directory.Exists(System.IO.Path.GetDirectoryName(path)))
             {
                 message = ResourceStrings.aix(152863697);
-                MessageHelper.wu(message, new object[] { path });
+                MessageHelper.ShowWarning(message, new object[] { path });
                 this.saveAsMenuItem_Click(null, null);
                 return false;
             }
@@ -878,7 +878,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         catch (Exception ex)
         {
-            MessageHelper.wu(ResourceStrings.aix(152863715), ex);
+            MessageHelper.ShowException(ResourceStrings.aix(152863715), ex);
             return false;
         }
         finally
@@ -1108,7 +1108,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     private void aboutMenuItem_Click(object sender, System.EventArgs e)
     {
-        if (!MessageHelper.wo)
+        if (!MessageHelper.AboutShown)
         {
             new AboutForm().Show();
         }
@@ -1121,14 +1121,14 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     /// <summary>
     /// Cancel keeps the window open. Once closing goes ahead, Project is closed and collected
-    /// before MessageHelper.cbj gets WorkingDirectory. Forcing collection and finalizers lets
+    /// before MessageHelper.DeleteWorkingDirectory gets WorkingDirectory. Forcing collection and finalizers lets
     /// finalizer-held handles on the database file go first.
     /// </summary>
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
     {
         if (hasChanges == true)
         {
-            DialogResult result = MessageHelper.cbu(ResourceStrings.aix(152863407), new Object[] { DisplayName });
+            DialogResult result = MessageHelper.ShowConfirmation(ResourceStrings.aix(152863407), new Object[] { DisplayName });
             if (result == DialogResult.Cancel)
             {
                 e.Cancel = true;
@@ -1153,7 +1153,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             GC.Collect();
             GC.WaitForPendingFinalizers();
         }
-        MessageHelper.cbj(WorkingDirectory);
+        MessageHelper.DeleteWorkingDirectory(WorkingDirectory);
         book.EndEditEvent -= new DF1Events_EndEditEventHandler(book_EndEditEvent);
         book.MouseDownEvent -= new DF1Events_MouseDownEventHandler(book_MouseDownEvent);
         book.MouseUpEvent -= new DF1Events_MouseUpEventHandler(book_MouseUpEvent);
@@ -1232,7 +1232,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     /// <summary>
     /// The browser is created on the first click that finds browserPanel visible. Its first target
-    /// waits in pendingUrl until DocumentCompleted. Later clicks pass any pending URL to ahz and
+    /// waits in pendingUrl until DocumentCompleted. Later clicks pass any pending URL to Navigate and
     /// clear it, so each URL is used once.
     /// </summary>
     private void browserSplitter_Click(object sender, System.EventArgs e)
@@ -1249,12 +1249,12 @@ public sealed class MainForm : System.Windows.Forms.Form
                 pendingUrl = pictureLink.Tag.ToString() + ResourceStrings.aix(152863261);
             }
 
-            browserView.ahu.DocumentCompleted +=
+            browserView.Browser.DocumentCompleted +=
                 new WebBrowserDocumentCompletedEventHandler(browser_DocumentCompleted);
         }
         else if (pendingUrl != null)
         {
-            browserView.ahz(pendingUrl);
+            browserView.Navigate(pendingUrl);
             pendingUrl = null;
         }
     }
@@ -1266,9 +1266,9 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (browserView == null)
         {
-            if (browserSplitter.ako())
+            if (browserSplitter.IsCollapsed())
             {
-                browserSplitter.cdt();
+                browserSplitter.ToggleCollapsed();
             }
             browserSplitter_Click(null, null);
         }
@@ -1278,7 +1278,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (pendingUrl != null)
         {
-            browserView.ahz(pendingUrl);
+            browserView.Navigate(pendingUrl);
             pendingUrl = null;
         }
     }
@@ -1482,7 +1482,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         int col2;
         book.GetSelection(0, out row1, out col1, out row2, out col2);
         String str = ResourceStrings.aix(152863354);
-        if (MessageHelper.wu(string.Format(ResourceStrings.aix(152863933), row1, col1, row2, col2) + str, MessageBoxButtons.YesNoCancel) == DialogResult.Yes)
+        if (MessageHelper.Ask(string.Format(ResourceStrings.aix(152863933), row1, col1, row2, col2) + str, MessageBoxButtons.YesNoCancel) == DialogResult.Yes)
         {
             CopySelection();
             PasteClipboard();
@@ -1521,7 +1521,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         catch (Exception ex)
         {
-            MessageHelper.wu(ex, string.Empty);
+            MessageHelper.ShowError(ex, string.Empty);
         }
     }
 
@@ -1556,9 +1556,9 @@ public sealed class MainForm : System.Windows.Forms.Form
                     ChartExporter.RenderChart(chartExportOptions, image);
                 }
 
-                // The result is opened only when the file exists and dialog.bdj is checked. If
+                // The result is opened only when the file exists and dialog.openAfterExportCheckBox is checked. If
                 // starting it fails, its folder is opened instead.
-                if (File.Exists(chartExportOptions.FilePath) && dialog.bdj.Checked)
+                if (File.Exists(chartExportOptions.FilePath) && dialog.openAfterExportCheckBox.Checked)
                 {
                     try
                     {
@@ -1566,7 +1566,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                     }
                     catch (Exception e)
                     {
-                        MessageHelper.cbo(chartExportOptions.FilePath + ResourceStrings.aix(152863849) + e.Message);
+                        MessageHelper.ShowError(chartExportOptions.FilePath + ResourceStrings.aix(152863849) + e.Message);
                         Process.Start(System.IO.Path.GetDirectoryName(chartExportOptions.FilePath));
                     }
                 }
@@ -1576,12 +1576,12 @@ public sealed class MainForm : System.Windows.Forms.Form
         }
         catch (IOException e)
         {
-            MessageHelper.cbo(ResourceStrings.aix(152864571) + e.Message);
+            MessageHelper.ShowError(ResourceStrings.aix(152864571) + e.Message);
             return;
         }
         catch (Exception e)
         {
-            MessageHelper.wu(e, string.Empty);
+            MessageHelper.ShowError(e, string.Empty);
         }
     }
 
@@ -1594,13 +1594,13 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void importButton_Click(object sender, System.EventArgs e)
     {
         String sfilter = ResourceStrings.aix(152864635);
-        String path = MessageHelper.wv(sfilter, ResourceStrings.aix(152864411), string.Empty);
+        String path = MessageHelper.ShowOpenFileDialog(ResourceStrings.aix(152864411), sfilter, string.Empty);
         if (path == string.Empty)
         {
             return;
         }
 
-        String fileType = MessageHelper.cbq(path);
+        String fileType = MessageHelper.GetFileKind(path);
 
         // This is a double negation: the file is read into book when its type is either of the two
         // types. Otherwise, or when reading fails, ImportExcelWorkbook is offered.
@@ -1614,14 +1614,14 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             catch (Exception ex)
             {
-                MessageHelper.wu(ex, string.Empty);
-                if (MessageHelper.cbp(ResourceStrings.aix(152864496)) == DialogResult.Yes)
+                MessageHelper.ShowError(ex, string.Empty);
+                if (MessageHelper.AskYesNo(ResourceStrings.aix(152864496)) == DialogResult.Yes)
                 {
                     ImportExcelWorkbook();
                 }
             }
         }
-        else if (MessageHelper.cbp(ResourceStrings.aix(152864496)) == DialogResult.Yes)
+        else if (MessageHelper.AskYesNo(ResourceStrings.aix(152864496)) == DialogResult.Yes)
         {
             ImportExcelWorkbook();
         }
@@ -1633,22 +1633,22 @@ public sealed class MainForm : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// If MessageHelper.wx throws, the link's Tag is opened in the built-in browser instead.
+    /// If MessageHelper.OpenDocument throws, the link's Tag is opened in the built-in browser instead.
     /// </summary>
     private void link_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         try
         {
-            MessageHelper.wx((sender as LinkLabel).Tag.ToString());
+            MessageHelper.OpenDocument((sender as LinkLabel).Tag.ToString());
         }
         catch
         {
-            MessageHelper.cbo(ResourceStrings.aix(152861082));
+            MessageHelper.ShowError(ResourceStrings.aix(152861082));
             pendingUrl = (sender as LinkLabel).Tag.ToString();
 
-            if (browserSplitter.ako())
+            if (browserSplitter.IsCollapsed())
             {
-                browserSplitter.cdt();
+                browserSplitter.ToggleCollapsed();
             }
             browserSplitter_Click(null, null);
         }
@@ -1658,12 +1658,12 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void dataLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         pendingUrl = dataLink.Tag.ToString();
-        if (browserSplitter.ako())
+        if (browserSplitter.IsCollapsed())
         {
-            browserSplitter.cdt();
+            browserSplitter.ToggleCollapsed();
         }
         browserSplitter_Click(null, null);
-        dataLink.LinkColor = browserSplitter.ako() ? System.Drawing.Color.Blue : System.Drawing.Color.Orange;
+        dataLink.LinkColor = browserSplitter.IsCollapsed() ? System.Drawing.Color.Blue : System.Drawing.Color.Orange;
     }
 
     /// <summary>
@@ -1697,7 +1697,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         documentsDropDown.DropDownItems.Clear();
 
-        foreach (MainForm form in MessageHelper.wh)
+        foreach (MainForm form in MessageHelper.OpenWindows)
         {
 
             ToolStripMenuItem item = new ToolStripMenuItem(form.GetShortPath());
@@ -1705,7 +1705,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             item.CheckOnClick = true;
             item.ToolTipText = form.GetDocumentPath();
 
-            item.DropDownItems.Add(new ToolStripMenuItem(string.Empty, ImageResources.bhs(), documentMenuItem_Click)
+            item.DropDownItems.Add(new ToolStripMenuItem(string.Empty, ImageResources.DocumentImage(), documentMenuItem_Click)
             {
                 Tag = form.DisplayName,
                 ImageScaling = ToolStripItemImageScaling.None,
@@ -1716,13 +1716,13 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         documentsDropDown.DropDownItems.Add(new ToolStripSeparator());
 
-        documentsDropDown.DropDownItems.Add(new ToolStripMenuItem(ResourceStrings.aix(152861175), ImageResources.bhs(), documentMenuItem_Click)
+        documentsDropDown.DropDownItems.Add(new ToolStripMenuItem(ResourceStrings.aix(152861175), ImageResources.DocumentImage(), documentMenuItem_Click)
         {
             Tag = ResourceStrings.aix(152861162),
             ImageScaling = ToolStripItemImageScaling.None
         });
 
-        documentsDropDown.DropDownItems.Add(new ToolStripMenuItem(ResourceStrings.aix(152860948), ImageResources.bhs(), documentMenuItem_Click)
+        documentsDropDown.DropDownItems.Add(new ToolStripMenuItem(ResourceStrings.aix(152860948), ImageResources.DocumentImage(), documentMenuItem_Click)
         {
             Tag = ResourceStrings.aix(152860932),
             ImageScaling = ToolStripItemImageScaling.None
@@ -1782,7 +1782,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // aix(152860942) take the closing one. Break on the first of those starts a second column.
         System.Windows.Forms.ContextMenu menu = new System.Windows.Forms.ContextMenu();
 
-        foreach (MainForm form in MessageHelper.wh)
+        foreach (MainForm form in MessageHelper.OpenWindows)
         {
             menu.MenuItems.Add(new MenuItem(form.GetShortPath(), windowMenuItem_Click)
             {
@@ -1796,12 +1796,12 @@ public sealed class MainForm : System.Windows.Forms.Form
             Enabled = false
         });
 
-        for (int i = 0; i < MessageHelper.wh.Count; i++)
+        for (int i = 0; i < MessageHelper.OpenWindows.Count; i++)
         {
             menu.MenuItems.Add(new MenuItem(ResourceStrings.aix(152860942), windowMenuItem_Click)
             {
                 Break = i == 0,
-                Tag = MessageHelper.wh[i].DisplayName
+                Tag = MessageHelper.OpenWindows[i].DisplayName
             });
         }
 
@@ -1820,25 +1820,25 @@ public sealed class MainForm : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// Any command other than aix(152860942) passes the form to MessageHelper.wu and returns. That
-    /// command takes the closing branch. When MessageHelper.ww gives null for the key, every window
-    /// in MessageHelper.wh is closed.
+    /// Any command other than aix(152860942) passes the form to MessageHelper.ActivateWindow and returns. That
+    /// command takes the closing branch. When MessageHelper.FindWindowByName gives null for the key, every window
+    /// in MessageHelper.OpenWindows is closed.
     /// </summary>
     private void ExecuteWindowCommand(String command, String key)
     {
-        MainForm form = MessageHelper.ww(key);
+        MainForm form = MessageHelper.FindWindowByName(key);
 
         if (command != ResourceStrings.aix(152860942))
         {
-            MessageHelper.wu(form);
+            MessageHelper.ActivateWindow(form);
             return;
         }
 
         if (form == null)
         {
             // Iterates a copy, so the loop is unaffected if closing a form changes
-            // MessageHelper.wh.
-            MainForm[] array = MessageHelper.wh.ToArray();
+            // MessageHelper.OpenWindows.
+            MainForm[] array = MessageHelper.OpenWindows.ToArray();
             foreach (MainForm other in array)
             {
                 other.Close();
@@ -1846,12 +1846,12 @@ public sealed class MainForm : System.Windows.Forms.Form
             return;
         }
 
-        // After the close, the window then found at the same index is passed to MessageHelper.wu,
+        // After the close, the window then found at the same index is passed to MessageHelper.OpenWindow,
         // and closing the last entry steps back one. With three windows, closing index 2 passes
-        // wh[1]. With a single window, index becomes -1 and nothing is passed.
-        int index = MessageHelper.wh.IndexOf(form);
+        // OpenWindows[1]. With a single window, index becomes -1 and nothing is passed.
+        int index = MessageHelper.OpenWindows.IndexOf(form);
 
-        if (index == MessageHelper.wh.Count - 1)
+        if (index == MessageHelper.OpenWindows.Count - 1)
         {
             index--;
         }
@@ -1860,8 +1860,8 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         if (index != -1)
         {
-            MainForm next = MessageHelper.wh[index];
-            MessageHelper.wu(next);
+            MainForm next = MessageHelper.OpenWindows[index];
+            MessageHelper.ActivateWindow(next);
         }
     }
 
@@ -1875,13 +1875,13 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     /// <summary>
     /// Only the first dropped file is used. Files of the book's type load into book. Any other path
-    /// goes to MessageHelper.wu, and this window closes unless that call returns this form.
+    /// goes to MessageHelper.OpenWindow, and this window closes unless that call returns this form.
     /// </summary>
     private void MainForm_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
     {
         String path = ((String[])e.Data.GetData(DataFormats.FileDrop))[0];
 
-        if (MessageHelper.cbq(path) == ResourceStrings.aix(152866399))
+        if (MessageHelper.GetFileKind(path) == ResourceStrings.aix(152866399))
         {
             try
             {
@@ -1889,14 +1889,14 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             catch (COMException ex)
             {
-                MessageHelper.cbo(ResourceStrings.aix(152860982) + ex.Message);
+                MessageHelper.ShowError(ResourceStrings.aix(152860982) + ex.Message);
             }
             catch (Exception ex)
             {
-                MessageHelper.wu(ex, string.Empty);
+                MessageHelper.ShowError(ex, string.Empty);
             }
         }
-        else if (this != MessageHelper.wu(path))
+        else if (this != MessageHelper.OpenWindow(path))
         {
             Close();
         }
@@ -1963,12 +1963,12 @@ public sealed class MainForm : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// The panel is created on the first click where propertySplitter.ako() is false. Mode 0 is
+    /// The panel is created on the first click where propertySplitter.IsCollapsed() is false. Mode 0 is
     /// used with no node, 1 with currentNode.
     /// </summary>
     private void propertySplitter_Click(object sender, System.EventArgs e)
     {
-        if (!propertySplitter.ako() && NodeProperties == null)
+        if (!propertySplitter.IsCollapsed() && NodeProperties == null)
         {
             MainForm form = this;
             HierarchyPanel panel = new HierarchyPanel();
@@ -1990,12 +1990,12 @@ public sealed class MainForm : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// When ako() is true, the editors are saved under currentNode. Otherwise the node recorded
+    /// When IsCollapsed() is true, the editors are saved under currentNode. Otherwise the node recorded
     /// meanwhile by SelectNode is loaded with force, which skips a second save.
     /// </summary>
     private void chartSplitter_Click(object sender, System.EventArgs e)
     {
-        if (chartSplitter.ako())
+        if (chartSplitter.IsCollapsed())
         {
             SaveNodeContent(currentNode);
             return;
@@ -2025,7 +2025,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     private void MainForm_Activated(object sender, System.EventArgs e)
     {
-        MessageHelper.wi = this;
+        MessageHelper.LastActiveWindow = this;
     }
 
     /// <summary>
@@ -2047,11 +2047,11 @@ public sealed class MainForm : System.Windows.Forms.Form
                 DataSet dataSet = BitmapTools.LoadDatabaseTables(dialog.FileName);
                 if (dataSet == null || dataSet.Tables.Count == 0)
                 {
-                    MessageHelper.cbo(ResourceStrings.aix(152860834));
+                    MessageHelper.ShowError(ResourceStrings.aix(152860834));
                     return;
                 }
                 DataTable table = dataSet.Tables[0];
-                if (!BitmapTools.ValidateTableKeys(ref table) && MessageHelper.cbp(ResourceStrings.aix(152860889)) != DialogResult.Yes)
+                if (!BitmapTools.ValidateTableKeys(ref table) && MessageHelper.AskYesNo(ResourceStrings.aix(152860889)) != DialogResult.Yes)
                 {
                     return;
                 }
@@ -2104,7 +2104,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                         }
                         if (num2 > 1)
                         {
-                            MessageHelper.cbo(ResourceStrings.aix(152860771));
+                            MessageHelper.ShowError(ResourceStrings.aix(152860771));
                             return;
                         }
                     }
@@ -2133,7 +2133,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 }
                 if (!found)
                 {
-                    MessageHelper.wu(ResourceStrings.aix(152861659), new object[] { text });
+                    MessageHelper.ShowWarning(ResourceStrings.aix(152861659), new object[] { text });
                     return;
                 }
             }
@@ -2148,7 +2148,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
             if (imageKey == String.Empty)
             {
-                imageKey = KeyFactory.bjv();
+                imageKey = KeyFactory.NewKey();
             }
 
             string[] values = new string[8];
@@ -2176,16 +2176,16 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void excelExportMenuItem_Click(object sender, System.EventArgs e)
     {
         int filterIndex = 0;
-        String path = MessageHelper.wu(ResourceStrings.aix(152861505), ResourceStrings.aix(152861555), ResourceStrings.aix(152861328), ref filterIndex);
+        String path = MessageHelper.ShowSaveFileDialog(ResourceStrings.aix(152861505), ResourceStrings.aix(152861555), ResourceStrings.aix(152861328), ref filterIndex);
         if (path != string.Empty)
         {
             DataTable table = HierarchyView.hpcData.GetAsDataTable();
-            MessageHelper.wu();
+            MessageHelper.GetSettings();
             for (int i = 0; i < 5; i++)
             {
                 table.Columns[i].ColumnName = ColumnNames[i];
             }
-            if (!BitmapTools.ValidateTableKeys(ref table) && MessageHelper.cbp(ResourceStrings.aix(152861319)) != DialogResult.Yes)
+            if (!BitmapTools.ValidateTableKeys(ref table) && MessageHelper.AskYesNo(ResourceStrings.aix(152861319)) != DialogResult.Yes)
             {
                 return;
             }
@@ -2204,14 +2204,14 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void editTableMenuItem_Click(object sender, System.EventArgs e)
     {
         DataTable table = HierarchyView.hpcData.GetAsDataTable();
-        MessageHelper.wu();
+        MessageHelper.GetSettings();
         for (int i = 0; i < 5; i++)
         {
             table.Columns[i].ColumnName = ColumnNames[i];
         }
         if (table.Rows.Count == 0)
         {
-            MessageHelper.cbo(ResourceStrings.aix(152861249));
+            MessageHelper.ShowError(ResourceStrings.aix(152861249));
             return;
         }
         // Saves the editors into the current node and clears the selection before the tree can be
@@ -2240,7 +2240,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     private void nodeEditorMenuItem_Click(object sender, System.EventArgs e)
     {
-        if (MessageHelper.wp == null)
+        if (MessageHelper.NodeEditor == null)
         {
             new NodeEditorForm(this, HierarchyView).Show();
         }
@@ -2305,12 +2305,12 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// </summary>
     private void recentMenuItem_DropDownOpening(object sender, System.EventArgs e)
     {
-        int count = MessageHelper.wu().Recents.Count;
+        int count = MessageHelper.GetSettings().Recents.Count;
         recentMenuItem.DropDownItems.Clear();
 
         for (int num = count - 1; num >= 0; num--)
         {
-            string recent = MessageHelper.wu().Recents[num];
+            string recent = MessageHelper.GetSettings().Recents[num];
 
             recentMenuItem.DropDownItems.Add(new ToolStripMenuItem(ShortenPath(recent))
             {
@@ -2338,9 +2338,9 @@ public sealed class MainForm : System.Windows.Forms.Form
         // Only the clear item has a Tag, which is how it is told apart from file rows.
         if (e.ClickedItem.Tag != null && e.ClickedItem.Tag.ToString() == ResourceStrings.aix(152861970))
         {
-            if (MessageHelper.cbp(ResourceStrings.aix(152861982)) == DialogResult.Yes)
+            if (MessageHelper.AskYesNo(ResourceStrings.aix(152861982)) == DialogResult.Yes)
             {
-                MessageHelper.wu().Recents.Clear();
+                MessageHelper.GetSettings().Recents.Clear();
             }
             return;
         }
@@ -2349,10 +2349,10 @@ public sealed class MainForm : System.Windows.Forms.Form
         // file dialog in its folder, and Cancel does nothing.
         if (!File.Exists(text))
         {
-            DialogResult result = MessageHelper.wu(String.Format(ResourceStrings.aix(152861986), text), MessageBoxButtons.YesNoCancel);
+            DialogResult result = MessageHelper.Ask(String.Format(ResourceStrings.aix(152861986), text), MessageBoxButtons.YesNoCancel);
             if (result == DialogResult.Yes)
             {
-                MessageHelper.wu().Recents.Remove(text);
+                MessageHelper.GetSettings().Recents.Remove(text);
                 recentMenuItem.DropDownItems.Remove(e.ClickedItem);
             }
             else if (result == DialogResult.Cancel)
@@ -2362,7 +2362,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             ShowOpenDialog(System.IO.Path.GetDirectoryName(text));
             return;
         }
-        MessageHelper.wu(text);
+        MessageHelper.OpenWindow(text);
     }
 
     private void recordEditMenuItem_Click(object sender, System.EventArgs e)
@@ -2643,7 +2643,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.helpDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.showHelpMenuItem,
         this.closeHelpMenuItem});
-        this.helpDropDown.Image = ImageResources.bij();
+        this.helpDropDown.Image = ImageResources.HelpImage();
         this.helpDropDown.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.helpDropDown.Name = "helpDropDown";
         this.helpDropDown.Size = new System.Drawing.Size(29, 22);
@@ -2792,7 +2792,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // newButton
         // 
         this.newButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.newButton.Image = ImageResources.bir();
+        this.newButton.Image = ImageResources.NewImage();
         this.newButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.newButton.Name = "newButton";
         this.newButton.Size = new System.Drawing.Size(28, 25);
@@ -2803,7 +2803,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // openButton
         // 
         this.openButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.openButton.Image = ImageResources.biv();
+        this.openButton.Image = ImageResources.OpenImage();
         this.openButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.openButton.Name = "openButton";
         this.openButton.Size = new System.Drawing.Size(28, 25);
@@ -2814,7 +2814,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // saveButton
         // 
         this.saveButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.saveButton.Image = ImageResources.bjc();
+        this.saveButton.Image = ImageResources.SaveImage();
         this.saveButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.saveButton.Name = "saveButton";
         this.saveButton.Size = new System.Drawing.Size(28, 25);
@@ -2825,7 +2825,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // closeButton
         // 
         this.closeButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.closeButton.Image = ImageResources.bhr();
+        this.closeButton.Image = ImageResources.CloseImage();
         this.closeButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.closeButton.Name = "closeButton";
         this.closeButton.Size = new System.Drawing.Size(28, 25);
@@ -2884,7 +2884,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // newMenuItem
         // 
-        this.newMenuItem.Image = ImageResources.bir();
+        this.newMenuItem.Image = ImageResources.NewImage();
         this.newMenuItem.Name = "newMenuItem";
         this.newMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
         this.newMenuItem.Size = new System.Drawing.Size(215, 22);
@@ -2893,7 +2893,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // openMenuItem
         // 
-        this.openMenuItem.Image = ImageResources.biv();
+        this.openMenuItem.Image = ImageResources.OpenImage();
         this.openMenuItem.Name = "openMenuItem";
         this.openMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
         this.openMenuItem.Size = new System.Drawing.Size(215, 22);
@@ -2907,7 +2907,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // saveMenuItem
         // 
-        this.saveMenuItem.Image = ImageResources.bjc();
+        this.saveMenuItem.Image = ImageResources.SaveImage();
         this.saveMenuItem.Name = "saveMenuItem";
         this.saveMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
         this.saveMenuItem.Size = new System.Drawing.Size(215, 22);
@@ -2943,7 +2943,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // closeMenuItem
         // 
-        this.closeMenuItem.Image = ImageResources.bhr();
+        this.closeMenuItem.Image = ImageResources.CloseImage();
         this.closeMenuItem.Name = "closeMenuItem";
         this.closeMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F4)));
         this.closeMenuItem.Size = new System.Drawing.Size(215, 22);
@@ -3048,7 +3048,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // helpContentsMenuItem
         // 
-        this.helpContentsMenuItem.Image = ImageResources.bij();
+        this.helpContentsMenuItem.Image = ImageResources.HelpImage();
         this.helpContentsMenuItem.Name = "helpContentsMenuItem";
         this.helpContentsMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
         this.helpContentsMenuItem.Size = new System.Drawing.Size(141, 22);
@@ -3277,7 +3277,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         this.maximizeButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
         this.maximizeButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.maximizeButton.Image = ImageResources.bje();
+        this.maximizeButton.Image = ImageResources.MaximizeImage();
         this.maximizeButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.maximizeButton.Name = "maximizeButton";
         this.maximizeButton.Size = new System.Drawing.Size(23, 22);
@@ -3287,7 +3287,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // cutButton
         // 
         this.cutButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.cutButton.Image = ImageResources.bhw();
+        this.cutButton.Image = ImageResources.CutImage();
         this.cutButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.cutButton.Name = "cutButton";
         this.cutButton.Size = new System.Drawing.Size(23, 22);
@@ -3298,7 +3298,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // copyButton
         // 
         this.copyButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.copyButton.Image = ImageResources.bhv();
+        this.copyButton.Image = ImageResources.CopyImage();
         this.copyButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.copyButton.Name = "copyButton";
         this.copyButton.Size = new System.Drawing.Size(23, 22);
@@ -3309,7 +3309,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // pasteButton
         // 
         this.pasteButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.pasteButton.Image = ImageResources.bix();
+        this.pasteButton.Image = ImageResources.PasteImage();
         this.pasteButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.pasteButton.Name = "pasteButton";
         this.pasteButton.Size = new System.Drawing.Size(23, 22);
@@ -3320,7 +3320,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // clearValueButton
         // 
         this.clearValueButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.clearValueButton.Image = ImageResources.bhq();
+        this.clearValueButton.Image = ImageResources.ClearImage();
         this.clearValueButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.clearValueButton.Name = "clearValueButton";
         this.clearValueButton.Size = new System.Drawing.Size(23, 22);
@@ -3331,7 +3331,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // deleteButton
         // 
         this.deleteButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.deleteButton.Image = ImageResources.bhy();
+        this.deleteButton.Image = ImageResources.DeleteImage();
         this.deleteButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.deleteButton.Name = "deleteButton";
         this.deleteButton.Size = new System.Drawing.Size(23, 22);
@@ -3341,7 +3341,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // formatPainterButton
         // 
         this.formatPainterButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.formatPainterButton.Image = ImageResources.bih();
+        this.formatPainterButton.Image = ImageResources.FormatPainterImage();
         this.formatPainterButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.formatPainterButton.Name = "formatPainterButton";
         this.formatPainterButton.Size = new System.Drawing.Size(23, 22);
@@ -3356,7 +3356,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // boldButton
         // 
         this.boldButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.boldButton.Image = ImageResources.bhl();
+        this.boldButton.Image = ImageResources.BoldImage();
         this.boldButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.boldButton.Name = "boldButton";
         this.boldButton.Size = new System.Drawing.Size(23, 22);
@@ -3366,7 +3366,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // underlineButton
         // 
         this.underlineButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.underlineButton.Image = ImageResources.bjn();
+        this.underlineButton.Image = ImageResources.UnderlineImage();
         this.underlineButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.underlineButton.Name = "underlineButton";
         this.underlineButton.Size = new System.Drawing.Size(23, 22);
@@ -3376,7 +3376,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // italicButton
         // 
         this.italicButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.italicButton.Image = ImageResources.bio();
+        this.italicButton.Image = ImageResources.ItalicImage();
         this.italicButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.italicButton.Name = "italicButton";
         this.italicButton.Size = new System.Drawing.Size(23, 22);
@@ -3401,7 +3401,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // alignLeftButton
         // 
         this.alignLeftButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.alignLeftButton.Image = ImageResources.bhi();
+        this.alignLeftButton.Image = ImageResources.AlignLeftImage();
         this.alignLeftButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.alignLeftButton.Name = "alignLeftButton";
         this.alignLeftButton.Size = new System.Drawing.Size(23, 22);
@@ -3411,7 +3411,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // alignCenterButton
         // 
         this.alignCenterButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.alignCenterButton.Image = ImageResources.bhg();
+        this.alignCenterButton.Image = ImageResources.AlignCenterImage();
         this.alignCenterButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.alignCenterButton.Name = "alignCenterButton";
         this.alignCenterButton.Size = new System.Drawing.Size(23, 22);
@@ -3422,7 +3422,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // justifyButton
         // 
         this.justifyButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.justifyButton.Image = ImageResources.bhh();
+        this.justifyButton.Image = ImageResources.JustifyImage();
         this.justifyButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.justifyButton.Name = "justifyButton";
         this.justifyButton.Size = new System.Drawing.Size(23, 22);
@@ -3432,7 +3432,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // alignRightButton
         // 
         this.alignRightButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.alignRightButton.Image = ImageResources.bhj();
+        this.alignRightButton.Image = ImageResources.AlignRightImage();
         this.alignRightButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.alignRightButton.Name = "alignRightButton";
         this.alignRightButton.Size = new System.Drawing.Size(23, 22);
@@ -3447,7 +3447,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // cellFormatButton
         // 
         this.cellFormatButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.cellFormatButton.Image = ImageResources.bjl();
+        this.cellFormatButton.Image = ImageResources.CellFormatImage();
         this.cellFormatButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.cellFormatButton.Name = "cellFormatButton";
         this.cellFormatButton.Size = new System.Drawing.Size(23, 22);
@@ -3475,7 +3475,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         this.newSheetButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
         this.newSheetButton.ForeColor = System.Drawing.Color.Black;
-        this.newSheetButton.Image = ImageResources.cfi();
+        this.newSheetButton.Image = ImageResources.NewSheetImage();
         this.newSheetButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.newSheetButton.Name = "newSheetButton";
         this.newSheetButton.Size = new System.Drawing.Size(23, 22);
@@ -3508,7 +3508,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // printButton
         // 
         this.printButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.printButton.Image = ImageResources.biy();
+        this.printButton.Image = ImageResources.PrintImage();
         this.printButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.printButton.Name = "printButton";
         this.printButton.Size = new System.Drawing.Size(23, 22);
@@ -3534,7 +3534,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // sortButton
         // 
         this.sortButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.sortButton.Image = ImageResources.bji();
+        this.sortButton.Image = ImageResources.SortImage();
         this.sortButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.sortButton.Name = "sortButton";
         this.sortButton.Size = new System.Drawing.Size(23, 22);
@@ -3551,7 +3551,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         this.importButton.BackColor = System.Drawing.SystemColors.Control;
         this.importButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.importButton.Image = ImageResources.biv();
+        this.importButton.Image = ImageResources.OpenImage();
         this.importButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.importButton.Name = "importButton";
         this.importButton.Size = new System.Drawing.Size(23, 22);
@@ -3561,7 +3561,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // saveAsExcelButton
         // 
         this.saveAsExcelButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.saveAsExcelButton.Image = ImageResources.bjd();
+        this.saveAsExcelButton.Image = ImageResources.SaveAsExcelImage();
         this.saveAsExcelButton.ImageTransparentColor = System.Drawing.Color.Magenta;
         this.saveAsExcelButton.Name = "saveAsExcelButton";
         this.saveAsExcelButton.Size = new System.Drawing.Size(23, 20);
@@ -3587,19 +3587,19 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // editorSplitter
         // 
-        this.editorSplitter.ako(20);
-        this.editorSplitter.akp(20);
-        this.editorSplitter.ako(System.Windows.Forms.Border3DStyle.Flat);
-        this.editorSplitter.ako(this.editorPanel);
+        this.editorSplitter.SetAnimationDelay(20);
+        this.editorSplitter.SetAnimationStep(20);
+        this.editorSplitter.SetBorderStyle3D(System.Windows.Forms.Border3DStyle.Flat);
+        this.editorSplitter.SetControlToHide(this.editorPanel);
         this.editorSplitter.Cursor = System.Windows.Forms.Cursors.HSplit;
         this.editorSplitter.Dock = System.Windows.Forms.DockStyle.Bottom;
-        this.editorSplitter.akp(false);
+        this.editorSplitter.SetExpandParentForm(false);
         this.editorSplitter.Location = new System.Drawing.Point(0, 177);
         this.editorSplitter.Name = "editorSplitter";
         this.editorSplitter.TabIndex = 45;
         this.editorSplitter.TabStop = false;
-        this.editorSplitter.ako(false);
-        this.editorSplitter.ako(PanelBorderStyle.aof);
+        this.editorSplitter.SetUseAnimations(false);
+        this.editorSplitter.SetVisualStyle(PanelBorderStyle.aof);
         // 
         // editorPanel
         // 
@@ -3667,7 +3667,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // clearContentMenuItem
         // 
-        this.clearContentMenuItem.Image = ImageResources.bhv();
+        this.clearContentMenuItem.Image = ImageResources.CopyImage();
         this.clearContentMenuItem.Name = "clearContentMenuItem";
         this.clearContentMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Insert)));
         this.clearContentMenuItem.Size = new System.Drawing.Size(156, 22);
@@ -3675,7 +3675,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // pasteMenuItem
         // 
-        this.pasteMenuItem.Image = ImageResources.bix();
+        this.pasteMenuItem.Image = ImageResources.PasteImage();
         this.pasteMenuItem.Name = "pasteMenuItem";
         this.pasteMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Insert)));
         this.pasteMenuItem.Size = new System.Drawing.Size(156, 22);
@@ -3683,7 +3683,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // cellFormatMenuItem
         // 
-        this.cellFormatMenuItem.Image = ImageResources.bjl();
+        this.cellFormatMenuItem.Image = ImageResources.CellFormatImage();
         this.cellFormatMenuItem.Name = "cellFormatMenuItem";
         this.cellFormatMenuItem.Size = new System.Drawing.Size(156, 22);
         this.cellFormatMenuItem.Text = "整体删除";
@@ -3713,18 +3713,18 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // attachmentSplitter
         // 
-        this.attachmentSplitter.ako(20);
-        this.attachmentSplitter.akp(20);
-        this.attachmentSplitter.ako(System.Windows.Forms.Border3DStyle.SunkenOuter);
-        this.attachmentSplitter.ako(this.attachmentPanel);
+        this.attachmentSplitter.SetAnimationDelay(20);
+        this.attachmentSplitter.SetAnimationStep(20);
+        this.attachmentSplitter.SetBorderStyle3D(System.Windows.Forms.Border3DStyle.SunkenOuter);
+        this.attachmentSplitter.SetControlToHide(this.attachmentPanel);
         this.attachmentSplitter.Dock = System.Windows.Forms.DockStyle.Bottom;
-        this.attachmentSplitter.akp(false);
+        this.attachmentSplitter.SetExpandParentForm(false);
         this.attachmentSplitter.Location = new System.Drawing.Point(0, 308);
         this.attachmentSplitter.Name = "attachmentSplitter";
         this.attachmentSplitter.TabIndex = 50;
         this.attachmentSplitter.TabStop = false;
-        this.attachmentSplitter.ako(false);
-        this.attachmentSplitter.ako(PanelBorderStyle.aog);
+        this.attachmentSplitter.SetUseAnimations(false);
+        this.attachmentSplitter.SetVisualStyle(PanelBorderStyle.aog);
         this.attachmentSplitter.Click += new System.EventHandler(this.attachmentSplitter_Click);
         // 
         // propertyPanel
@@ -3739,81 +3739,81 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 
         // propertySplitter
         // 
-        this.propertySplitter.ako(20);
-        this.propertySplitter.akp(20);
-        this.propertySplitter.ako(System.Windows.Forms.Border3DStyle.Flat);
-        this.propertySplitter.ako(this.propertyPanel);
+        this.propertySplitter.SetAnimationDelay(20);
+        this.propertySplitter.SetAnimationStep(20);
+        this.propertySplitter.SetBorderStyle3D(System.Windows.Forms.Border3DStyle.Flat);
+        this.propertySplitter.SetControlToHide(this.propertyPanel);
         this.propertySplitter.Dock = System.Windows.Forms.DockStyle.Right;
-        this.propertySplitter.akp(false);
+        this.propertySplitter.SetExpandParentForm(false);
         this.propertySplitter.Location = new System.Drawing.Point(219, 35);
         this.propertySplitter.Name = "propertySplitter";
         this.propertySplitter.TabIndex = 53;
         this.propertySplitter.TabStop = false;
-        this.propertySplitter.ako(false);
-        this.propertySplitter.ako(PanelBorderStyle.aof);
+        this.propertySplitter.SetUseAnimations(false);
+        this.propertySplitter.SetVisualStyle(PanelBorderStyle.aof);
         this.propertySplitter.Click += new System.EventHandler(this.propertySplitter_Click);
         // 
         // chartSplitter
         // 
-        this.chartSplitter.ako(20);
-        this.chartSplitter.akp(20);
-        this.chartSplitter.ako(System.Windows.Forms.Border3DStyle.Flat);
-        this.chartSplitter.ako(this.documentPanel);
+        this.chartSplitter.SetAnimationDelay(20);
+        this.chartSplitter.SetAnimationStep(20);
+        this.chartSplitter.SetBorderStyle3D(System.Windows.Forms.Border3DStyle.Flat);
+        this.chartSplitter.SetControlToHide(this.documentPanel);
         this.chartSplitter.Dock = System.Windows.Forms.DockStyle.Right;
-        this.chartSplitter.akp(false);
+        this.chartSplitter.SetExpandParentForm(false);
         this.chartSplitter.Location = new System.Drawing.Point(509, 35);
         this.chartSplitter.Name = "chartSplitter";
         this.chartSplitter.TabIndex = 50;
         this.chartSplitter.TabStop = false;
-        this.chartSplitter.ako(false);
-        this.chartSplitter.ako(PanelBorderStyle.aof);
+        this.chartSplitter.SetUseAnimations(false);
+        this.chartSplitter.SetVisualStyle(PanelBorderStyle.aof);
         this.chartSplitter.Click += new System.EventHandler(this.chartSplitter_Click);
         // 
         // headerSplitter
         // 
-        this.headerSplitter.ako(20);
-        this.headerSplitter.akp(20);
+        this.headerSplitter.SetAnimationDelay(20);
+        this.headerSplitter.SetAnimationStep(20);
         this.headerSplitter.BackColor = System.Drawing.Color.DarkGray;
-        this.headerSplitter.ako(System.Windows.Forms.Border3DStyle.Flat);
-        this.headerSplitter.ako(this.headerPanel);
+        this.headerSplitter.SetBorderStyle3D(System.Windows.Forms.Border3DStyle.Flat);
+        this.headerSplitter.SetControlToHide(this.headerPanel);
         this.headerSplitter.Dock = System.Windows.Forms.DockStyle.Top;
-        this.headerSplitter.akp(false);
+        this.headerSplitter.SetExpandParentForm(false);
         this.headerSplitter.Location = new System.Drawing.Point(0, 27);
         this.headerSplitter.Name = "headerSplitter";
         this.headerSplitter.TabIndex = 5;
         this.headerSplitter.TabStop = false;
-        this.headerSplitter.ako(false);
-        this.headerSplitter.ako(PanelBorderStyle.aoc);
+        this.headerSplitter.SetUseAnimations(false);
+        this.headerSplitter.SetVisualStyle(PanelBorderStyle.aoc);
         // 
         // browserSplitter
         // 
-        this.browserSplitter.ako(20);
-        this.browserSplitter.akp(20);
-        this.browserSplitter.ako(System.Windows.Forms.Border3DStyle.SunkenOuter);
-        this.browserSplitter.ako(this.browserPanel);
+        this.browserSplitter.SetAnimationDelay(20);
+        this.browserSplitter.SetAnimationStep(20);
+        this.browserSplitter.SetBorderStyle3D(System.Windows.Forms.Border3DStyle.SunkenOuter);
+        this.browserSplitter.SetControlToHide(this.browserPanel);
         this.browserSplitter.Dock = System.Windows.Forms.DockStyle.Bottom;
-        this.browserSplitter.akp(true);
+        this.browserSplitter.SetExpandParentForm(true);
         this.browserSplitter.Location = new System.Drawing.Point(0, 420);
         this.browserSplitter.Name = "browserSplitter";
         this.browserSplitter.TabIndex = 3;
         this.browserSplitter.TabStop = false;
-        this.browserSplitter.ako(false);
-        this.browserSplitter.ako(PanelBorderStyle.aog);
+        this.browserSplitter.SetUseAnimations(false);
+        this.browserSplitter.SetVisualStyle(PanelBorderStyle.aog);
         this.browserSplitter.Click += new System.EventHandler(this.browserSplitter_Click);
         // 
         // treeSplitter
         // 
-        this.treeSplitter.ako(20);
-        this.treeSplitter.akp(20);
-        this.treeSplitter.ako(System.Windows.Forms.Border3DStyle.Flat);
-        this.treeSplitter.ako(this.treePanel);
-        this.treeSplitter.akp(false);
+        this.treeSplitter.SetAnimationDelay(20);
+        this.treeSplitter.SetAnimationStep(20);
+        this.treeSplitter.SetBorderStyle3D(System.Windows.Forms.Border3DStyle.Flat);
+        this.treeSplitter.SetControlToHide(this.treePanel);
+        this.treeSplitter.SetExpandParentForm(false);
         this.treeSplitter.Location = new System.Drawing.Point(208, 83);
         this.treeSplitter.Name = "treeSplitter";
         this.treeSplitter.TabIndex = 44;
         this.treeSplitter.TabStop = false;
-        this.treeSplitter.ako(false);
-        this.treeSplitter.ako(PanelBorderStyle.aoc);
+        this.treeSplitter.SetUseAnimations(false);
+        this.treeSplitter.SetVisualStyle(PanelBorderStyle.aoc);
         // 
         // MainForm
         // 

@@ -34,32 +34,32 @@ internal static class MessageHelper
     /// <summary>
     /// The startup form, the root of the application's message loop.
     /// </summary>
-    public static StartupForm wf;
+    public static StartupForm Startup;
 
     /// <summary>
     /// Every open document window, in the order they were opened.
     /// </summary>
-    public static List<MainForm> wh = new List<MainForm>();
+    public static List<MainForm> OpenWindows = new List<MainForm>();
 
     /// <summary>
     /// The document window that was activated last.
     /// </summary>
-    public static MainForm wi;
+    public static MainForm LastActiveWindow;
 
     /// <summary>
     /// True while an AboutForm is open.
     /// </summary>
-    public static bool wo;
+    public static bool AboutShown;
 
     /// <summary>
     /// The open node editor, or null.
     /// </summary>
-    public static NodeEditorForm wp;
+    public static NodeEditorForm NodeEditor;
 
     /// <summary>
     /// The open help browser, or null.
     /// </summary>
-    public static BrowserForm wq;
+    public static BrowserForm HelpBrowser;
 
     /// <summary>
     /// Told of each node chosen in the chart, when set.
@@ -69,24 +69,6 @@ internal static class MessageHelper
     private static RecentSettings settings;
 
     private static int untitledCount;
-
-    /// <summary>
-    /// Same as wp.
-    /// </summary>
-    public static NodeEditorForm NodeEditor
-    {
-        get { return wp; }
-        set { wp = value; }
-    }
-
-    /// <summary>
-    /// Same as wq.
-    /// </summary>
-    public static BrowserForm HelpBrowser
-    {
-        get { return wq; }
-        set { wq = value; }
-    }
 
     /// <summary>
     /// The folder of the program, ending with a separator.
@@ -110,9 +92,9 @@ internal static class MessageHelper
     /// end of the recent list. Returns null when the window could not be made; an error while the
     /// new window loads its document is shown and the window stays.
     /// </summary>
-    public static MainForm wu(string path)
+    public static MainForm OpenWindow(string path)
     {
-        MainForm form = path.Length == 0 ? null : wv(path);
+        MainForm form = path.Length == 0 ? null : FindWindowByPath(path);
         if (form == null)
         {
             try
@@ -121,10 +103,10 @@ internal static class MessageHelper
             }
             catch (Exception ex)
             {
-                wu(ex, string.Empty);
+                ShowError(ex, string.Empty);
                 return null;
             }
-            wh.Add(form);
+            OpenWindows.Add(form);
             form.FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
             try
             {
@@ -132,17 +114,17 @@ internal static class MessageHelper
             }
             catch (Exception ex)
             {
-                wu(ex, string.Empty);
+                ShowError(ex, string.Empty);
             }
         }
         else
         {
-            wu(form);
+            ActivateWindow(form);
         }
 
         if (path.Length != 0 && File.Exists(path))
         {
-            List<string> recents = wu().Recents;
+            List<string> recents = GetSettings().Recents;
             recents.Remove(path);
             recents.Add(path);
             SaveSettings();
@@ -157,22 +139,22 @@ internal static class MessageHelper
     private static void MainForm_FormClosed(object sender, FormClosedEventArgs e)
     {
         MainForm form = (MainForm)sender;
-        wh.Remove(form);
-        if (wi == form)
+        OpenWindows.Remove(form);
+        if (LastActiveWindow == form)
         {
-            wi = null;
+            LastActiveWindow = null;
         }
         SaveSettings();
-        if (wh.Count == 0 && wf != null)
+        if (OpenWindows.Count == 0 && Startup != null)
         {
-            wf.Close();
+            Startup.Close();
         }
     }
 
     /// <summary>
     /// Brings the window to the front, restoring it when minimized. A null window is ignored.
     /// </summary>
-    public static void wu(MainForm form)
+    public static void ActivateWindow(MainForm form)
     {
         if (form == null)
         {
@@ -188,23 +170,23 @@ internal static class MessageHelper
     /// <summary>
     /// Opens the link of a clicked link label: its Tag, or its text when it has no Tag.
     /// </summary>
-    public static void wu(object sender)
+    public static void OpenLink(object sender)
     {
         Control control = (Control)sender;
         try
         {
-            wx(control.Tag != null ? control.Tag.ToString() : control.Text);
+            OpenDocument(control.Tag != null ? control.Tag.ToString() : control.Text);
         }
         catch (Exception ex)
         {
-            cbo(ex.Message);
+            ShowError(ex.Message);
         }
     }
 
     /// <summary>
     /// The settings, read from the settings file on first use.
     /// </summary>
-    public static RecentSettings wu()
+    public static RecentSettings GetSettings()
     {
         if (settings == null)
         {
@@ -244,17 +226,9 @@ internal static class MessageHelper
     }
 
     /// <summary>
-    /// Same as FormatFileSize.
-    /// </summary>
-    public static string wu(long size)
-    {
-        return FormatFileSize(size);
-    }
-
-    /// <summary>
     /// Copies the file src to dst. Returns false, copying nothing, when dst already exists.
     /// </summary>
-    public static bool wu(string src, string dst)
+    public static bool CopyFileIfNew(string src, string dst)
     {
         if (File.Exists(dst))
         {
@@ -265,57 +239,41 @@ internal static class MessageHelper
     }
 
     /// <summary>
-    /// Same as ResizeImage.
-    /// </summary>
-    public static void wu(string src, string dst, int width, int height, long quality, string format)
-    {
-        ResizeImage(src, dst, width, height, quality, format);
-    }
-
-    /// <summary>
     /// Shows the exception's message after text, in an error box.
     /// </summary>
-    public static void wu(Exception ex, string text)
+    public static void ShowError(Exception ex, string text)
     {
-        cbo(string.IsNullOrEmpty(text) ? ex.Message : text + Environment.NewLine + ex.Message);
+        ShowError(string.IsNullOrEmpty(text) ? ex.Message : text + Environment.NewLine + ex.Message);
     }
 
     /// <summary>
-    /// Same as wu(Exception, string).
+    /// Same as ShowError(Exception, string).
     /// </summary>
-    public static void wu(string text, Exception ex)
+    public static void ShowException(string text, Exception ex)
     {
-        wu(ex, text);
+        ShowError(ex, text);
     }
 
     /// <summary>
     /// Shows the formatted text in an error box.
     /// </summary>
-    public static void wu(string format, params object[] args)
+    public static void ShowWarning(string format, params object[] args)
     {
-        cbo(string.Format(format, args));
+        ShowError(string.Format(format, args));
     }
 
     /// <summary>
     /// Asks the question with the given buttons and returns the answer.
     /// </summary>
-    public static DialogResult wu(string text, MessageBoxButtons buttons)
+    public static DialogResult Ask(string text, MessageBoxButtons buttons)
     {
         return MessageBox.Show(text, Application.ProductName, buttons, MessageBoxIcon.Question);
     }
 
     /// <summary>
-    /// Same as ShowSaveFileDialog.
-    /// </summary>
-    public static string wu(string title, string filter, string fileName, ref int filterIndex)
-    {
-        return ShowSaveFileDialog(title, filter, fileName, ref filterIndex);
-    }
-
-    /// <summary>
     /// A new display name for an unsaved document: the next number.
     /// </summary>
-    public static string wv()
+    public static string NextUntitledName()
     {
         untitledCount++;
         return untitledCount.ToString();
@@ -324,10 +282,10 @@ internal static class MessageHelper
     /// <summary>
     /// The open window whose document was saved at or opened from path, or null.
     /// </summary>
-    public static MainForm wv(string path)
+    public static MainForm FindWindowByPath(string path)
     {
         string fullPath = Path.GetFullPath(path);
-        foreach (MainForm form in wh)
+        foreach (MainForm form in OpenWindows)
         {
             if (form.SavedPath != null && Path.GetFullPath(form.SavedPath) == fullPath)
             {
@@ -337,36 +295,21 @@ internal static class MessageHelper
         return null;
     }
 
-    /// <summary>
-    /// Same as ShowOpenFileDialog, with filter first.
-    /// </summary>
-    public static string wv(string filter, string title, string initialDirectory)
-    {
-        return ShowOpenFileDialog(title, filter, initialDirectory);
-    }
 
     /// <summary>
     /// The open window with that display name, or null.
     /// </summary>
-    public static MainForm ww(string key)
+    public static MainForm FindWindowByName(string key)
     {
-        return wh.Find(form => form.DisplayName == key);
+        return OpenWindows.Find(form => form.DisplayName == key);
     }
 
     /// <summary>
     /// Opens the URL or file with the program the system gives it; throws when that fails.
     /// </summary>
-    public static void wx(string url)
-    {
-        Process.Start(url);
-    }
-
-    /// <summary>
-    /// Same as wx.
-    /// </summary>
     public static void OpenDocument(string url)
     {
-        wx(url);
+        Process.Start(url);
     }
 
     /// <summary>
@@ -378,9 +321,9 @@ internal static class MessageHelper
     }
 
     /// <summary>
-    /// Removes a working directory made by cbk, with everything in it.
+    /// Removes a working directory made by CreateWorkingDirectory, with everything in it.
     /// </summary>
-    public static void cbj(string directory)
+    public static void DeleteWorkingDirectory(string directory)
     {
         if (string.IsNullOrEmpty(directory) || !Directory.Exists(directory))
         {
@@ -404,7 +347,7 @@ internal static class MessageHelper
     /// document's archive is unpacked into it; when that fails, the directory is removed and the
     /// empty string is returned.
     /// </summary>
-    public static string cbk(string documentPath)
+    public static string CreateWorkingDirectory(string documentPath)
     {
         string directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         Directory.CreateDirectory(directory + "Help");
@@ -418,7 +361,7 @@ internal static class MessageHelper
         }
         catch (Exception)
         {
-            cbj(directory);
+            DeleteWorkingDirectory(directory);
             return string.Empty;
         }
         return directory;
@@ -427,15 +370,15 @@ internal static class MessageHelper
     /// <summary>
     /// Yes/No/Cancel question.
     /// </summary>
-    public static DialogResult cbl(string text)
+    public static DialogResult AskYesNoCancel(string text)
     {
-        return wu(text, MessageBoxButtons.YesNoCancel);
+        return Ask(text, MessageBoxButtons.YesNoCancel);
     }
 
     /// <summary>
     /// Loads the image in the file without keeping the file open; null when there is no such file.
     /// </summary>
-    public static Image cbm(string path)
+    public static Image LoadImage(string path)
     {
         if (!File.Exists(path))
         {
@@ -447,7 +390,7 @@ internal static class MessageHelper
     /// <summary>
     /// Error box.
     /// </summary>
-    public static void cbo(string text)
+    public static void ShowError(string text)
     {
         MessageBox.Show(text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
@@ -455,15 +398,15 @@ internal static class MessageHelper
     /// <summary>
     /// Yes/No question.
     /// </summary>
-    public static DialogResult cbp(string text)
+    public static DialogResult AskYesNo(string text)
     {
-        return wu(text, MessageBoxButtons.YesNo);
+        return Ask(text, MessageBoxButtons.YesNo);
     }
 
     /// <summary>
     /// The kind of the file at path: its extension in lower case.
     /// </summary>
-    public static string cbq(string path)
+    public static string GetFileKind(string path)
     {
         return Path.GetExtension(path).ToLower();
     }
@@ -471,7 +414,7 @@ internal static class MessageHelper
     /// <summary>
     /// Information box.
     /// </summary>
-    public static void cbr(string text)
+    public static void MessageBoxInformation(string text)
     {
         MessageBox.Show(text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
     }
@@ -479,105 +422,25 @@ internal static class MessageHelper
     /// <summary>
     /// Yes/No/Cancel question on the formatted text.
     /// </summary>
-    public static DialogResult cbu(string format, object[] args)
+    public static DialogResult ShowConfirmation(string format, object[] args)
     {
-        return cbl(string.Format(format, args));
+        return AskYesNoCancel(string.Format(format, args));
     }
 
     /// <summary>
     /// Same as ShowOpenFileDialog, in no particular folder.
     /// </summary>
-    public static string cbv(string title, string filter)
+    public static string ShowOpenFileDialog(string title, string filter)
     {
         return ShowOpenFileDialog(title, filter, string.Empty);
     }
 
     /// <summary>
-    /// Same as cbr.
-    /// </summary>
-    public static void Show(string text)
-    {
-        cbr(text);
-    }
-
-    /// <summary>
-    /// Same as cbr, on the formatted text.
+    /// Same as MessageBoxInformation, on the formatted text.
     /// </summary>
     public static void ShowMessage(string format, params object[] args)
     {
-        cbr(string.Format(format, args));
-    }
-
-    /// <summary>
-    /// Same as cbr.
-    /// </summary>
-    public static void MessageBoxInformation(string text)
-    {
-        cbr(text);
-    }
-
-    /// <summary>
-    /// Same as wu(string, params object[]).
-    /// </summary>
-    public static void ShowWarning(string format, params object[] args)
-    {
-        wu(format, args);
-    }
-
-    /// <summary>
-    /// Same as cbo.
-    /// </summary>
-    public static void ShowError(string text)
-    {
-        cbo(text);
-    }
-
-    /// <summary>
-    /// Same as wu(Exception, string).
-    /// </summary>
-    public static void ShowError(Exception ex, string text)
-    {
-        wu(ex, text);
-    }
-
-    /// <summary>
-    /// Same as wu(Exception, string).
-    /// </summary>
-    public static void ShowException(string text, Exception ex)
-    {
-        wu(ex, text);
-    }
-
-    /// <summary>
-    /// Same as cbp.
-    /// </summary>
-    public static DialogResult MessageBoxYesNo(string text)
-    {
-        return cbp(text);
-    }
-
-    /// <summary>
-    /// Same as cbp.
-    /// </summary>
-    public static DialogResult AskYesNo(string text)
-    {
-        return cbp(text);
-    }
-
-    /// <summary>
-    /// Same as cbp.
-    /// </summary>
-    public static DialogResult Confirm(string text)
-    {
-        return cbp(text);
-    }
-
-    /// <summary>
-    /// Same as cbu.
-    /// </summary>
-    public static DialogResult ShowConfirmation(string format, object[] args)
-    {
-        return cbu(format, args);
+        MessageBoxInformation(string.Format(format, args));
     }
 
     /// <summary>
@@ -669,7 +532,7 @@ internal static class MessageHelper
     /// </summary>
     public static void ResizeImage(string src, string dst, int width, int height, long quality, string format)
     {
-        using (Image source = cbm(src))
+        using (Image source = LoadImage(src))
         using (Bitmap bitmap = BitmapTools.ScaledImageBitmap(width, height, source))
         {
             string extension = Path.GetExtension(dst).ToLower();

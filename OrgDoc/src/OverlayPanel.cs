@@ -226,11 +226,11 @@ public sealed class OverlayPanel : UserControl
     {
         if (isExpanded)
         {
-            e.Graphics.DrawImage(ImageResources.bjf(), 0, 0, Width, Height);
+            e.Graphics.DrawImage(ImageResources.RestoreImage(), 0, 0, Width, Height);
             return;
         }
 
-        e.Graphics.DrawImage(ImageResources.bje(), 0, 0, Width, Height);
+        e.Graphics.DrawImage(ImageResources.MaximizeImage(), 0, 0, Width, Height);
     }
 
     /// <summary>
@@ -241,9 +241,9 @@ public sealed class OverlayPanel : UserControl
     {
         if (isExpanded == false)
         {
-            return ImageResources.bje();
+            return ImageResources.MaximizeImage();
         }
-        return ImageResources.bjf();
+        return ImageResources.RestoreImage();
     }
 
 

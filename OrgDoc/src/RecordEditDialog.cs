@@ -21,7 +21,7 @@ public sealed class RecordEditDialog : HelpableForm { // 凡例編集フォー�
 
     public RecordEditDialog() {
         InitializeComponent();
-        this.Icon = ImageResources.cfk();
+        this.Icon = ImageResources.RecordEditIcon();
         this.HelpAnchor("選択から画像を指定");
     }
 
@@ -57,7 +57,7 @@ public sealed class RecordEditDialog : HelpableForm { // 凡例編集フォー�
         
         // The trimmed names are joined with '^' and stored under the key LoadDocument reads. For
         // example, A, B, C, D, E gives "A^B^C^D^E".
-        mainForm.Project.ani(ResourceStrings.aix(152862757), string.Join("^", names));
+        mainForm.Project.RenameRecord(ResourceStrings.aix(152862757), string.Join("^", names));
 
         DialogResult = DialogResult.OK;
         Close();

@@ -95,17 +95,9 @@ internal sealed class SharedDataAccess
     }
 
     /// <summary>
-    /// Same as RenameRecord.
-    /// </summary>
-    public void ani(string key, string value)
-    {
-        RenameRecord(key, value);
-    }
-
-    /// <summary>
     /// How many nodes other than nodeName have notes that name the file.
     /// </summary>
-    public int cet(string fileName, string nodeName)
+    public int CountImageUses(string fileName, string nodeName)
     {
         using (SQLiteCommand command = Command("SELECT COUNT(*) FROM Contents WHERE Name <> @p0 AND instr(Html, @p1) > 0", nodeName, fileName))
         {

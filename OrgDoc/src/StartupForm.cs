@@ -17,7 +17,7 @@ public sealed class StartupForm : Form {
         // DoEvents lets the splash screen paint before the document is opened, because this Load
         // handler blocks the UI thread until it returns.
         Application.DoEvents();
-        MessageHelper.wf = this;
+        MessageHelper.Startup = this;
         // Element 0 is the executable. With exactly one argument it is the path; with more, the
         // third element is used. With none, an empty path is passed.
         string[] args = Environment.GetCommandLineArgs();
@@ -29,9 +29,9 @@ public sealed class StartupForm : Form {
                 path = args[2];
         }
         // 文書要素の取得.
-        if (MessageHelper.wu(path) == null) {
-            MessageHelper.cbo("処理に失敗しました。");
-            MessageHelper.cbr("正常起動後、アプリケーションを起動しなおしてください。");
+        if (MessageHelper.OpenWindow(path) == null) {
+            MessageHelper.ShowError("処理に失敗しました。");
+            MessageHelper.MessageBoxInformation("正常起動後、アプリケーションを起動しなおしてください。");
             Application.Exit();
         }
     }

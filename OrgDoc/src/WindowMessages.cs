@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 internal static class WindowMessages
 {
     /// <summary>
-    /// The COPYDATASTRUCT of WM_COPYDATA; bjt is the path another instance sends.
+    /// The COPYDATASTRUCT of WM_COPYDATA; lpData is the path another instance sends.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
     public struct CopyDataPayload
@@ -15,6 +15,6 @@ internal static class WindowMessages
         public IntPtr dwData;
         public int cbData;
         [MarshalAs(UnmanagedType.LPWStr)]
-        public string bjt;
+        public string lpData;
     }
 }

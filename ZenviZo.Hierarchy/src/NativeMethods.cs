@@ -10,43 +10,43 @@ internal static class NativeMethods
     /// GetDC: the device context of a window, or of the screen for IntPtr.Zero.
     /// </summary>
     [DllImport("user32.dll", EntryPoint = "GetDC")]
-    public static extern IntPtr ca(IntPtr hWnd);
+    public static extern IntPtr GetDC(IntPtr hWnd);
 
     /// <summary>
     /// SelectObject: selects a GDI object into a device context and returns the one it replaces.
     /// </summary>
     [DllImport("gdi32.dll", EntryPoint = "SelectObject")]
-    public static extern IntPtr ca(IntPtr hdc, IntPtr hObject);
+    public static extern IntPtr SelectObject(IntPtr hdc, IntPtr hObject);
 
     /// <summary>
     /// CreateCompatibleDC: a memory device context compatible with the given one.
     /// </summary>
     [DllImport("gdi32.dll", EntryPoint = "CreateCompatibleDC")]
-    public static extern IntPtr bz(IntPtr hdc);
+    public static extern IntPtr CreateCompatibleDC(IntPtr hdc);
 
     /// <summary>
     /// ReleaseDC: releases a device context got with GetDC.
     /// </summary>
     [DllImport("user32.dll", EntryPoint = "ReleaseDC")]
-    public static extern int bz(IntPtr hWnd, IntPtr hdc);
+    public static extern int ReleaseDC(IntPtr hWnd, IntPtr hdc);
 
     /// <summary>
     /// UpdateLayeredWindow: puts the source bitmap on the layered window with the given blend.
     /// </summary>
     [DllImport("user32.dll", EntryPoint = "UpdateLayeredWindow")]
-    public static extern bool bz(IntPtr hwnd, IntPtr hdcDst, ref NativePoint pptDst, ref NativeSize psize, IntPtr hdcSrc, ref NativePoint pptSrc, int crKey, ref NativeBlendFunction pblend, int dwFlags);
+    public static extern bool UpdateLayeredWindow(IntPtr hwnd, IntPtr hdcDst, ref NativePoint pptDst, ref NativeSize psize, IntPtr hdcSrc, ref NativePoint pptSrc, int crKey, ref NativeBlendFunction pblend, int dwFlags);
 
     /// <summary>
     /// DeleteDC: deletes a memory device context.
     /// </summary>
     [DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
-    public static extern bool cb(IntPtr hdc);
+    public static extern bool DeleteDC(IntPtr hdc);
 
     /// <summary>
     /// DeleteObject: deletes a GDI object.
     /// </summary>
     [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
-    public static extern bool cc(IntPtr hObject);
+    public static extern bool DeleteObject(IntPtr hObject);
 
     /// <summary>
     /// A width and height (SIZE).
@@ -81,14 +81,14 @@ internal static class NativeMethods
     }
 
     /// <summary>
-    /// BLENDFUNCTION: zg BlendOp, zh BlendFlags, zi SourceConstantAlpha, zj AlphaFormat.
+    /// BLENDFUNCTION.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct NativeBlendFunction
     {
-        public byte zg;
-        public byte zh;
-        public byte zi;
-        public byte zj;
+        public byte BlendOp;
+        public byte BlendFlags;
+        public byte SourceConstantAlpha;
+        public byte AlphaFormat;
     }
 }

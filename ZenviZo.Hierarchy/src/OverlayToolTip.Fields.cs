@@ -14,7 +14,7 @@ internal sealed partial class OverlayToolTip
 
     private bool wrapText;
 
-    private StringFormat gp;
+    private StringFormat textFormat;
 
     private Size popupSize;
 
@@ -29,8 +29,8 @@ internal sealed partial class OverlayToolTip
         this.backBrush = new SolidBrush(base.BackColor);
         this.foreBrush = new SolidBrush(base.ForeColor);
         this.accentBrush = new SolidBrush(accentColor);
-        this.gp = new StringFormat();
-        this.gp.Trimming = StringTrimming.EllipsisCharacter;
+        this.textFormat = new StringFormat();
+        this.textFormat.Trimming = StringTrimming.EllipsisCharacter;
         this.popupSize = new Size(100, 100);
         this.tipControl = new Control();
         this.tipControl.Size = this.popupSize;

@@ -54,7 +54,7 @@ internal sealed class ActionListDesigner<T0> : ComponentDesigner where T0 : Desi
 	{
 		get
 		{
-			return this.actionListFactory.cg(base.Component);
+			return this.actionListFactory.CreateActionLists(base.Component);
 		}
 	}
 
@@ -103,34 +103,34 @@ internal sealed class LayeredOverlayForm : Form
 		{
 			throw new ApplicationException(StringResolver.xx(584165656));
 		}
-		IntPtr screenDc = NativeMethods.ca(IntPtr.Zero);
-		IntPtr memoryDc = NativeMethods.bz(screenDc);
+		IntPtr screenDc = NativeMethods.GetDC(IntPtr.Zero);
+		IntPtr memoryDc = NativeMethods.CreateCompatibleDC(screenDc);
 		IntPtr hBitmap = IntPtr.Zero;
 		IntPtr oldBitmap = IntPtr.Zero;
 		try
 		{
 			// A new GDI bitmap is created on every call and released in the finally block.
 			hBitmap = bitmap.GetHbitmap(Color.FromArgb(0));
-			oldBitmap = NativeMethods.ca(memoryDc, hBitmap);
+			oldBitmap = NativeMethods.SelectObject(memoryDc, hBitmap);
 			NativeMethods.NativeSize size = new NativeMethods.NativeSize(bitmap.Width, bitmap.Height);
 			NativeMethods.NativePoint sourcePoint = new NativeMethods.NativePoint(0, 0);
 			NativeMethods.NativePoint topPos = new NativeMethods.NativePoint(base.Left, base.Top);
 			NativeMethods.NativeBlendFunction blend = default(NativeMethods.NativeBlendFunction);
-			blend.zg = 0;
-			blend.zh = 0;
-			blend.zi = 255;
-			blend.zj = 1;
-			NativeMethods.bz(base.Handle, screenDc, ref topPos, ref size, memoryDc, ref sourcePoint, 0, ref blend, 2);
+			blend.BlendOp = 0;
+			blend.BlendFlags = 0;
+			blend.SourceConstantAlpha = 255;
+			blend.AlphaFormat = 1;
+			NativeMethods.UpdateLayeredWindow(base.Handle, screenDc, ref topPos, ref size, memoryDc, ref sourcePoint, 0, ref blend, 2);
 		}
 		finally
 		{
-			NativeMethods.bz(IntPtr.Zero, screenDc);
+			NativeMethods.ReleaseDC(IntPtr.Zero, screenDc);
 			if (hBitmap != IntPtr.Zero)
 			{
-				NativeMethods.ca(memoryDc, oldBitmap);
-				NativeMethods.cc(hBitmap);
+				NativeMethods.SelectObject(memoryDc, oldBitmap);
+				NativeMethods.DeleteObject(hBitmap);
 			}
-			NativeMethods.cb(memoryDc);
+			NativeMethods.DeleteDC(memoryDc);
 		}
 	}
 
@@ -292,10 +292,10 @@ internal sealed partial class OverlayToolTip : ToolTip
 		this.wrapText = wrap;
 		if (this.wrapText)
 		{
-			this.gp.Trimming = StringTrimming.None;
+			this.textFormat.Trimming = StringTrimming.None;
 			return;
 		}
-		this.gp.Trimming = StringTrimming.EllipsisCharacter;
+		this.textFormat.Trimming = StringTrimming.EllipsisCharacter;
 	}
 
 	public Size GetPopupSize()

@@ -20,7 +20,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// The owning chart control.
         /// </summary>
-        internal HierarchyWin cy;
+        internal HierarchyWin owner;
 
         /// <summary>
         /// 1 marks the overview panel (index 1): it is drawn only while the overview shows, and its events are not broadcast.
@@ -79,7 +79,7 @@ namespace ZenviZo.Hierarchy
 
         internal ChartItem(HierarchyWin owner, int index)
         {
-            this.cy = owner;
+            this.owner = owner;
             this.panelIndex = index;
             this.DoubleBuffered = true;
             this.AutoScroll = index == 0;
@@ -93,7 +93,7 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         internal HierarchyWin pChart
         {
-            get { return this.cy; }
+            get { return this.owner; }
         }
 
         /// <summary>
@@ -101,30 +101,22 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         internal HierarchyWin hierarchyToolBar1
         {
-            get { return this.cy; }
-        }
-
-        /// <summary>
-        /// Same as HierarchySubChartingMode: non-zero panels are left out of event broadcasts.
-        /// </summary>
-        internal int dg
-        {
-            get { return this.HierarchySubChartingMode; }
+            get { return this.owner; }
         }
 
         internal ChartMenu ChartMenu
         {
-            get { return this.cy.m_ChartMenu; }
+            get { return this.owner.m_ChartMenu; }
         }
 
         internal ToolStripItem ExpandAllItem
         {
-            get { return this.cy.tsbExpandAll; }
+            get { return this.owner.tsbExpandAll; }
         }
 
         internal ToolStripItem CollapseAllItem
         {
-            get { return this.cy.tsbCollapseAll; }
+            get { return this.owner.tsbCollapseAll; }
         }
 
         /// <summary>
@@ -146,9 +138,9 @@ namespace ZenviZo.Hierarchy
             this.RemoveFlushed(e.Node);
             FlushedNode item = new FlushedNode();
             item.Node = e.Node;
-            item.Border = this.cy.App.DrawConnectors;
-            item.Fill = this.cy.App.ShowNodeBackground;
-            item.FullPath = this.cy.App.DrawNodeBorders;
+            item.Border = this.owner.App.DrawConnectors;
+            item.Fill = this.owner.App.ShowNodeBackground;
+            item.FullPath = this.owner.App.DrawNodeBorders;
             this.flushed.Add(item);
             this.Invalidate();
         }
@@ -198,15 +190,15 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         private void RenderChart()
         {
-            HierarchyChart app = this.cy.App;
+            HierarchyChart app = this.owner.App;
             Size view = this.ClientSize;
             if (view.Width <= 0 || view.Height <= 0)
                 return;
             Bitmap image = null;
             if (this.panelIndex == 0)
             {
-                int width = (int)(view.Width * this.cy.m_fZoom);
-                int height = (int)(view.Height * this.cy.m_fZoom);
+                int width = (int)(view.Width * this.owner.m_fZoom);
+                int height = (int)(view.Height * this.owner.m_fZoom);
                 app.ActivePanelIndex = 0;
                 app.RenderChart(width, height, out image);
                 if (image != null)
@@ -221,7 +213,7 @@ namespace ZenviZo.Hierarchy
                     return;
                 Size full = main.chartImage.Size;
                 float scale = Math.Min((float)view.Width / full.Width, (float)view.Height / full.Height);
-                this.cy.m_fPreviewPercent = scale;
+                this.owner.m_fPreviewPercent = scale;
                 image = new Bitmap(Math.Max(1, (int)(full.Width * scale)), Math.Max(1, (int)(full.Height * scale)));
                 Graphics g = Graphics.FromImage(image);
                 Matrix matrix = new Matrix();
@@ -249,7 +241,7 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         private float ViewScale
         {
-            get { return this.panelIndex == 0 ? 1f : this.cy.m_fPreviewPercent; }
+            get { return this.panelIndex == 0 ? 1f : this.owner.m_fPreviewPercent; }
         }
 
         /// <summary>
@@ -268,7 +260,7 @@ namespace ZenviZo.Hierarchy
             g.DrawImageUnscaled(this.chartImage, origin.X, origin.Y);
             GraphicsState state = g.Save();
             g.TranslateTransform(origin.X, origin.Y);
-            HierarchyChart app = this.cy.App;
+            HierarchyChart app = this.owner.App;
             foreach (FlushedNode item in this.flushed)
                 this.DrawOutline(g, item.Node, item.Border, item.Fill, item.FullPath);
             if (this.hoverData != null)
@@ -298,7 +290,7 @@ namespace ZenviZo.Hierarchy
         {
             if (!border && !fill)
                 return;
-            HierarchyChart app = this.cy.App;
+            HierarchyChart app = this.owner.App;
             bool drawConnectors = app.DrawConnectors;
             bool showNodeBackground = app.ShowNodeBackground;
             app.DrawConnectors = border;
@@ -360,7 +352,7 @@ namespace ZenviZo.Hierarchy
         {
             this.AutoScrollPosition = new Point(Math.Max(0, point.X - this.ClientSize.Width / 2), Math.Max(0, point.Y - this.ClientSize.Height / 2));
             this.Invalidate();
-            this.cy.previewPanel.Invalidate();
+            this.owner.previewPanel.Invalidate();
         }
 
         protected override void OnResize(EventArgs eventargs)
@@ -377,7 +369,7 @@ namespace ZenviZo.Hierarchy
         {
             base.OnScroll(se);
             this.Invalidate();
-            this.cy.previewPanel.Invalidate();
+            this.owner.previewPanel.Invalidate();
         }
 
         #endregion Drawing
@@ -417,7 +409,7 @@ namespace ZenviZo.Hierarchy
         private HData HitButton(Point point, out int button)
         {
             button = 0;
-            HierarchyChart app = this.cy.App;
+            HierarchyChart app = this.owner.App;
             if (this.drawnMap == null || !(app.ShowExpandButtons || app.ShowLeftToggle))
                 return null;
             foreach (HData data in this.drawnMap.Values)
@@ -471,7 +463,7 @@ namespace ZenviZo.Hierarchy
         {
             base.OnMouseDown(e);
             this.Focus();
-            this.cy.App.ResetPanelFlags();
+            this.owner.App.ResetPanelFlags();
             this.IsSelected = true;
             if (this.panelIndex == 1)
             {
@@ -480,7 +472,7 @@ namespace ZenviZo.Hierarchy
             }
             this.dragSource = null;
             this.dragging = false;
-            if (e.Button == MouseButtons.Left && this.cy.hpDragDropEnabled)
+            if (e.Button == MouseButtons.Left && this.owner.hpDragDropEnabled)
             {
                 this.dragSource = this.HitNode(this.ToChart(e.Location));
                 this.dragStart = e.Location;
@@ -492,7 +484,7 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         private void CentreMainOn(Point location)
         {
-            this.cy.App.ChartPanelList[0].CentreOn(this.ToChart(location));
+            this.owner.App.ChartPanelList[0].CentreOn(this.ToChart(location));
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -515,7 +507,7 @@ namespace ZenviZo.Hierarchy
             int code = hit == null ? -1 : this.HitItem(hit, point);
             int button = 0;
             HData toggle = hit == null ? this.HitButton(point, out button) : null;
-            this.Cursor = this.dragging ? Cursors.Hand : (hit != null || toggle != null ? this.cy.App.HoverCursor : Cursors.Default);
+            this.Cursor = this.dragging ? Cursors.Hand : (hit != null || toggle != null ? this.owner.App.HoverCursor : Cursors.Default);
             if (hit == this.hoverData && code == this.hoverCode)
                 return;
             HData old = this.hoverData;
@@ -523,7 +515,7 @@ namespace ZenviZo.Hierarchy
             this.hoverCode = code;
             this.Invalidate();
             if (!this.dragging)
-                this.cy.ShowNodeTips(this, old, hit, code, e);
+                this.owner.ShowNodeTips(this, old, hit, code, e);
         }
 
         protected override void OnMouseLeave(EventArgs e)
@@ -535,7 +527,7 @@ namespace ZenviZo.Hierarchy
             this.hoverData = null;
             this.hoverCode = -1;
             this.Invalidate();
-            this.cy.ShowNodeTips(this, old, null, -1, null);
+            this.owner.ShowNodeTips(this, old, null, -1, null);
         }
 
         /// <summary>
@@ -556,7 +548,7 @@ namespace ZenviZo.Hierarchy
             if (wasDragging)
             {
                 if (hit != null && hit != source)
-                    this.cy.DropNode(new HierarchyEventArgs(source.Node, source.Rect, e, this.HitItem(source, point)), new HierarchyEventArgs(hit.Node, hit.Rect, e, this.HitItem(hit, point)));
+                    this.owner.DropNode(new HierarchyEventArgs(source.Node, source.Rect, e, this.HitItem(source, point)), new HierarchyEventArgs(hit.Node, hit.Rect, e, this.HitItem(hit, point)));
                 return;
             }
             int button = 0;
@@ -564,7 +556,7 @@ namespace ZenviZo.Hierarchy
             if (toggle != null)
             {
                 if (e.Button == MouseButtons.Right && button == 0)
-                    this.cy.ShowSubChart(toggle.Node);
+                    this.owner.ShowSubChart(toggle.Node);
                 else if (e.Button == MouseButtons.Left)
                     this.ToggleNode(toggle.Node, button);
                 return;
@@ -574,14 +566,14 @@ namespace ZenviZo.Hierarchy
                 args = new HierarchyEventArgs(hit.Node, hit.Rect, e, this.HitItem(hit, point));
             else
                 args = new HierarchyEventArgs(null, Rectangle.Empty, e, -1);
-            this.cy.RaiseClick(args);
+            this.owner.RaiseClick(args);
             HierarchyMenuStrip menu;
             if (hit != null)
-                menu = this.cy.hpMenu4Node;
-            else if (this.cy.hpMenu4Chart.AvailableOnChart && this.cy.hpMenu4Chart.Items.Count > 0 && this.cy.hpMenu4Chart.Button4MouseAction == e.Button)
-                menu = this.cy.hpMenu4Chart;
+                menu = this.owner.hpMenu4Node;
+            else if (this.owner.hpMenu4Chart.AvailableOnChart && this.owner.hpMenu4Chart.Items.Count > 0 && this.owner.hpMenu4Chart.Button4MouseAction == e.Button)
+                menu = this.owner.hpMenu4Chart;
             else
-                menu = this.cy.hpMenu4Context;
+                menu = this.owner.hpMenu4Context;
             if (menu.AvailableOnChart && menu.Button4MouseAction == e.Button && menu.Items.Count > 0)
                 menu.Show(this, e.Location);
         }
@@ -592,7 +584,7 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         private void ToggleNode(TreeNode node, int button)
         {
-            HierarchyChart app = this.cy.App;
+            HierarchyChart app = this.owner.App;
             if (button == 0)
             {
                 node.Toggle();
@@ -614,7 +606,7 @@ namespace ZenviZo.Hierarchy
                 else
                     app.GetLargeOrgLayout().RefreshRootLayout(node);
             }
-            this.cy.m_ChartMenu.SetExpandState(true, true);
+            this.owner.m_ChartMenu.SetExpandState(true, true);
             app.RefreshLayout();
         }
 

@@ -58,7 +58,7 @@ public abstract class EventBroadcastProvider : IDisposable
 			return;
 		}
 		ChartItem chartItem = (ChartItem)sender;
-		if (chartItem.dg != 0)
+		if (chartItem.HierarchySubChartingMode != 0)
 		{
 			return;
 		}

@@ -26,7 +26,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Tells the button whether its chart is now full screen; it shows the matching image.
         /// </summary>
-        internal void xn(bool maximised)
+        internal void SetMaximised(bool maximised)
         {
             this.maximised = maximised;
             this.Image = maximised ? ImageResources.GetBitmap03() : ImageResources.GetBitmap02();

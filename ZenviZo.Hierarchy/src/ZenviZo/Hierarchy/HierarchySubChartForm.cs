@@ -112,14 +112,14 @@ namespace ZenviZo.Hierarchy
 			this.chartControl.Name = "AJAXCHART";
 			// The owning chart must already have at least one panel; if ChartPanelList is empty,
 			// this line throws.
-			this.chartControl.hpFullScreenVisible = ht.ChartPanelList[0].cy.hpFullScreenVisible;
+			this.chartControl.hpFullScreenVisible = ht.ChartPanelList[0].owner.hpFullScreenVisible;
 			this.chartControl.hpcSettings.Chart_Movable = false;
 			this.chartControl.hpcSettings.Chart_Resizable = false;
 			this.chartControl.btnResize.Visible = false;
 			this.chartControl.Dock = DockStyle.Fill;
-			HierarchyWin ownerWin = ht.ChartPanelList[0].cy;
-			ownerWin.adn(ref this.chartControl);
-			ownerWin.ado(ref this.chartControl);
+			HierarchyWin ownerWin = ht.ChartPanelList[0].owner;
+			ownerWin.ForwardSubChartClicks(ref this.chartControl);
+			ownerWin.CopyToolTipSettings(ref this.chartControl);
 			this.Controls.Add(this.chartControl);
 			subChart.RebuildLargeOrgData();
 		}
@@ -164,7 +164,7 @@ namespace ZenviZo.Hierarchy
 		{
 			if (this.chartControl != null)
 			{
-				this.chartControl.tbtnFullScreen.xn(this.WindowState == FormWindowState.Maximized);
+				this.chartControl.tbtnFullScreen.SetMaximised(this.WindowState == FormWindowState.Maximized);
 			}
 		}
 

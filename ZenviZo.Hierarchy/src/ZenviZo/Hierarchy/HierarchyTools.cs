@@ -374,7 +374,7 @@ namespace ZenviZo.Hierarchy
         {
             // Only the first panel in ChartPanelList is searched; an empty list throws
             // ArgumentOutOfRangeException.
-            return chart.ChartPanelList[0].cy.adn(Text, CaseSensitive, Search);
+            return chart.ChartPanelList[0].owner.Search(Text, CaseSensitive, Search);
         }
         /// <summary>
         /// Shows the next tree node found by the SearchLocate functions; returns null if the current node is the last one.
@@ -387,7 +387,7 @@ namespace ZenviZo.Hierarchy
                 return null;
             else
             {
-                chart.ChartPanelList[0].cy.ael(null, null);
+                chart.ChartPanelList[0].owner.NextResult_Click(null, null);
                 // CurrentSearchIndex is read after the call above, so the node returned reflects
                 // any change that call makes.
                 return chart.SearchResults[chart.CurrentSearchIndex];
@@ -403,7 +403,7 @@ namespace ZenviZo.Hierarchy
                 return null;
             else
             {
-                chart.ChartPanelList[0].cy.aem(null, null);
+                chart.ChartPanelList[0].owner.PreviousResult_Click(null, null);
                 return chart.SearchResults[chart.CurrentSearchIndex];
             }
         }
@@ -417,7 +417,7 @@ namespace ZenviZo.Hierarchy
                 return null;
             else
             {
-                chart.ChartPanelList[0].cy.aen(null, null);
+                chart.ChartPanelList[0].owner.AllResults_Click(null, null);
                 return chart.SearchResults;
             }
         }
@@ -426,7 +426,7 @@ namespace ZenviZo.Hierarchy
         /// </summary>
         public void SearchReset()
         {
-            chart.ChartPanelList[0].cy.ads();
+            chart.ChartPanelList[0].owner.ClearSearch();
         }
 
         #region Private functions

@@ -205,9 +205,9 @@ namespace ZenviZo.Hierarchy
             this.tstSearch = new ToolStripTextBox();
             this.tstSearch.KeyDown += new KeyEventHandler(this.tstSearch_KeyDown);
             this.m_ToolStrip.Items.Add(this.tstSearch);
-            this.AddToolButton(ImageResources.GetBitmap09(), new EventHandler(this.aem));
-            this.AddToolButton(ImageResources.GetBitmap10(), new EventHandler(this.ael));
-            this.AddToolButton(ImageResources.GetBitmap12(), new EventHandler(this.aen));
+            this.AddToolButton(ImageResources.GetBitmap09(), new EventHandler(this.PreviousResult_Click));
+            this.AddToolButton(ImageResources.GetBitmap10(), new EventHandler(this.NextResult_Click));
+            this.AddToolButton(ImageResources.GetBitmap12(), new EventHandler(this.AllResults_Click));
             this.AddToolButton(ImageResources.GetBitmap13(), new EventHandler(this.Reset_Click));
         }
 
@@ -452,7 +452,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Hands the node and chart clicks of a sub-chart on to this chart's handlers.
         /// </summary>
-        internal void adn(ref HierarchyWin subChart)
+        internal void ForwardSubChartClicks(ref HierarchyWin subChart)
         {
             subChart.heNodeClick += delegate (object sender, HierarchyEventArgs e)
             {
@@ -469,7 +469,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Gives a sub-chart this chart's tooltip choices (the sub-chart's tooltip objects are new).
         /// </summary>
-        internal void ado(ref HierarchyWin subChart)
+        internal void CopyToolTipSettings(ref HierarchyWin subChart)
         {
             ToolTipSettings mine = this.hpcToolTip;
             ToolTipSettings its = subChart.hpcToolTip;
@@ -486,7 +486,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Searches the laid-out nodes and highlights the first one found.
         /// </summary>
-        internal List<TreeNode> adn(string text, bool caseSensitive, SearchType searchType)
+        internal List<TreeNode> Search(string text, bool caseSensitive, SearchType searchType)
         {
             return this.App.FindNodes(text, caseSensitive, searchType);
         }
@@ -494,7 +494,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Highlights the next search result.
         /// </summary>
-        internal void ael(object sender, EventArgs e)
+        internal void NextResult_Click(object sender, EventArgs e)
         {
             if (this.App.SearchResults != null && this.App.CurrentSearchIndex < this.App.SearchResults.Count - 1)
                 this.App.NavigateSearch(1);
@@ -503,7 +503,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Highlights the previous search result.
         /// </summary>
-        internal void aem(object sender, EventArgs e)
+        internal void PreviousResult_Click(object sender, EventArgs e)
         {
             if (this.App.SearchResults != null && this.App.CurrentSearchIndex > 0)
                 this.App.NavigateSearch(-1);
@@ -512,7 +512,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Highlights every search result.
         /// </summary>
-        internal void aen(object sender, EventArgs e)
+        internal void AllResults_Click(object sender, EventArgs e)
         {
             if (this.App.SearchResults != null && this.App.SearchResults.Count > 0)
                 this.App.NavigateSearch(0);
@@ -521,7 +521,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Clears the search: no results, no highlighted node.
         /// </summary>
-        internal void ads()
+        internal void ClearSearch()
         {
             this.App.FindNodes(string.Empty, false, SearchType.TitleAndContent);
             this.App.CurrentSearchIndex = -1;
@@ -532,12 +532,12 @@ namespace ZenviZo.Hierarchy
         private void tstSearch_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
-                this.adn(this.tstSearch.Text, false, SearchType.TitleAndContent);
+                this.Search(this.tstSearch.Text, false, SearchType.TitleAndContent);
         }
 
         private void Reset_Click(object sender, EventArgs e)
         {
-            this.ads();
+            this.ClearSearch();
         }
 
         private void ZoomIn_Click(object sender, EventArgs e)
@@ -789,7 +789,7 @@ namespace ZenviZo.Hierarchy
             this.fullScreenForm.FormClosed += new FormClosedEventHandler(this.fullScreenForm_FormClosed);
             this.Parent = this.fullScreenForm;
             this.Dock = DockStyle.Fill;
-            this.tbtnFullScreen.xn(true);
+            this.tbtnFullScreen.SetMaximised(true);
             this.fullScreenForm.Show();
         }
 
@@ -799,7 +799,7 @@ namespace ZenviZo.Hierarchy
             this.Dock = this.fullScreenDock;
             this.Bounds = this.fullScreenBounds;
             this.fullScreenForm = null;
-            this.tbtnFullScreen.xn(false);
+            this.tbtnFullScreen.SetMaximised(false);
         }
 
         private void Grip_MouseDown(object sender, MouseEventArgs e)

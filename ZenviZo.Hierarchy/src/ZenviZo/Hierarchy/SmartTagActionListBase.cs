@@ -12,7 +12,7 @@ namespace ZenviZo.Hierarchy
         /// <summary>
         /// Returns a collection holding a new T made for the component.
         /// </summary>
-        public DesignerActionListCollection cg(IComponent component)
+        public DesignerActionListCollection CreateActionLists(IComponent component)
         {
             DesignerActionListCollection lists = new DesignerActionListCollection();
             lists.Add((T)Activator.CreateInstance(typeof(T), component));

@@ -47,7 +47,7 @@ namespace ZenviZo.Hierarchy
             {
                 // Call our ActionListCreator instance to make its creation call
                 // to create the SmartTag with the remaining lists
-                return m_ActionListCreator.cg(Component);
+                return m_ActionListCreator.CreateActionLists(Component);
             }
         }
     }
