@@ -83,7 +83,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
         imageListBox.Items.Clear();
         foreach (string file in files) {
             string name = Path.GetFileName(file);
-            // The count from Project.CountImageUses is raised by one when formulaBar.cch() contains the name.
+            // The count from Project.CountImageUses is raised by one when formulaBar.GetHtmlContent() contains the name.
             // A zero count shows the bare file name.
             int count = mainForm.Project.CountImageUses(name, mainForm.GetSelectedNodeName());
             if (mainForm.formulaBar.GetHtmlContent().Contains(name))

@@ -40,25 +40,25 @@ internal sealed class NumericTextBox : SingleBorderTextBox
         base.OnTextChanged(e);
     }
 
-    private bool IsNumericText(string csn)
+    private bool IsNumericText(string text)
     {
         bool result = true;
         // A lone sign, separator or symbol is accepted so that typing "-" or "." as the first
         // character is not wiped.
-        if (csn == NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator || csn == NumberFormatInfo.CurrentInfo.CurrencyGroupSeparator || csn == NumberFormatInfo.CurrentInfo.CurrencySymbol || csn == NumberFormatInfo.CurrentInfo.NegativeSign || csn == NumberFormatInfo.CurrentInfo.NegativeInfinitySymbol || csn == NumberFormatInfo.CurrentInfo.NumberDecimalSeparator || csn == NumberFormatInfo.CurrentInfo.NumberGroupSeparator || csn == NumberFormatInfo.CurrentInfo.PercentDecimalSeparator || csn == NumberFormatInfo.CurrentInfo.PercentGroupSeparator || csn == NumberFormatInfo.CurrentInfo.PercentSymbol || csn == NumberFormatInfo.CurrentInfo.PerMilleSymbol || csn == NumberFormatInfo.CurrentInfo.PositiveInfinitySymbol || csn == NumberFormatInfo.CurrentInfo.PositiveSign)
+        if (text == NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator || text == NumberFormatInfo.CurrentInfo.CurrencyGroupSeparator || text == NumberFormatInfo.CurrentInfo.CurrencySymbol || text == NumberFormatInfo.CurrentInfo.NegativeSign || text == NumberFormatInfo.CurrentInfo.NegativeInfinitySymbol || text == NumberFormatInfo.CurrentInfo.NumberDecimalSeparator || text == NumberFormatInfo.CurrentInfo.NumberGroupSeparator || text == NumberFormatInfo.CurrentInfo.PercentDecimalSeparator || text == NumberFormatInfo.CurrentInfo.PercentGroupSeparator || text == NumberFormatInfo.CurrentInfo.PercentSymbol || text == NumberFormatInfo.CurrentInfo.PerMilleSymbol || text == NumberFormatInfo.CurrentInfo.PositiveInfinitySymbol || text == NumberFormatInfo.CurrentInfo.PositiveSign)
         {
             return result;
         }
         double parsed;
-        if (double.TryParse(csn, out parsed))
+        if (double.TryParse(text, out parsed))
         {
             return true;
         }
         // The fallback accepts strings made only of digits. For the empty string it returns true.
-        int length = csn.Length;
+        int length = text.Length;
         for (int i = 0; i < length; i++)
         {
-            char c = csn[i];
+            char c = text[i];
             result &= char.IsDigit(c);
         }
         return result;
@@ -75,9 +75,9 @@ internal sealed class NumericTextBox : SingleBorderTextBox
         return num;
     }
 
-    public void SetDoubleValue(double csv)
+    public void SetDoubleValue(double value)
     {
-        this.Text = csv.ToString();
+        this.Text = value.ToString();
     }
 
     public int GetIntValue()
@@ -94,15 +94,15 @@ internal sealed class NumericTextBox : SingleBorderTextBox
         return num;
     }
 
-    public void SetIntValue(int csv)
+    public void SetIntValue(int value)
     {
-        this.Text = csv.ToString();
+        this.Text = value.ToString();
     }
 
-    public double ClampToRange(double csv)
+    public double ClampToRange(double value)
     {
-        double result = csv;
-        if (csv < this.GetMinimum())
+        double result = value;
+        if (value < this.GetMinimum())
         {
             result = this.GetMinimum();
         }
@@ -118,9 +118,9 @@ internal sealed class NumericTextBox : SingleBorderTextBox
         return this.maximum;
     }
 
-    public void SetMaximum(double vzv)
+    public void SetMaximum(double value)
     {
-        this.maximum = vzv;
+        this.maximum = value;
     }
 
     public double GetMinimum()
@@ -128,8 +128,8 @@ internal sealed class NumericTextBox : SingleBorderTextBox
         return this.minimum;
     }
 
-    public void SetMinimum(double wav)
+    public void SetMinimum(double value)
     {
-        this.minimum = wav;
+        this.minimum = value;
     }
 }
