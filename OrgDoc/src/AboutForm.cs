@@ -61,7 +61,7 @@ sealed public class AboutForm : HelpableForm
 			TopMost = true;
 			FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			closeButton.Visible = false;
-			this.BackgroundImage = (System.Drawing.Image)ImageResources.AboutImage();
+			this.BackgroundImage = ImageResources.AboutImage();
 			this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 		}
 
@@ -129,7 +129,7 @@ sealed public class AboutForm : HelpableForm
 			SuspendLayout();
 			BottomPanel.Location = new System.Drawing.Point(0, 236);
 			BottomPanel.Size = new System.Drawing.Size(416, 52);
-			closeButton.BackgroundImage = (System.Drawing.Image)ImageResources.AboutPanelImage();
+			closeButton.BackgroundImage = ImageResources.AboutPanelImage();
 			closeButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			closeButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			closeButton.Location = new System.Drawing.Point(332, 131);
@@ -162,7 +162,7 @@ sealed public class AboutForm : HelpableForm
 			detailsPanel.SetGradientStartColor(System.Drawing.Color.Empty);
 			detailsPanel.SetGradientEndColor(System.Drawing.Color.Empty);
 			detailsPanel.SetBorderStyle(BorderedPanel.PanelBorderStyle.bn1);
-			detailsPanel.BackgroundImage = (System.Drawing.Image)ImageResources.AboutPanelImage();
+			detailsPanel.BackgroundImage = ImageResources.AboutPanelImage();
 			detailsPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			detailsPanel.SetBorderColor(System.Drawing.Color.Transparent);
 			detailsPanel.SetBorderWidth(1f);
@@ -220,7 +220,7 @@ sealed public class AboutForm : HelpableForm
 			infoPanel.SetGradientStartColor(System.Drawing.Color.Empty);
 			infoPanel.SetGradientEndColor(System.Drawing.Color.Empty);
 			infoPanel.SetBorderStyle(BorderedPanel.PanelBorderStyle.bn4);
-			infoPanel.BackgroundImage = (System.Drawing.Image)ImageResources.AboutPanelImage();
+			infoPanel.BackgroundImage = ImageResources.AboutPanelImage();
 			infoPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			infoPanel.SetBorderColor(System.Drawing.Color.Transparent);
 			infoPanel.SetBorderWidth(1f);
@@ -261,7 +261,7 @@ sealed public class AboutForm : HelpableForm
 			descriptionLabel.Size = new System.Drawing.Size(205, 14);
 			descriptionLabel.TabIndex = 11;
 			descriptionLabel.Text = ResourceStrings.aix(152857353);
-			logoPictureBox.Image = (System.Drawing.Image)ImageResources.AboutImage();
+			logoPictureBox.Image = ImageResources.AboutImage();
 			logoPictureBox.Location = new System.Drawing.Point(53, 43);
 			logoPictureBox.Name = ResourceStrings.aix(152857430);
 			logoPictureBox.Size = new System.Drawing.Size(49, 48);

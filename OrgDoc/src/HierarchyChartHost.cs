@@ -76,7 +76,7 @@ public sealed partial class HierarchyChartHost : UserControl
         HierarchyChart.hpcSettings.ShowFocusFill = false;
         HierarchyChart.hpcData.PhotoSpecification = PhotoSpecificationType.ByKeyName;
 
-        var ts_addChild = new ToolStripMenuItem(ResourceStrings.GetString(152850424), (Image)ImageResources.GetAddImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(AddChildCommand));
+        var ts_addChild = new ToolStripMenuItem(ResourceStrings.GetString(152850424), ImageResources.GetAddImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(AddChildCommand));
         HierarchyChart.hpMenu4Node.Items.Add(ts_addChild);
 
         nodeBranchCountCombo = new ToolStripComboBox();
@@ -96,15 +96,15 @@ public sealed partial class HierarchyChartHost : UserControl
         // command while the menu is being built.
         nodeBranchCountCombo.SelectedIndexChanged += new System.EventHandler(this.CommandItem_Changed);
 
-        var ts_edit = new ToolStripMenuItem(ResourceStrings.GetString(152850178), (Image)ImageResources.GetAddSiblingImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(EditCommand));
+        var ts_edit = new ToolStripMenuItem(ResourceStrings.GetString(152850178), ImageResources.GetAddSiblingImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(EditCommand));
         ts_edit.ToolTipText = ResourceStrings.GetString(152850209);
         HierarchyChart.hpMenu4Node.Items.Add(ts_edit);
 
-        var ts_delete = new ToolStripMenuItem(ResourceStrings.GetString(152867985), (Image)ImageResources.GetEditImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(DeleteCommand));
+        var ts_delete = new ToolStripMenuItem(ResourceStrings.GetString(152867985), ImageResources.GetEditImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(DeleteCommand));
         ts_delete.ToolTipText = ResourceStrings.GetString(152850254);
         HierarchyChart.hpMenu4Node.Items.Add(ts_delete);
 
-        var ts_about = new ToolStripMenuItem(ResourceStrings.GetString(152849631), (Image)ImageResources.GetDeleteImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(AboutCommand));
+        var ts_about = new ToolStripMenuItem(ResourceStrings.GetString(152849631), ImageResources.GetDeleteImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(AboutCommand));
         ts_about.ToolTipText = ResourceStrings.GetString(152850104);
         HierarchyChart.hpMenu4Node.Items.Add(ts_about);
 
@@ -116,7 +116,7 @@ public sealed partial class HierarchyChartHost : UserControl
         HierarchyChart.hpDragDropToChild = true;
         HierarchyChart.hpMenu4Context.AvailableOnChart = true;
 
-        var m_addAdditionalInfo = new ToolStripMenuItem(ResourceStrings.GetString(152850134), (Image)ImageResources.GetAddImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(AddToChartCommand));
+        var m_addAdditionalInfo = new ToolStripMenuItem(ResourceStrings.GetString(152850134), ImageResources.GetAddImage(), new EventHandler(this.CommandMenuItem_Click), ResourceStrings.GetString(AddToChartCommand));
         HierarchyChart.hpMenu4Chart.Items.Add(m_addAdditionalInfo);
 
         chartBranchCountCombo = new ToolStripComboBox();
