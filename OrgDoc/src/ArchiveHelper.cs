@@ -1,8 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using VDZFile = Ionic.Zip.ZipFile;
-using ExtractExistingFileAction = Ionic.Zip.ExtractExistingFileAction;
+using Ionic.Zip;
 
 
 /// <summary>
@@ -20,7 +19,7 @@ internal sealed class ArchiveHelper
 public static void CompressFile(string infile, string outfile)
 {
     // 新しいzipファイルに書き込むコードの例:
-    using (VDZFile zip = new VDZFile())
+    using (ZipFile zip = new ZipFile())
     {
       zip.AddFile(infile, string.Empty);
       zip.AddDirectory(Path.Combine(Path.GetDirectoryName(infile), "Help"),
@@ -36,7 +35,7 @@ public static void CompressFile(string infile, string outfile)
 public static void DecompressFile(string infile, string outfile)
 {
     // 既存のzipファイルを読み込むコードの例:
-    using (VDZFile zip = VDZFile.Read(infile))
+    using (ZipFile zip = ZipFile.Read(infile))
     {
         // 新たなサブディレクトリにすべてを抽出
     zip.ExtractAll(outfile,
@@ -52,7 +51,7 @@ public static void CompressDirectory(string directorypath, string outfile)
     try
     {
         // 新しいzipファイルに書き込むコードの例:
-        using (VDZFile zip = new VDZFile())
+        using (ZipFile zip = new ZipFile())
         {
             // 進行状況を示す設定をします
             zip.StatusMessageTextWriter = System.Console.Out;
@@ -79,7 +78,7 @@ public static void TryDecompressFile(string infile, string outfile)
     try
     {
         // 既存のzipファイルを読み込むコードの例:
-        using (VDZFile zip = VDZFile.Read(infile))
+        using (ZipFile zip = ZipFile.Read(infile))
         {
             // すべてを抽出します
             zip.ExtractAll(outfile,
