@@ -216,8 +216,7 @@ namespace ZenviZo.Hierarchy
                     PrintDialog PrintDialog1 = new PrintDialog();
                     if (PrintDialog1.ShowDialog() != DialogResult.OK)
                         return ReturnMessage;
-                    PrinterSettings PrinterSettings1 = PrintDialog1.PrinterSettings;
-                    PrinterSettings = PrinterSettings1;
+                    PrinterSettings = PrintDialog1.PrinterSettings;
                 }
                 if (PageSettings == null)
                 {
@@ -231,17 +230,12 @@ namespace ZenviZo.Hierarchy
                     // The dialog opens in landscape with 75 on every margin, in hundredths of an
                     // inch, before the user edits it.
                     PageSetupDialog1.PageSettings.Landscape = true;   // default landscape
-                    var PageMargin1 = PageSetupDialog1.PageSettings.Margins;   // default margins
-                    var PageMargin2 = PageSetupDialog1.PageSettings.Margins;
-                    var PageMargin3 = PageSetupDialog1.PageSettings.Margins;
-                    var PageMargin4 = PageSetupDialog1.PageSettings.Margins;
+                    var PageMargins = PageSetupDialog1.PageSettings.Margins;   // default margins
                     const int TopMargin = 75;
                     const int OtherMargin = 75;
-                    PageMargin4.Top = TopMargin;
-                    var PageMargin5 = PageMargin3;
-                    double PageMargin_Right = OtherMargin;
-                    PageMargin5.Right = (int)PageMargin_Right;
-                    PageMargin1.Bottom = PageMargin2.Left = (int)PageMargin_Right;
+                    PageMargins.Top = TopMargin;
+                    PageMargins.Right = OtherMargin;
+                    PageMargins.Bottom = PageMargins.Left = OtherMargin;
                     if (PageSetupDialog1.ShowDialog() != DialogResult.OK)
                         return ReturnMessage;
                     PageSettings = PageSetupDialog1.PageSettings;
