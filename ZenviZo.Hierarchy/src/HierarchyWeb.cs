@@ -579,12 +579,8 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
 
         foreach (TreeNode child in node.ChildNodes)
         {
-            System.Windows.Forms.TreeNode childNode = RecreateNode(child, uctree.GetChild(iCurNodeUS_key));
-            curNode.Nodes.Add(childNode);
-            if (child.Expanded == null || (bool)child.Expanded)
-                childNode.Expand();
-            else
-                childNode.Collapse();
+            // Each child sets its own expansion in RecreateNode.
+            curNode.Nodes.Add(RecreateNode(child, uctree.GetChild(iCurNodeUS_key)));
         }
 
         return curNode;
