@@ -367,36 +367,8 @@ public sealed class HierarchyPanel : UserControl {
         // An empty, trimmed tag is stored as null rather than as an empty string.
         currentNode.Tag = tag == string.Empty ? null : tag;
         // Drops tags that no node uses any more after this change.
-        RemoveUnusedTags(string.Empty);
+        mainForm.RemoveUnusedTags();
         RefreshChart();
-    }
-    /// <summary>
-    /// Removes tagToRemove, if it is non-empty, together with every tag that no node references. A
-    /// tag counts as used only when a node's Tag string equals it exactly, with case-sensitive
-    /// matching. Removal is done after the scan, not inside it.
-    /// </summary>
-    private void RemoveUnusedTags(string tagToRemove) {
-        List<string> tagsToRemove = new List<string>();
-        // An empty string means no tag is forced out.
-        if (tagToRemove != string.Empty) {
-            tagsToRemove.Add(tagToRemove);
-        }
-        bool used;
-        foreach (string tag in hierarchy.hpcData.Tags.Keys()) {
-            used = false;
-            foreach (TreeNode node in hierarchy.hpcData.NodeList) {
-                if (node.Tag != null && node.Tag.ToString() == tag) {
-                    used = true;
-                    break;
-                }
-            }
-            if (!used) {
-                tagsToRemove.Add(tag);
-            }
-        }
-        foreach (string tag in tagsToRemove) {
-            hierarchy.hpcData.Tags.RemoveTag(tag);
-        }
     }
     private void DefaultStyleRadio_Click(object sender, EventArgs e) {
         UpdateNodeStyleSource(sender, e);
@@ -436,7 +408,7 @@ public sealed class HierarchyPanel : UserControl {
                 if (hierarchy.hpcData.Nodes.Contains(currentNode.Name)) {
                     hierarchy.hpcData.Nodes.Remove(customStyle.Name);
                 }
-                RemoveUnusedTags(string.Empty);
+                mainForm.RemoveUnusedTags();
                 customStyle = null;
             }
             if (defaultStyleRadio.Checked) {
@@ -867,7 +839,7 @@ public sealed class HierarchyPanel : UserControl {
     }
     private void SelectTagButton_Click(object sender, EventArgs e) {
         // Unused tags are pruned first, so the picker lists only tags some node carries.
-        RemoveUnusedTags(string.Empty);
+        mainForm.RemoveUnusedTags();
         ItemEditDialog dialog = new ItemEditDialog(ResourceStrings.GetString(152844441), this, hierarchy.hpcData.Tags.Keys().ToArray<string>(), 0);
         dialog.SetText(nodeTagTextBox.Text);
         if (dialog.ShowDialog() != DialogResult.OK) {

@@ -915,7 +915,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     /// A tag is kept when at least one node's Tag string equals its key. The cost is tags × nodes.
     /// Removal is deferred for the same enumeration reason as in RemoveUnusedNodes.
     /// </summary>
-    private void RemoveUnusedTags()
+    internal void RemoveUnusedTags()
     {
         List<String> list = new List<string>();
         foreach (String key in HierarchyView.hpcData.Tags.Keys())
