@@ -61,9 +61,15 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
     }
 
     private string GetSelectedFileName() {
-        // Items read "name" or "name : N回". Windows file names cannot contain ':', so text before
-        // the first colon is the name part.
-        return imageListBox.Text.Split(':')[0].TrimEnd(' ');
+        return NamePart(imageListBox.Text);
+    }
+
+    /// <summary>
+    /// Items read "name" or "name : N回". Windows file names cannot contain ':', so text before
+    /// the first colon, less the space before it, is the name part.
+    /// </summary>
+    private static string NamePart(string item) {
+        return item.Split(':')[0].TrimEnd(' ');
     }
 
     /// <summary>
@@ -71,7 +77,7 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
     /// </summary>
     private void SelectFile(string fileName) {
         for (int index = 0; index < imageListBox.Items.Count; index++) {
-            if (imageListBox.Items[index].ToString().Split(':')[0].TrimEnd(' ') == fileName) {
+            if (NamePart(imageListBox.Items[index].ToString()) == fileName) {
                 imageListBox.SelectedIndex = index;
                 return;
             }
