@@ -525,6 +525,7 @@ public sealed class NodeEditorForm : HelpableForm
         g.FillPolygon(markerBrush, rigthArrow);
         // Draw the insertion line 
         g.DrawLine(new Pen(markerColor, 2f), new Point(x1, node.Bounds.Top), new Point(x2, node.Bounds.Top));
+        g.Dispose();
     }
 
     // first = to be removed
@@ -559,6 +560,7 @@ public sealed class NodeEditorForm : HelpableForm
         g.FillPolygon(markerBrush, leftArrow); // left-triangle
         g.FillPolygon(markerBrush, rightArrow);
         g.DrawLine(new Pen(markerColor, 2f), new Point(x1, first.Bounds.Bottom), new Point(x2, first.Bounds.Bottom));
+        g.Dispose();
     }
 
     private void DrawLine_above(TreeNode node)
@@ -585,6 +587,7 @@ public sealed class NodeEditorForm : HelpableForm
         g.FillPolygon(markerBrush, rigthArrow);
         // Draw the insertion line
         g.DrawLine(new Pen(markerColor, 2f), new Point(x1, node.Bounds.Top), new Point(x2, node.Bounds.Top));
+        g.Dispose();
     }
 
     // Draw a right-triangle to indicate a new position
@@ -602,6 +605,7 @@ public sealed class NodeEditorForm : HelpableForm
 			 new Point(CircleOffset, node.Bounds.Y + node.Bounds.Height / 2 - 5)}; // left upper
         this.Refresh();
         g.FillPolygon(markerBrush, RightArrow);
+        g.Dispose();
     }
 
     /// <summary>
