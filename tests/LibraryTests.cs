@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Odbc;
+using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
@@ -172,6 +173,91 @@ public class LibraryTests
             Assert.Equal(PhotoSpecificationType.ByKeyName, chart.hpcData.PhotoSpecification);
             // The setting is written back under the same attribute, so a save and load keep it.
             Assert.Contains("HierarchyChart.LIC=\"ByKeyName\"", chart.hpDataXml);
+        }
+    }
+
+    /// <summary>
+    /// An XML configuration that names photos by file name in a relative folder, while the chart
+    /// has one common photo: the photo loads from that folder, and a save writes it for its node
+    /// alone.
+    /// </summary>
+    [Fact]
+    public void XmlFilePhotosLoadFromTheConfiguredFolderAndSaveWithTheirNodeOnly()
+    {
+        string folder = "libtest-" + Guid.NewGuid().ToString("N");
+        // The chart puts a relative folder straight after the program's folder and a backslash
+        // after that. Mono's file check reads the backslash as a separator (MONO_IOMAP) and its
+        // image loader as a character of the name, so the photo stands under both paths.
+        string path = AppDomain.CurrentDomain.BaseDirectory + folder;
+        Directory.CreateDirectory(path);
+        try
+        {
+            using (Bitmap photo = new Bitmap(4, 4))
+            {
+                photo.Save(Path.Combine(path, "a.png"), ImageFormat.Png);
+                photo.Save(path + "\\a.png", ImageFormat.Png);
+            }
+            using (HierarchyWin chart = new HierarchyWin())
+            {
+                string xml = "<HierarchyChart><runat Server=\"" + folder + "\" HierarchyChart.LIC=\"ByFileName\" /><ZenviZo_Hierarchy_Win_License>"
+                    + "<Element Text=\"A\" ID=\"a\" Image=\"a.png\" /><Element Text=\"B\" ID=\"b\" Image=\"\" /></ZenviZo_Hierarchy_Win_License></HierarchyChart>";
+
+                Assert.Equal(string.Empty, chart.hpcData.LoadFromXmlContent(xml));
+
+                Assert.Equal(0, chart.hpDataNodeCollection[0].ImageIndex);
+                Assert.Contains("ID=\"a\" Expanded=\"false\" Image=\"a.png\"", chart.hpDataXml);
+                Assert.Contains("ID=\"b\" Expanded=\"false\" Image=\"\"", chart.hpDataXml);
+            }
+        }
+        finally
+        {
+            Directory.Delete(path, true);
+            File.Delete(path + "\\a.png");
+        }
+    }
+
+    /// <summary>
+    /// Both array loaders report a row the table load refuses: a photo index that is no number.
+    /// </summary>
+    [Fact]
+    public void ArrayLoadsReportAFailedTableLoad()
+    {
+        using (HierarchyWin chart = new HierarchyWin())
+        {
+            chart.hpcData.PhotoSpecification = PhotoSpecificationType.ByImageIndex;
+            string[][] jagged = { new[] { "1", "", "Root", "root", "tip", "x" } };
+            string[,] square = { { "1", "", "Root", "root", "tip", "x" } };
+
+            Assert.StartsWith("Error loading photo", chart.hpcData.LoadFromArray(ref jagged));
+            Assert.StartsWith("Error loading photo", chart.hpcData.LoadFromArray(ref square));
+        }
+    }
+
+    /// <summary>
+    /// A text field that joins fields with '+' merges the table's rows into one node; a child
+    /// table that names a missing field makes the load report it.
+    /// </summary>
+    [Fact]
+    public void TablesLoadACombinedTextFieldAndReportAFailedChildTable()
+    {
+        DataTable people = new DataTable();
+        people.Columns.Add("id");
+        people.Columns.Add("First");
+        people.Columns.Add("Last");
+        people.Rows.Add("1", "Ann", "Lee");
+        people.Rows.Add("2", "Bo", "Kim");
+        using (HierarchyWin chart = new HierarchyWin())
+        {
+            chart.hpcData.Table.Add("people", "id", string.Empty, string.Empty, "First+Last", ref people);
+
+            Assert.Equal(string.Empty, chart.hpcData.LoadFromTables());
+            Assert.Contains("Kim", SingleRoot(chart).Text);
+
+            chart.hpcData.Table.Clear();
+            HierarchyTable team = chart.hpcData.Table.Add("team", "id", string.Empty, string.Empty, "First", ref people);
+            team.Add("staff", "id", string.Empty, "id", "Missing", ref people);
+
+            Assert.NotEqual(string.Empty, chart.hpcData.LoadFromTables());
         }
     }
 

@@ -257,6 +257,8 @@ namespace ZenviZo.Hierarchy
                     }
                 }
               }
+            // The photo path and specification just read are set up as before any load.
+            this.Init(true);
           }
             //The node list found, continue with its elements
           else if (reader.Name == ChartDefaults.ConfigKeyFive)
@@ -382,10 +384,10 @@ namespace ZenviZo.Hierarchy
 
     private void WriteXmlContent(TreeNodeCollection nodeCollection, ref XmlTextWriter textWriter)
     {
-      string PhotoKey = string.Empty;
       for (int i = 0; i < nodeCollection.Count; i++)
       {
         TreeNode node = nodeCollection[i];
+        string PhotoKey = string.Empty;
 
         textWriter.WriteStartElement("Element");
 
@@ -691,7 +693,7 @@ namespace ZenviZo.Hierarchy
 
         TreeNodeCollection Nodes = treeView.Nodes;
         string Selector = string.Empty;
-        this.AddTable(ref m_Table, ref Nodes, Selector);
+        ErrorString = this.AddTable(ref m_Table, ref Nodes, Selector);
 
         this.FinishLoadingTreeView();
       }
@@ -720,8 +722,10 @@ namespace ZenviZo.Hierarchy
                 // Each node already in this collection becomes the parent for the child table's
                 // rows, keyed by the id held in its SelectedImageKey. This includes nodes added by
                 // earlier sibling tables.
-                this.AddTable(ref o, ref Nodes1, Node.SelectedImageKey);
+                ErrorString = this.AddTable(ref o, ref Nodes1, Node.SelectedImageKey);
+                if (ErrorString.Length != 0) break;
               }
+              if (ErrorString.Length != 0) break;
             }
       }
       catch (Exception ex)
@@ -802,7 +806,7 @@ namespace ZenviZo.Hierarchy
           if (o_Table.m_TextField.Contains("+")) //multi
           {
             if (_childNode == null) _childNode = new TreeNode();
-            string[] s_caption = o_Table.m_TextField.Split(':');
+            string[] s_caption = o_Table.m_TextField.Split('+');
             if (_childNode.Text == string.Empty)
             {
               foreach (string stringcaption in s_caption)
@@ -874,7 +878,7 @@ namespace ZenviZo.Hierarchy
         DataTable DTable = InitialTable(ColumnCount);
         for (int i = 0; i < Array.GetLength(0); i++)
           DTable.LoadDataRow(Array[i], true);
-        LoadFromDataTable(ref DTable);
+        ErrorString = LoadFromDataTable(ref DTable);
       }
       catch (Exception ex)
       {
@@ -908,7 +912,7 @@ namespace ZenviZo.Hierarchy
             SubA.Add(Array[i, j]);
           DTable.LoadDataRow(SubA.ToArray(), true);
         }
-        LoadFromDataTable(ref DTable);
+        ErrorString = LoadFromDataTable(ref DTable);
       }
       catch (Exception ex)
       {
