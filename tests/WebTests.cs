@@ -11,8 +11,9 @@ using Xunit;
 namespace OrgDoc.Tests
 {
     /// <summary>
-    /// Serves the example page of tests/web (the README's) through Mono's ASP.NET runtime with the
-    /// built library in its bin folder, and checks what the HierarchyWeb control on it answers.
+    /// Serves the pages of tests/web (Default.aspx is the README's example) through Mono's ASP.NET
+    /// runtime with the built library in its bin folder, and checks what the HierarchyWeb control on
+    /// them answers.
     /// The licence gate stays in force, so the control refuses to draw the chart.
     /// </summary>
     public sealed class WebTests : IClassFixture<WebTests.Site>
@@ -41,18 +42,21 @@ namespace OrgDoc.Tests
         /// <summary>
         /// A postback reaches the control's handler, which reads its source and argument from the
         /// posted form, copies the two style values of the argument into the control's style and
-        /// registers its script block; the render still shows the refusal.
+        /// registers its script block; the render still shows the refusal. Plain.aspx attaches no
+        /// render handler.
         /// </summary>
-        [Fact]
-        public void PostbackIsHandledBehindTheGate()
+        [Theory]
+        [InlineData("Default.aspx")]
+        [InlineData("Plain.aspx")]
+        public void PostbackIsHandledBehindTheGate(string pageName)
         {
-            string html = site.Host.Send("Default.aspx", string.Empty, null)[1];
+            string html = site.Host.Send(pageName, string.Empty, null)[1];
             string viewState = Regex.Match(html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
             string body = "__EVENTTARGET=Chart1&__EVENTARGUMENT=&__VIEWSTATE=" + HttpUtility.UrlEncode(viewState)
                 + "&" + HttpUtility.UrlEncode(Xx(584170125)) + "=" + HttpUtility.UrlEncode(Xx(584163073))
                 + "&" + HttpUtility.UrlEncode(Xx(584170137)) + "=" + HttpUtility.UrlEncode(Xx(584170215) + "&321px&241px");
 
-            string[] page = site.Host.Send("Default.aspx", string.Empty, body);
+            string[] page = site.Host.Send(pageName, string.Empty, body);
 
             Assert.Equal("200", page[0]);
             string tag = Regex.Match(page[1], "<span id=\"Chart1\"[^>]*>").Value;
@@ -84,7 +88,8 @@ namespace OrgDoc.Tests
             {
                 dir = Path.Combine(Path.GetTempPath(), "hweb-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(Path.Combine(dir, "bin"));
-                File.Copy(Path.Combine(WebFolder(), "Default.aspx"), Path.Combine(dir, "Default.aspx"));
+                foreach (string page in Directory.GetFiles(WebFolder(), "*.aspx"))
+                    File.Copy(page, Path.Combine(dir, Path.GetFileName(page)));
                 foreach (Assembly a in new[] { typeof(HierarchyWeb).Assembly, typeof(PageHost).Assembly })
                     File.Copy(a.Location, Path.Combine(dir, "bin", Path.GetFileName(a.Location)));
                 Host = (PageHost)ApplicationHost.CreateApplicationHost(typeof(PageHost), "/", dir);

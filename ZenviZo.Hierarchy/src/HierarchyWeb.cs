@@ -1129,7 +1129,7 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
                     }
                 }
 
-                // DoAdjustings invokes the render handler without a check, hence the guard.
+                // Here the adjustments run only for a page that attached a render handler.
                 if (_imgRender != null)
                     DoAdjustings();
 
@@ -1691,10 +1691,9 @@ public sealed class HierarchyWeb : WebControl, IPostBackEventHandler
             // Node images come back from the session only when the chart holds none yet.
             if (LoadViewState(StringResolver.xx(584156071)) != null && m_helper.NodeImageByKey == null)
                 m_helper.NodeImageByKey = HierarchyChart.DeserializeFromBytes<Dictionary<string, System.Drawing.Image>>(LoadViewState(StringResolver.xx(584156071)));
-            // The render handler is invoked without a null check. It must be attached whenever
-            // m_isReload_Required is set. RenderContents guards its own call; the postback path
-            // does not.
-            _imgRender(this, new EventArgs());
+            // A page need not attach a render handler.
+            if (_imgRender != null)
+                _imgRender(this, new EventArgs());
         }
     }
 

@@ -4,7 +4,7 @@
     void Page_Load(object sender, EventArgs e)
     {
         Chart1.AddLoadHandler(Chart1_Load);
-        // Postbacks call the render handler unchecked, so a page that posts back attaches one.
+        // The render handler titles the chart.
         Chart1.AddRenderHandler(Chart1_Render);
     }
 
