@@ -1,7 +1,7 @@
 // Stands in for the Formula One spreadsheet ActiveX (VCF150.ocx: AxVCF150.AxF1Book and the VCF150
 // type library), which is not to be had here. A small working control with only the members the
-// program calls: sheets of cells that hold text and numbers, cell formats, a selection, drawing
-// objects, the clipboard, printing, and ReadEx/WriteEx of its own plain text file for each file type
+// program calls: sheets of cells that hold text and numbers, cell formats, a selection, merged
+// cells, the clipboard, printing, and ReadEx/WriteEx of its own plain text file for each file type
 // the program names.
 using System;
 using System.Collections.Generic;
@@ -45,14 +45,6 @@ namespace VCF150
         F1HAlignCenter = 2,
         F1HAlignRight = 3,
         F1HAlignJustify = 5
-    }
-
-    /// <summary>
-    /// Kinds of drawing object ObjCreate makes.
-    /// </summary>
-    public enum F1ObjTypeConstants
-    {
-        F1ObjOleObject = 11
     }
 
     /// <summary>
@@ -147,29 +139,18 @@ namespace AxVCF150
         }
 
         /// <summary>
-        /// One sheet: a name and its cells by row and column.
+        /// One sheet: a name, its cells by row and column, and its merged ranges (X and Width as
+        /// columns, Y and Height as rows).
         /// </summary>
         private sealed class SheetData
         {
             public string Name;
             public Dictionary<long, Cell> Cells = new Dictionary<long, Cell>();
-            public List<DrawingObject> Objects = new List<DrawingObject>();
-        }
-
-        /// <summary>
-        /// A drawing object made by ObjCreate: its id, its kind, and the cells it covers
-        /// (X as columns, Y as rows).
-        /// </summary>
-        private sealed class DrawingObject
-        {
-            public int Id;
-            public F1ObjTypeConstants Kind;
-            public RectangleF Cells;
+            public List<Rectangle> Merged = new List<Rectangle>();
         }
 
         private readonly List<SheetData> sheets = new List<SheetData>();
         private int sheet = 1;
-        private int lastObjectId;
         private int row = 1;
         private int col = 1;
         private int selRow1 = 1;
@@ -711,16 +692,24 @@ namespace AxVCF150
         }
 
         /// <summary>
-        /// Places a drawing object of the kind over columns nX1 to nX2 and rows nY1 to nY2 of the
-        /// current sheet, and returns its id (ids count from 1).
+        /// Whether the selection is one merged range. Setting it splits the merged ranges the
+        /// selection touches and, when true, merges the selection into one cell that shows the text
+        /// of its top left cell.
         /// </summary>
-        public int ObjCreate(F1ObjTypeConstants type, float nX1, float nY1, float nX2, float nY2)
+        public bool MergeCells
         {
-            DrawingObject item = new DrawingObject { Id = ++lastObjectId, Kind = type };
-            item.Cells = RectangleF.FromLTRB(Math.Min(nX1, nX2), Math.Min(nY1, nY2), Math.Max(nX1, nX2), Math.Max(nY1, nY2));
-            CurrentSheet().Objects.Add(item);
-            Invalidate();
-            return item.Id;
+            get { return CurrentSheet().Merged.Contains(SelectionRange()); }
+            set
+            {
+                CommitEdit();
+                Rectangle range = SelectionRange();
+                CurrentSheet().Merged.RemoveAll(m => m.IntersectsWith(range));
+                if (value && (range.Width > 1 || range.Height > 1))
+                {
+                    CurrentSheet().Merged.Add(range);
+                }
+                Invalidate();
+            }
         }
 
         /// <summary>
@@ -751,6 +740,11 @@ namespace AxVCF150
                 {
                     read.Add(new SheetData { Name = Unescape(parts[1]) });
                 }
+                else if (parts[0] == "M" && parts.Length >= 5 && read.Count > 0)
+                {
+                    int[] corners = parts.Skip(1).Take(4).Select(part => int.Parse(part, CultureInfo.InvariantCulture)).ToArray();
+                    read[read.Count - 1].Merged.Add(Rectangle.FromLTRB(corners[1], corners[0], corners[3] + 1, corners[2] + 1));
+                }
                 else if (parts[0] == "C" && parts.Length >= 6 && read.Count > 0)
                 {
                     int flags = int.Parse(parts[3], CultureInfo.InvariantCulture);
@@ -779,8 +773,9 @@ namespace AxVCF150
         }
 
         /// <summary>
-        /// Writes the workbook to a file: one line per sheet and per cell that holds text or a
-        /// format. The file type is named in the first line; the content is the same for each.
+        /// Writes the workbook to a file: one line per sheet, per cell that holds text or a format,
+        /// and per merged range. The file type is named in the first line; the content is the same
+        /// for each.
         /// </summary>
         public void WriteEx(string pathName, F1FileTypeConstants fileType)
         {
@@ -800,6 +795,10 @@ namespace AxVCF150
                     text.Append("C\t").Append(key >> 16).Append('\t').Append(key & 0xFFFF).Append('\t')
                         .Append(flags).Append('\t').Append((int)cell.Format.AlignHorizontal).Append('\t')
                         .Append(Escape(cell.Text)).Append('\n');
+                }
+                foreach (Rectangle m in item.Merged)
+                {
+                    text.Append("M\t").Append(m.Top).Append('\t').Append(m.Left).Append('\t').Append(m.Bottom - 1).Append('\t').Append(m.Right - 1).Append('\n');
                 }
             }
             File.WriteAllText(pathName, text.ToString(), new UTF8Encoding(false));
@@ -905,6 +904,16 @@ namespace AxVCF150
             Invalidate();
         }
 
+        /// <summary>
+        /// The selection as a range: X and Width are columns, Y and Height rows.
+        /// </summary>
+        private Rectangle SelectionRange()
+        {
+            int r1, c1, r2, c2;
+            GetSelection(0, out r1, out c1, out r2, out c2);
+            return Rectangle.FromLTRB(c1, r1, c2 + 1, r2 + 1);
+        }
+
         private void SetActiveCell(int nRow, int nCol)
         {
             CommitEdit();
@@ -976,6 +985,16 @@ namespace AxVCF150
                     for (int c = leftCol; c <= lastCol; c++)
                     {
                         Rectangle bounds = CellBounds(r, c);
+                        // A merged range is drawn as its top left cell stretched over the range.
+                        Rectangle merged = CurrentSheet().Merged.Find(m => m.Contains(c, r));
+                        if (!merged.IsEmpty)
+                        {
+                            if (merged.X != c || merged.Y != r)
+                            {
+                                continue;
+                            }
+                            bounds = Rectangle.Union(bounds, CellBounds(merged.Bottom - 1, merged.Right - 1));
+                        }
                         if (r >= r1 && r <= r2 && c >= c1 && c <= c2)
                         {
                             g.FillRectangle(Brushes.LightSteelBlue, bounds);
@@ -1005,12 +1024,6 @@ namespace AxVCF150
                 }
                 Rectangle active = CellBounds(row, col);
                 g.DrawRectangle(Pens.Black, active.X, active.Y, active.Width - 1, active.Height - 1);
-                foreach (DrawingObject item in CurrentSheet().Objects)
-                {
-                    Rectangle first = CellBounds((int)item.Cells.Top, (int)item.Cells.Left);
-                    Rectangle last = CellBounds((int)item.Cells.Bottom, (int)item.Cells.Right);
-                    g.DrawRectangle(Pens.DimGray, Rectangle.FromLTRB(first.Left, first.Top, last.Right - 1, last.Bottom - 1));
-                }
             }
             int x = RowHeaderWidth;
             for (int i = 0; i < sheets.Count; i++)

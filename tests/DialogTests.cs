@@ -617,31 +617,15 @@ public class DialogTests
     }
 
     [Fact]
-    public void MergeButtonLeavesAnObjectOnTheSheet()
+    public void MergeButtonMergesTheSelectedCells()
     {
         OnDocument(form =>
         {
             AxVCF150.AxF1Book book = SheetWithBlock(form);
-            Func<int> framePixels = () =>
-            {
-                int count = 0;
-                using (Bitmap shot = new Bitmap(book.Width, book.Height))
-                {
-                    book.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
-                    for (int x = 0; x < shot.Width; x++)
-                    {
-                        for (int y = 0; y < shot.Height; y++)
-                        {
-                            count += shot.GetPixel(x, y).ToArgb() == Color.DimGray.ToArgb() ? 1 : 0;
-                        }
-                    }
-                }
-                return count;
-            };
-            Assert.Equal(0, framePixels());
+            Assert.False(book.MergeCells);
             AnswerMessage(DialogResult.Yes);
             Call(form, "mergeButton_Click", null, EventArgs.Empty);
-            Assert.NotEqual(0, framePixels());
+            Assert.True(book.MergeCells);
         });
     }
 
@@ -838,6 +822,26 @@ public class DialogTests
             string key = Node(form, "peer").ImageKey;
             Assert.Equal("0", key);
             Assert.Equal(40, form.HierarchyView.hpcSettings.Photo_ImageList4Nodes[key].Width);
+        });
+    }
+
+    [Fact]
+    public void ReducedImportOfALowWideImageKeepsItsSize()
+    {
+        string wide = Picture("wide.png", 600, 100);
+        OnDocument(form =>
+        {
+            Directory.CreateDirectory(form.WorkingDirectory + "/images/");
+            using (ImagePickerDialog picker = new ImagePickerDialog(string.Empty, form))
+            {
+                AnswerFile(wide);
+                AnswerMessage(DialogResult.Yes);
+                Call(picker, "ImportImage", false);
+            }
+            using (Image imported = Image.FromFile(form.WorkingDirectory + "/images/wide.png"))
+            {
+                Assert.Equal(new Size(600, 100), imported.Size);
+            }
         });
     }
 

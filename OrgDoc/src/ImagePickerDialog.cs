@@ -199,12 +199,13 @@ internal sealed class ImagePickerDialog : HelpableForm { // 画像選択のた�
                 if (answer == DialogResult.Cancel)
                     return;
                 else if (answer == DialogResult.Yes) {
-                    // Height is fixed at 300 and width keeps the aspect ratio. For example,
-                    // 1200×800 becomes 450×300.
-                    int newWidth = (int)((float)width / (float)height * 300);
+                    // Height becomes 300, or stays where it is lower, and width keeps the aspect
+                    // ratio. For example, 1200×800 becomes 450×300 and 1200×200 stays as it is.
+                    int newHeight = Math.Min(height, 300);
+                    int newWidth = (int)((float)width / (float)height * newHeight);
                     if (toJpeg)
                         fileName = fileName.Replace(info.Extension, ".jpg");
-                    MessageHelper.ResizeImage(path, imageDirectory   + fileName, newWidth, 300, 100L, string.Empty);
+                    MessageHelper.ResizeImage(path, imageDirectory   + fileName, newWidth, newHeight, 100L, string.Empty);
                 }
                 else
                     File.Copy(path, imageDirectory + fileName);

@@ -1484,9 +1484,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         String str = ResourceStrings.aix(152863354);
         if (MessageHelper.Ask(string.Format(ResourceStrings.aix(152863933), row1, col1, row2, col2) + str, MessageBoxButtons.YesNoCancel) == DialogResult.Yes)
         {
-            CopySelection();
-            PasteClipboard();
-            book.ObjCreate(F1ObjTypeConstants.F1ObjOleObject, 1f, 1f, 8f, 14f);
+            book.MergeCells = true;
         }
         ShowBrowser();
     }
